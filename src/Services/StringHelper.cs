@@ -1,0 +1,29 @@
+using System.Text.RegularExpressions;
+
+namespace TeldeLia.Services;
+
+internal static class StringHelper
+{
+    /// <summary>
+    /// Always adds one thousand before truncating, so 0 and 999 both give "1K" and 1000 gives "2K".
+    /// </summary>
+    public static string FormatNumberWithK(long number)
+    {
+        long result = 1 + number / 1000;
+        return $"{result}K";
+    }
+    public static string JavaScriptStringDecode(this string encodedText)
+    {
+        // First, decode any Unicode escape sequences (e.g., \u003c to <)
+        string unicodeDecoded = Regex.Unescape(encodedText);
+
+        // Next, decode any \uXXXX sequences that remain after the first pass
+        string fullyDecoded = Regex.Replace(unicodeDecoded, @"\\u([0-9A-Fa-f]{4})", match =>
+        {
+            // Convert hex Unicode sequences to their corresponding characters
+            return ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString();
+        });
+
+        return fullyDecoded;
+    }
+}
