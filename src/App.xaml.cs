@@ -1,0 +1,39 @@
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using TeldeLia.Presentation;
+
+namespace TeldeLia;
+
+public partial class App : Application
+{
+	public static Window MainWindow { get; private set; }
+
+	public static IHost Host { get; private set; }
+
+	public App()
+	{
+		InitializeComponent();
+	}
+
+	protected override void OnLaunched(LaunchActivatedEventArgs args)
+	{
+		MainWindow = new Window();
+		Host = Microsoft.Extensions.Hosting.Host.CreateDefaultBuilder()
+			.ConfigureServices(ConfigureServices)
+			.Build();
+
+		var shell = new TeldeLiaShell();
+		MainWindow.Content = shell;
+		UpdateMainWindowTitle(string.Empty);
+		MainWindow.Activate();
+	}
+
+	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
+	{
+	}
+
+	public static void UpdateMainWindowTitle(string projectPath)
+	{
+		MainWindow.Title = string.IsNullOrEmpty(projectPath) ? "TeldeLia" : $"TeldeLia - {projectPath}";
+	}
+}
