@@ -1,4 +1,6 @@
 using System.Collections.Immutable;
+using Microsoft.UI.Xaml.Data;
+using Microsoft.UI.Xaml.Media.Imaging;
 
 namespace TeldeLia.Presentation;
 
@@ -61,7 +63,9 @@ public class ButtonIconColorToImageSourceConverter : IValueConverter {
             : LightResources;
 
         // Names not in IconNames give null instead of throwing.
-        return !resources.TryGetValue(name, out var path) ? null : new SvgImageSource(new Uri(path));
+        if (!resources.TryGetValue(name, out var path)) return null;
+        // send-alt is a PNG, which SvgImageSource cannot show.
+        return path.EndsWith(".png") ? new BitmapImage(new Uri(path)) : new SvgImageSource(new Uri(path));
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, string language)

@@ -3,7 +3,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using TeldeLia.Models;
-using TeldeLia.Presentation.Models;
 
 namespace TeldeLia.Presentation;
 
