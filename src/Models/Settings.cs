@@ -81,6 +81,13 @@ public static class Settings
         Definitions[nameof(SettingsKeys.AppStartHeight)] = new SettingMetadata(Categories.Appearance, "App window height value", nameof(SettingsKeys.AppStartHeight), typeof(int));
         Definitions[nameof(SettingsKeys.IsWindowMaximized)] = new SettingMetadata(Categories.Appearance, "Is app window full screen", nameof(SettingsKeys.IsWindowMaximized), typeof(bool));
         Definitions[nameof(SettingsKeys.MaxNumberOfLLMCalls)] = new SettingMetadata(Categories.Appearance, "Max processing steps", nameof(SettingsKeys.MaxNumberOfLLMCalls), typeof(int));
+        Definitions[nameof(SettingsKeys.UseAnthropicAPI)] = new SettingMetadata(Categories.LLM, "Use Anthropic API", nameof(SettingsKeys.UseAnthropicAPI), typeof(bool));
+        Definitions[nameof(SettingsKeys.OpenAiBaseUrl)] = new SettingMetadata(Categories.LLM, "OpenAI API base URL", nameof(SettingsKeys.OpenAiBaseUrl), typeof(string));
+        Definitions[nameof(SettingsKeys.GroqBaseUrl)] = new SettingMetadata(Categories.LLM, "Groq API base URL", nameof(SettingsKeys.GroqBaseUrl), typeof(string));
+        Definitions[nameof(SettingsKeys.OpenRouterBaseUrl)] = new SettingMetadata(Categories.LLM, "OpenRouter API base URL", nameof(SettingsKeys.OpenRouterBaseUrl), typeof(string));
+        Definitions[nameof(SettingsKeys.AnthropicBaseUrl)] = new SettingMetadata(Categories.LLM, "Anthropic API base URL", nameof(SettingsKeys.AnthropicBaseUrl), typeof(string));
+        Definitions[nameof(SettingsKeys.BackendBaseUrl)] = new SettingMetadata(Categories.LLM, "Backend base URL", nameof(SettingsKeys.BackendBaseUrl), typeof(string));
+        Definitions[nameof(SettingsKeys.CCModeGetResponseUrl)] = new SettingMetadata(Categories.LLM, "CC mode get-response URL", nameof(SettingsKeys.CCModeGetResponseUrl), typeof(string));
 
         // These run after the main list, so an entry here replaces any earlier entry with the same
         // key, since the indexer overwrites without error.

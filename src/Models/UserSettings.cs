@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Serilog.Events;
 using Windows.UI;
 
 namespace TeldeLia.Models;

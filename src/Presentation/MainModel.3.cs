@@ -7,6 +7,7 @@ using ToolKit = Uno.Toolkit.UI;
 using UnoThemeService = Uno.Toolkit.UI.ThemeService;
 using TeldeLia.Services.Settings;
 using TeldeLia.Services.File;
+using FM = TeldeLia.Services.File.Utils;
 using TeldeLia.Models;
 using TeldeLia.Services;
 using TeldeLia.Services.Paths;

@@ -7,7 +7,7 @@ using Lucene.Net.Search;
 using Lucene.Net.Search.Spans;
 using Lucene.Net.Store;
 using Microsoft.Extensions.Logging;
-using static TeldeLia.Utils.TeldeLiaUtils;
+using static TeldeLia.Services.TeldeLiaUtils;
 
 namespace TeldeLia.Services;
 
@@ -192,7 +192,7 @@ public class SearchService
                 {
                     // A new directory node is built instead of reusing the original, so only the
                     // matching children appear under it and the source tree is left untouched.
-                    var dirItem = new FileSystemItem(item.parentItem, item.Name, item.FullPath, item.IsDirectory, true, item.IsSelected ?? false);
+                    var dirItem = new FileSystemItem(item.ParentItem, item.Name, item.FullPath, item.IsDirectory, true, item.IsSelected ?? false);
                     foreach (var child in childrenResult)
                     {
                         dirItem.Children.Add(child);
@@ -275,7 +275,7 @@ public class SearchService
 
                 if (filteredChildren.Any())
                 {
-                    var dirItem = new FileSystemItem(item.parentItem, item.Name, item.FullPath, item.IsDirectory, true, item.IsSelected ?? false);
+                    var dirItem = new FileSystemItem(item.ParentItem, item.Name, item.FullPath, item.IsDirectory, true, item.IsSelected ?? false);
                     foreach (var child in filteredChildren)
                     {
                         dirItem.Children.Add(child);

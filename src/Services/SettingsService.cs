@@ -241,9 +241,9 @@ public class SettingsService : ISettingsService
     {
         try
         {
-            if (File.Exists(_settingsFilePath))
+            if (System.IO.File.Exists(_settingsFilePath))
             {
-                string json = File.ReadAllText(_settingsFilePath);
+                string json = System.IO.File.ReadAllText(_settingsFilePath);
                 var settingsDict = JsonSerializer.Deserialize<Dictionary<string, object>>(json);
                 // A file holding only JSON null deserialises to null, and the empty collection
                 // covers that case.
@@ -273,7 +273,7 @@ public class SettingsService : ISettingsService
         try
         {
             string json = JsonSerializer.Serialize(_localSettings, new JsonSerializerOptions { WriteIndented = true });
-            File.WriteAllText(_settingsFilePath, json);
+            System.IO.File.WriteAllText(_settingsFilePath, json);
         }
         catch (Exception)
         {

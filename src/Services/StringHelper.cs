@@ -12,6 +12,10 @@ internal static class StringHelper
         long result = 1 + number / 1000;
         return $"{result}K";
     }
+    public static bool IsNullOrEmpty(this string? text)
+    {
+        return string.IsNullOrEmpty(text);
+    }
     public static string JavaScriptStringDecode(this string encodedText)
     {
         // First, decode any Unicode escape sequences (e.g., \u003c to <)

@@ -179,7 +179,7 @@ public static class Utils
         await FileIO.AppendTextAsync(logFile, logEntry);
     }
 
-    public static bool ApplicationDataFileExists(string path)
+    public static bool ApplicationDataFileExists(this string path)
     {
         return System.IO.File.Exists(path.GetApplicationDataFileFullPath());
     }
@@ -427,7 +427,7 @@ public static class Utils
     /// <exception cref="UnauthorizedAccessException">Thrown when access to the file is denied.</exception>
     /// <exception cref="IOException">Thrown when an I/O error occurs while reading the file.</exception>
     /// <exception cref="InvalidOperationException">Thrown when the file is detected as binary.</exception>
-    public static async Task<string> ReadFile(string filePath)
+    public static async Task<string> ReadFile(this string filePath)
     {
         // Get the storage file
         var folder = await FilePaths.GetStorageFolderFromFullPath(Path.GetDirectoryName(filePath));
@@ -469,6 +469,15 @@ public static class Utils
     }
 
     #region ---- Code Files ----
+
+    /// <summary>
+    /// Creates an empty file, with its folder, unless the file already exists.
+    /// </summary>
+    public static async Task CreateNewFile(ILogger logger, string filePath)
+    {
+        logger.LogInformation("=== CreateNewFile - filePath:\n" + filePath);
+        await CreateFileIfNeeded(filePath);
+    }
 
     /// <summary>
     /// Retrieves the content of a file as a string and trims any leading or trailing whitespace.

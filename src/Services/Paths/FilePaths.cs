@@ -41,7 +41,7 @@ public static class FilePaths
         return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TeldeLia");
     }
 
-    public static string GetApplicationDataFileFullPath(string path)
+    public static string GetApplicationDataFileFullPath(this string path)
     {
         // A rooted path is returned as it is and is not moved under the app data folder.
         if (Path.IsPathRooted(path))
@@ -124,7 +124,7 @@ public static class FilePaths
             if (rootFather is not null)
             {
                 var newFullPath = Path.Combine(rootFather, filePath);
-                if (File.Exists(newFullPath))
+                if (System.IO.File.Exists(newFullPath))
                 {
                     return newFullPath;
                 }
@@ -137,7 +137,7 @@ public static class FilePaths
         // Separators are normalized before combining; the input is returned unchanged when no file
         // exists at the result.
         var fullPath = Path.Combine(rootPath, FilePaths.NormalizePath(filePath));
-        if (File.Exists(fullPath))
+        if (System.IO.File.Exists(fullPath))
         {
             return fullPath;
         }
@@ -155,7 +155,7 @@ public static class FilePaths
         return false;
     }
 
-    public static string NormalizePath(string path)
+    public static string NormalizePath(this string path)
     {
         if (string.IsNullOrEmpty(path))
         {

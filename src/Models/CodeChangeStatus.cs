@@ -1,0 +1,10 @@
+namespace TeldeLia.Models;
+
+public enum CodeChangeStatus
+{
+    Default,
+    New,
+    Changed,
+    Saved,
+    Failed
+}

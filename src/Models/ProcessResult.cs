@@ -1,0 +1,3 @@
+namespace TeldeLia.Models;
+
+public record ProcessResult(bool Success, string Output);

@@ -1,0 +1,98 @@
+namespace TeldeLia.Models.LLMs;
+
+/// <summary>
+/// One field per setting key; its attribute holds the key's default, of the key's exact type. Each
+/// field's value is its own name, so it can be passed as the key.
+/// </summary>
+public static class SettingsKeys
+{
+    [DefaultSettingValue("OPENAI_API_KEY")] public const string OpenAiKeyName = nameof(OpenAiKeyName);
+    [DefaultSettingValue("OPENROUTER_API_KEY")] public const string OpenRouterKeyName = nameof(OpenRouterKeyName);
+    [DefaultSettingValue("ANTHROPIC_API_KEY")] public const string AnthropicKeyName = nameof(AnthropicKeyName);
+    [DefaultSettingValue("GROQ_API_KEY")] public const string GroqKeyName = nameof(GroqKeyName);
+    [DefaultSettingValue(4)] public const string TabSpaces = nameof(TabSpaces);
+    [DefaultSettingValue(14)] public const string FontSize = nameof(FontSize);
+    [DefaultSettingValue(16)] public const string IconSize = nameof(IconSize);
+    [DefaultSettingValue("")] public const string LocalRootPath = nameof(LocalRootPath);
+    [DefaultSettingValue("InputHistory.log")] public const string InputHistoryPath = nameof(InputHistoryPath);
+    [DefaultSettingValue("OutputHistory.log")] public const string OutputHistoryPath = nameof(OutputHistoryPath);
+    [DefaultSettingValue("StatHistory.log")] public const string StatHistoryPath = nameof(StatHistoryPath);
+    [DefaultSettingValue("utf-8")] public const string Encoding = nameof(Encoding);
+    [DefaultSettingValue(0.2)] public const string LLMTemperature = nameof(LLMTemperature);
+    [DefaultSettingValue(50000)] public const string TokenNotice = nameof(TokenNotice);
+    [DefaultSettingValue("Files+Summary")] public const string SuggestMode = nameof(SuggestMode);
+    [DefaultSettingValue("//")] public const string CommentPrefix = nameof(CommentPrefix);
+    [DefaultSettingValue(".teldelia/rules.txt")] public const string RulesFilePath = nameof(RulesFilePath);
+    [DefaultSettingValue("")] public const string PromptKickersFilePath = nameof(PromptKickersFilePath);
+    [DefaultSettingValue("")] public const string CompileFilePath = nameof(CompileFilePath);
+    [DefaultSettingValue("")] public const string RunFilePath = nameof(RunFilePath);
+    [DefaultSettingValue("")] public const string Reserved = nameof(Reserved);
+    [DefaultSettingValue("")] public const string SelectedLLMModel = nameof(SelectedLLMModel);
+    [DefaultSettingValue(".git/\nnode_modules/\nbin/\nobj/\n.vs/\n__pycache__/\n*.pyc\nvenv/")] public const string IgnorePatterns = nameof(IgnorePatterns);
+    [DefaultSettingValue("")] public const string RequestText = nameof(RequestText);
+    [DefaultSettingValue(true)] public const string ShowNextStep = nameof(ShowNextStep);
+    [DefaultSettingValue(false)] public const string LoggingErrors = nameof(LoggingErrors);
+    [DefaultSettingValue(false)] public const string PlayToneOnFinish = nameof(PlayToneOnFinish);
+    [DefaultSettingValue("")] public const string LastSnapshotName = nameof(LastSnapshotName);
+    [DefaultSettingValue("")] public const string SelectedLLMModelAPI = nameof(SelectedLLMModelAPI);
+    [DefaultSettingValue("")] public const string SelectedLLMModelCode = nameof(SelectedLLMModelCode);
+    [DefaultSettingValue("")] public const string SelectedLLMModelApiKey = nameof(SelectedLLMModelApiKey);
+    [DefaultSettingValue(0)] public const string SelectedLLMModelMaxInTokens = nameof(SelectedLLMModelMaxInTokens);
+    [DefaultSettingValue(0.0)] public const string SelectedLLMModelCostPerInToken = nameof(SelectedLLMModelCostPerInToken);
+    [DefaultSettingValue(0.0)] public const string SelectedLLMModelCostPerOutToken = nameof(SelectedLLMModelCostPerOutToken);
+    [DefaultSettingValue(300.0)] public const string TreeViewColumnValue = nameof(TreeViewColumnValue);
+    [DefaultSettingValue(200.0)] public const string RequestEditValue = nameof(RequestEditValue);
+    [DefaultSettingValue(100)] public const string AppStartX = nameof(AppStartX);
+    [DefaultSettingValue(100)] public const string AppStartY = nameof(AppStartY);
+    [DefaultSettingValue(1280)] public const string AppStartWidth = nameof(AppStartWidth);
+    [DefaultSettingValue(800)] public const string AppStartHeight = nameof(AppStartHeight);
+    [DefaultSettingValue(false)] public const string IsWindowMaximized = nameof(IsWindowMaximized);
+    [DefaultSettingValue(10)] public const string MaxNumberOfLLMCalls = nameof(MaxNumberOfLLMCalls);
+    [DefaultSettingValue("vs")] public const string EditorTheme = nameof(EditorTheme);
+    [DefaultSettingValue("vs")] public const string DiffEditorTheme = nameof(DiffEditorTheme);
+    [DefaultSettingValue("side-by-side")] public const string DiffEditorLayout = nameof(DiffEditorLayout);
+    [DefaultSettingValue("vs")] public const string RequestEditorTheme = nameof(RequestEditorTheme);
+    [DefaultSettingValue("")] public const string SyntaxHighlightStyle = nameof(SyntaxHighlightStyle);
+    [DefaultSettingValue("Light")] public const string Theme = nameof(Theme);
+    [DefaultSettingValue("#FFFFFF")] public const string BackgroundColor = nameof(BackgroundColor);
+    [DefaultSettingValue("#000000")] public const string UnchangedCodeColor = nameof(UnchangedCodeColor);
+    [DefaultSettingValue("#D7E8B7")] public const string InsertedCodeColor = nameof(InsertedCodeColor);
+    [DefaultSettingValue("#FFA7AB")] public const string RemovedCodeColor = nameof(RemovedCodeColor);
+    [DefaultSettingValue("#DDDDDD")] public const string MenuBarBackgroundColor = nameof(MenuBarBackgroundColor);
+    [DefaultSettingValue("#000000")] public const string MenuBarForegroundColor = nameof(MenuBarForegroundColor);
+    [DefaultSettingValue("#ADD8E6")] public const string ButtonBarBackgroundColor = nameof(ButtonBarBackgroundColor);
+    [DefaultSettingValue("#000000")] public const string ButtonBarForegroundColor = nameof(ButtonBarForegroundColor);
+    [DefaultSettingValue("#DDDDDD")] public const string StatusBarBackgroundColor = nameof(StatusBarBackgroundColor);
+    [DefaultSettingValue("#000000")] public const string StatusBarForegroundColor = nameof(StatusBarForegroundColor);
+    [DefaultSettingValue("#EEEEEE")] public const string MainWindowBackgroundColor = nameof(MainWindowBackgroundColor);
+    [DefaultSettingValue("#000000")] public const string MainWindowForegroundColor = nameof(MainWindowForegroundColor);
+    [DefaultSettingValue("#F5F5F5")] public const string FileTreeBackgroundColor = nameof(FileTreeBackgroundColor);
+    [DefaultSettingValue("#000000")] public const string FileTreeForegroundColor = nameof(FileTreeForegroundColor);
+    [DefaultSettingValue("#000000")] public const string ButtonIconColor = nameof(ButtonIconColor);
+    [DefaultSettingValue("")] public const string UserName = nameof(UserName);
+    [DefaultSettingValue("")] public const string AccessToken = nameof(AccessToken);
+    [DefaultSettingValue("")] public const string RefreshToken = nameof(RefreshToken);
+    [DefaultSettingValue("")] public const string Expiry = nameof(Expiry);
+    [DefaultSettingValue(false)] public const string RememberMe = nameof(RememberMe);
+    [DefaultSettingValue(5.0)] public const string TokenRefreshWindow = nameof(TokenRefreshWindow);
+    [DefaultSettingValue("")] public const string OldestVersion = nameof(OldestVersion);
+    [DefaultSettingValue("")] public const string LatestVersion = nameof(LatestVersion);
+    [DefaultSettingValue("")] public const string LastUnhandledException = nameof(LastUnhandledException);
+    [DefaultSettingValue(false)] public const string LastExitWasError = nameof(LastExitWasError);
+    [DefaultSettingValue("")] public const string RecentProjects = nameof(RecentProjects);
+    [DefaultSettingValue("")] public const string SuggestionFiles = nameof(SuggestionFiles);
+    [DefaultSettingValue("")] public const string PreviousChangeHashes = nameof(PreviousChangeHashes);
+    [DefaultSettingValue("")] public const string SelectedFiles = nameof(SelectedFiles);
+    [DefaultSettingValue("[]")] public const string ExpandedFolders = nameof(ExpandedFolders);
+    [DefaultSettingValue("venv")] public const string PythonVenvPath = nameof(PythonVenvPath);
+    [DefaultSettingValue(false)] public const string PythonUseVenv = nameof(PythonUseVenv);
+    [DefaultSettingValue(true)] public const string JavaScriptUseNpm = nameof(JavaScriptUseNpm);
+    [DefaultSettingValue("")] public const string DefaultProjectPath = nameof(DefaultProjectPath);
+    [DefaultSettingValue(false)] public const string UseAnthropicAPI = nameof(UseAnthropicAPI);
+    [DefaultSettingValue("https://api.openai.com/v1")] public const string OpenAiBaseUrl = nameof(OpenAiBaseUrl);
+    [DefaultSettingValue("https://api.groq.com/openai/v1")] public const string GroqBaseUrl = nameof(GroqBaseUrl);
+    [DefaultSettingValue("https://openrouter.ai/api/v1")] public const string OpenRouterBaseUrl = nameof(OpenRouterBaseUrl);
+    [DefaultSettingValue("https://api.anthropic.com")] public const string AnthropicBaseUrl = nameof(AnthropicBaseUrl);
+    [DefaultSettingValue("https://llm-backend.example/")] public const string BackendBaseUrl = nameof(BackendBaseUrl);
+    [DefaultSettingValue("https://llm-backend.example/users/get-response/")] public const string CCModeGetResponseUrl = nameof(CCModeGetResponseUrl);
+}
