@@ -1,6 +1,8 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using TeldeLia.Presentation;
+using TeldeLia.Services;
+using TeldeLia.Services.Interfaces;
 
 namespace TeldeLia;
 
@@ -30,6 +32,7 @@ public partial class App : Application
 
 	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
+		services.AddSingleton<ISettingsService, SettingsService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)

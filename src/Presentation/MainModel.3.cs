@@ -484,7 +484,7 @@ public partial record MainModel
 
     private bool IsCCMode()
     {
-        LLMDropListItem? selectedLLMDropListItem = _settingsService.GetSelectedLLMModel();
+        LLMModel? selectedLLMDropListItem = _settingsService.GetSelectedLLMModel();
         return selectedLLMDropListItem?.Code == "cc_mode";
     }
 
