@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using TeldeLia.Presentation;
+using TeldeLia.Services;
 
 namespace TeldeLia;
 
@@ -30,6 +31,9 @@ public partial class App : Application
 
 	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
+		services.AddSingleton<CompileService>();
+		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
+		services.AddSingleton<RunService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)

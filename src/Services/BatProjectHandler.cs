@@ -35,10 +35,10 @@ public class BatProjectHandler : BaseProjectHandler
             string tempPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(batFilePath));
             
             // Read the original batch file
-            string originalContent = await File.ReadAllTextAsync(batFilePath, executionCts.Token);
+            string originalContent = await System.IO.File.ReadAllTextAsync(batFilePath, executionCts.Token);
             
             // Create the temp file content exactly as the original
-            await File.WriteAllTextAsync(
+            await System.IO.File.WriteAllTextAsync(
                 path: tempPath,
                 contents: originalContent,
                 encoding: new UTF8Encoding(false), // No BOM
@@ -80,7 +80,7 @@ public class BatProjectHandler : BaseProjectHandler
             finally
             {
                 // Cleanup temp file
-                try { File.Delete(tempPath); } catch {}
+                try { System.IO.File.Delete(tempPath); } catch {}
             }
         }
         catch (Exception ex)

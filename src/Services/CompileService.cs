@@ -32,14 +32,14 @@ namespace TeldeLia.Services
         {
             try
             {
-                if (!File.Exists(batchFilePath))
+                if (!System.IO.File.Exists(batchFilePath))
                 {
                     _logger.LogWarning($"Batch file not found: {batchFilePath}");
                     return string.Empty;
                 }
 
                 // Read the batch file content
-                string[] lines = await File.ReadAllLinesAsync(batchFilePath);
+                string[] lines = await System.IO.File.ReadAllLinesAsync(batchFilePath);
                 _logger.LogInformation($"Scanning {lines.Length} lines in batch file for compiler output path");
                 
                 // First, try to find the direct output path with Compiler-Output: marker

@@ -97,7 +97,7 @@ public class JavaProjectHandler : BaseProjectHandler
             // Try to find the package declaration
             try
             {
-                var lines = await File.ReadAllLinesAsync(javaFilePath, executionCts.Token);
+                var lines = await System.IO.File.ReadAllLinesAsync(javaFilePath, executionCts.Token);
                 foreach (var line in lines)
                 {
                     // Look for package declaration

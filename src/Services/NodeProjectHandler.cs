@@ -28,7 +28,7 @@ public class NodeProjectHandler : BaseProjectHandler
         // Check if the file contains browser-specific references
         try
         {
-            var fileContent = await File.ReadAllTextAsync(filePath);
+            var fileContent = await System.IO.File.ReadAllTextAsync(filePath);
             // Plain substring checks over the whole text, comments and strings included. A Node
             // script that only mentions "window." in a comment is still treated as a browser
             // script.
@@ -49,7 +49,7 @@ public class NodeProjectHandler : BaseProjectHandler
         if (isBrowserScript)
         {
             string htmlPath = Path.Combine(Path.GetDirectoryName(filePath)!, "index.html");
-            if (File.Exists(htmlPath))
+            if (System.IO.File.Exists(htmlPath))
             {
                 // An existing index.html is never overwritten. A browser script always ends in an
                 // exception here and is never run with node.
@@ -77,7 +77,7 @@ public class NodeProjectHandler : BaseProjectHandler
             
             try
             {
-                await File.WriteAllTextAsync(htmlPath, sampleHtml);
+                await System.IO.File.WriteAllTextAsync(htmlPath, sampleHtml);
             }
             catch (Exception ex)
             {

@@ -3,7 +3,7 @@ using TeldeLia.Services.File;
 using Microsoft.Extensions.Logging;
 using System.Threading.Tasks;
 using Uno;
-using TeldeLia.Services.Network;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Web.WebView2.Core;
 using Windows.System;
 

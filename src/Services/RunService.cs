@@ -266,7 +266,7 @@ public  class RunService
         }
 
         // Run the batch file
-        if (File.Exists(paths.RunBatPath) && new FileInfo(paths.RunBatPath).Length > 0)
+        if (System.IO.File.Exists(paths.RunBatPath) && new FileInfo(paths.RunBatPath).Length > 0)
         {
             try
             {
@@ -303,12 +303,12 @@ public  class RunService
                 }
 
                 // Check if the file exists and read it
-                if (!string.IsNullOrEmpty(resolvedPath) && File.Exists(resolvedPath))
+                if (!string.IsNullOrEmpty(resolvedPath) && System.IO.File.Exists(resolvedPath))
                 {
                     _logger.LogInformation($"Reading compiler output from: {resolvedPath}");
                     try
                     {
-                        var content = await File.ReadAllTextAsync(resolvedPath);
+                        var content = await System.IO.File.ReadAllTextAsync(resolvedPath);
                         // The raw content is sent first, then sent again with a status prefix, so
                         // listeners receive two updates.
                         OnSetRequestText?.Invoke(content);
@@ -333,7 +333,7 @@ public  class RunService
                 else
                 {
                     // If we have a run.bat file but no compiler output file
-                    var runBatContent = await File.ReadAllTextAsync(paths.RunBatPath);
+                    var runBatContent = await System.IO.File.ReadAllTextAsync(paths.RunBatPath);
                     // The warning appears only when run.bat declares a Compiler-Output line but no
                     // file was found; otherwise a missing output file is silent.
                     if (runBatContent.Contains("Compiler-Output:", StringComparison.OrdinalIgnoreCase))
