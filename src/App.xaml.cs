@@ -2,6 +2,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
+using TeldeLia.Services.Interfaces;
 
 namespace TeldeLia;
 
@@ -31,6 +32,7 @@ public partial class App : Application
 
 	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
+		services.AddSingleton<ISettingsService, SettingsService>();
 		services.AddSingleton<CompileService>();
 		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
 		services.AddSingleton<RunService>();
