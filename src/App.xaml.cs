@@ -30,7 +30,7 @@ public partial class App : Application
 		MainWindow.Activate();
 	}
 
-	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
+	internal static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
 		services.AddSingleton<CompileService>();

@@ -1,0 +1,88 @@
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using TeldeLia.Services;
+using TeldeLia.Services.Interfaces;
+
+namespace TeldeLia.Tests;
+
+/// <summary>
+/// RUN as MainModel.HandleRun calls it: SetupRunPaths, then RunProject with the clicked file or
+/// RunFilePath. The handlers start cmd.exe, so the stand-in in stubs/cmd is put on this process's PATH.
+/// </summary>
+[Collection("AppDataFolder")]
+public class RunTests
+{
+	readonly List<string> _errors = new(), _requests = new();
+
+	(RunService, RunPaths) Start(string root, string runFile)
+	{
+		var repo = AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(repo, "stubs", "cmd", "cmd.exe")))
+			repo = Path.GetDirectoryName(repo)!;
+		var path = Environment.GetEnvironmentVariable("PATH")!;
+		var cmd = Path.Combine(repo, "stubs", "cmd");
+		if (!path.StartsWith(cmd))
+			Environment.SetEnvironmentVariable("PATH", cmd + Path.PathSeparator + path);
+		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
+
+		var services = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices).Build().Services;
+		var settings = services.GetRequiredService<ISettingsService>();
+		settings.SetSetting("LocalRootPath", root);
+		settings.SetSetting("RunFilePath", runFile);
+		var run = services.GetRequiredService<RunService>();
+		run.OnSetErrorText += (text, ex) => { lock (_errors) _errors.Add(text); };
+		run.OnSetRequestText += text => { lock (_requests) _requests.Add(text); };
+		return (run, run.SetupRunPaths(root));
+	}
+
+	static async Task<T> Until<T>(Func<T?> probe) where T : class
+	{
+		for (var i = 0; i < 600; i++, await Task.Delay(100))
+			if (probe() is { } found)
+				return found;
+		throw new TimeoutException();
+	}
+
+	static string? Read(string file) => File.Exists(file) ? File.ReadAllText(file) : null;
+
+	[Fact]
+	public async Task Run_starts_python_and_java_files_and_reports_a_java_compile_error()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(root, "hello.py"), "open('py.txt', 'w').write(str(6 * 7))\n");
+		File.WriteAllText(Path.Combine(root, "Main.java"),
+			"public class Main { public static void main(String[] a) throws Exception {\n" +
+			"java.nio.file.Files.writeString(java.nio.file.Path.of(\"java.txt\"), \"Hello \" + a.length); } }\n");
+		File.WriteAllText(Path.Combine(root, "Bad.java"), "public class Bad { int x = ; }\n");
+		var (run, paths) = Start(root, "hello.py");
+
+		run.RunProject(paths.FullPath, paths);
+		Assert.Equal("42", await Until(() => Read(Path.Combine(root, "py.txt"))));
+
+		run.RunProject(Path.Combine(root, "Main.java"), paths);
+		Assert.Equal("Hello 0", await Until(() => Read(Path.Combine(root, "java.txt"))));
+
+		run.RunProject(Path.Combine(root, "Bad.java"), paths);
+		var error = await Until(() => _errors.FirstOrDefault());
+		Assert.Contains("Java compilation failed", error);
+		Assert.Contains("Bad.java:1: error", error);
+		Assert.Single(_errors);
+	}
+
+	[Fact]
+	public async Task Unsupported_file_falls_back_to_run_bat_and_its_output_goes_to_the_request()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(root, "app.ts"), "console.log(1);\n");
+		Directory.CreateDirectory(Path.Combine(root, ".teldelia"));
+		File.WriteAllText(Path.Combine(root, ".teldelia", "run.bat"),
+			"@echo off\nrem Compiler-Output: \"build_output.txt\"\necho compiled app.ts> .teldelia/build_output.txt\n");
+		var (run, paths) = Start(root, "app.ts");
+
+		run.RunProject(paths.FullPath, paths);
+		await Until(() => _requests.Count == 2 ? _requests : null);
+		Assert.Equal(["Unsupported file extension: .ts"], _errors);
+		Assert.Equal("compiled app.ts\n", _requests[0]);
+		Assert.Equal("Build completed successfully.\n\ncompiled app.ts\n", _requests[1]);
+	}
+}
