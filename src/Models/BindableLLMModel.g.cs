@@ -4,12 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Collections.Concurrent;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
-using Uno.Extensions.Reactive.Bindings.Collections;
-using Uno.Extensions.Reactive.Config;
 using Uno.Extensions.Reactive.Core;
-using Uno.Extensions.Reactive.Operators;
-using Uno.Extensions.Reactive.Sources;
-using Uno.Extensions.Reactive.Utils;
 namespace TeldeLia.Models
 {
     /// <summary>
