@@ -30,9 +30,12 @@ public partial class App : Application
 		MainWindow.Activate();
 	}
 
-	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
+	internal static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
+		services.AddSingleton<CompileService>();
+		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
+		services.AddSingleton<RunService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
