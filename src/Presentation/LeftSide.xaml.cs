@@ -1,12 +1,12 @@
-using Uno.Extensions.Navigation.Toolkit;
 using Uno.Toolkit.UI;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Input;
 using Microsoft.UI.Xaml.Input;
+using Microsoft.UI.Dispatching;
+using TeldeLia.Models;
+using TeldeLia.Services.File;
 using Windows.UI.Core;
-using TeldeLia.Services.Search;
 using Windows.ApplicationModel.DataTransfer;
-using TeldeLia.Services.CodeExtraction;
 
 namespace TeldeLia.Presentation;
 

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using TeldeLia.Models;
 using CommunityToolkit.WinUI.Controls;
 using Microsoft.UI.Windowing;
+using Microsoft.UI.Xaml.Input;
 
 namespace TeldeLia.Presentation;
 
