@@ -96,11 +96,10 @@ namespace TeldeLia.Services
                     return (result: fileCodeStr, replaceResult: CodeChangeResult.OCNF, message: "Test OCNF");
                 }
 
-                // Identical old and new code returns an empty result string, so callers must not
-                // write the result back to the file for NoChange.
+                // Identical old and new code returns the file unchanged.
                 if (oldCodeStr == newCodeStr)
                 {
-                    return (result: string.Empty, replaceResult: CodeChangeResult.NoChange, message: "LLM made no change to the current file.\n\n");
+                    return (result: fileCodeStr, replaceResult: CodeChangeResult.NoChange, message: "LLM made no change to the current file.\n\n");
                 }
 
                 // Split code into lines for easier modification
@@ -208,7 +207,7 @@ namespace TeldeLia.Services
 
             // The path is checked on disk here only to choose the wording of the message and the
             // result kind. The matching above never used it.
-            bool fileFound = !string.IsNullOrWhiteSpace(filePath) && File.Exists(filePath);
+            bool fileFound = !string.IsNullOrWhiteSpace(filePath) && System.IO.File.Exists(filePath);
             bool incompletePath = FilePaths.IsLikelyIncompletePath(filePath);
 
             var message = "";
