@@ -5,7 +5,6 @@ using Microsoft.Extensions.Logging;
 using System.IO;
 using TeldeLia.Services.Paths;
 using TeldeLia.Models;
-using TeldeLia.Extensions;
 
 namespace TeldeLia.Services
 {
