@@ -33,6 +33,8 @@ public partial class App : Application
 	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
+		services.AddSingleton<CodeChangeService>();
+		services.AddSingleton<DiffService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
