@@ -36,6 +36,8 @@ public partial class App : Application
 		services.AddSingleton<CompileService>();
 		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
 		services.AddSingleton<RunService>();
+		services.AddSingleton<CodeChangeService>();
+		services.AddSingleton<DiffService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
