@@ -3,6 +3,7 @@ using Microsoft.Extensions.Hosting;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
+using Uno.Extensions;
 
 namespace TeldeLia;
 
@@ -33,6 +34,12 @@ public partial class App : Application
 	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
+		services.AddSingleton<IDispatcher>(new Dispatcher(MainWindow));
+		services.AddSingleton<IndexService>();
+		services.AddSingleton<FileTreeService>();
+		services.AddSingleton<SelectionService>();
+		services.AddSingleton<SearchService>();
+		services.AddSingleton<FileSystemService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)

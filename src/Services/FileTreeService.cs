@@ -5,7 +5,6 @@ using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.File;
 using Uno.Extensions;
 using Uno.Extensions.Reactive;
-using Uno.Extensions.Serialization;
 
 namespace TeldeLia.Services;
 

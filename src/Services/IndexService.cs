@@ -193,6 +193,7 @@ public class IndexService : IDisposable
                             _logger.LogError("No IndexWriter initialized!");
                             return;
                         }
+                        _writer.DeleteAll();
                     }
 
                     var textFileExtensions = GetTextFileExtensions();
@@ -257,7 +258,7 @@ public class IndexService : IDisposable
 
             var doc = new Document
             {
-                new StringField("path", filePath, Field.Store.NO),
+                new StringField("path", filePath, Field.Store.YES),
                 new StringField("filename", Path.GetFileName(filePath), Field.Store.NO),
                 new TextField("content", content.ToLowerInvariant(), Field.Store.NO)
             };
@@ -336,10 +337,8 @@ public class IndexService : IDisposable
     /// </summary>
     public void Dispose()
     {
-        // The directory is disposed before the writer, the reverse of the order in
-        // InitializeLuceneDirectory.
-        _directory?.Dispose();
         _writer?.Dispose();
+        _directory?.Dispose();
     }
 
     /// <summary>

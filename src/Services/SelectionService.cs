@@ -87,7 +87,7 @@ public class SelectionService
             // Get the actual file size if the file exists
             long fileSize = 0;
             // A missing file is added with size 0 instead of failing.
-            if (File.Exists(fileFullPath))
+            if (System.IO.File.Exists(fileFullPath))
             {
                 fileSize = new FileInfo(fileFullPath).Length;
             }
@@ -166,7 +166,7 @@ public class SelectionService
                     long fileSize = 0;
                     // A new selection reads its size from disk, and an existing one is replaced
                     // only when the size on disk differs.
-                    if (File.Exists(fullPath))
+                    if (System.IO.File.Exists(fullPath))
                     {
                         fileSize = new FileInfo(fullPath).Length;
                         _logger.LogInformation($"Adding file to selection: {fullPath}, Size: {fileSize} bytes");
@@ -177,7 +177,7 @@ public class SelectionService
                 else
                 {
                     // Update the file size if it has changed
-                    if (File.Exists(fullPath))
+                    if (System.IO.File.Exists(fullPath))
                     {
                         var currentFileSize = new FileInfo(fullPath).Length;
                         if (currentFileSize != existingFile.Size)
@@ -297,7 +297,7 @@ public class SelectionService
             long fileSize = 0;
             // If the new path does not exist yet, the previous size is kept instead of being reset
             // to 0.
-            if (File.Exists(newPath))
+            if (System.IO.File.Exists(newPath))
             {
                 fileSize = new FileInfo(newPath).Length;
             }
