@@ -31,15 +31,18 @@ public partial class App : Application
 		MainWindow.Activate();
 	}
 
-	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
+	internal static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
-		services.AddSingleton<IDispatcher>(new Dispatcher(MainWindow));
+		services.AddSingleton<IDispatcher>(_ => new Dispatcher(MainWindow));
 		services.AddSingleton<IndexService>();
 		services.AddSingleton<FileTreeService>();
 		services.AddSingleton<SelectionService>();
 		services.AddSingleton<SearchService>();
 		services.AddSingleton<FileSystemService>();
+		services.AddSingleton<CompileService>();
+		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
+		services.AddSingleton<RunService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
