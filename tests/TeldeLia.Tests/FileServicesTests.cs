@@ -89,7 +89,7 @@ public class FileServicesTests
 		Assert.Equal(["docs", "notes.txt", "src"], root.Children.Select(c => c.Name).Order());
 		Assert.True(root.Children.Single(c => c.Name == "src").IsExpanded);
 		Assert.False(root.Children.Single(c => c.Name == "docs").IsExpanded);
-		Assert.Equal([project.P("src")], project.Tree.GetExpandedFolders());
+		Assert.Equal([project.Root, project.P("src")], project.Tree.GetExpandedFolders());
 		Assert.Equal(4, project.Tree.GetAllFiles().Count);
 	}
 
@@ -125,7 +125,6 @@ public class FileServicesTests
 		WaitFor(() => project.Found("gamma").Count == 1);
 		using var reader = DirectoryReader.Open(project.Index.IndexDirectory);
 		Assert.Equal(5, reader.NumDocs);
-		project.Index.Dispose();
 	}
 
 	[Fact]
