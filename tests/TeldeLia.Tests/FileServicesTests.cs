@@ -1,16 +1,18 @@
 using System.Text.Json;
 using Lucene.Net.Index;
-using Microsoft.Extensions.Logging.Abstractions;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 using TeldeLia.Models;
 using TeldeLia.Services;
 using TeldeLia.Services.File;
+using TeldeLia.Services.Interfaces;
 using Uno.Extensions;
 using Uno.Extensions.Reactive;
 
 namespace TeldeLia.Tests;
 
 /// <summary>
-/// The file services joined as App's container joins them, on a temporary project folder.
+/// The file services from App's container, on a temporary project folder.
 /// </summary>
 [Collection("AppDataFolder")]
 public class FileServicesTests
@@ -26,7 +28,7 @@ public class FileServicesTests
 	sealed class Project
 	{
 		public readonly string DataHome, Root;
-		public SettingsService Settings;
+		public ISettingsService Settings;
 		public IndexService Index;
 		public FileTreeService Tree;
 		public SelectionService Selection;
@@ -45,13 +47,14 @@ public class FileServicesTests
 				Write("bin/out.txt", "hello from build output");
 			}
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
-			Settings = new SettingsService();
+			var services = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices).Build().Services;
+			Settings = services.GetRequiredService<ISettingsService>();
 			Settings.SetSetting("LocalRootPath", Root);
-			Index = new IndexService(NullLogger<IndexService>.Instance, Settings);
+			Index = services.GetRequiredService<IndexService>();
 			Index.InitializeLuceneDirectory(Root);
-			Tree = new FileTreeService(Settings, Index, NullLogger<FileTreeService>.Instance);
-			Selection = new SelectionService(NullLogger<SelectionService>.Instance, Tree);
-			Search = new SearchService(NullLogger<SearchService>.Instance, Index);
+			Tree = services.GetRequiredService<FileTreeService>();
+			Selection = services.GetRequiredService<SelectionService>();
+			Search = services.GetRequiredService<SearchService>();
 		}
 
 		public string P(string relative) => Path.Combine(Root, relative);
