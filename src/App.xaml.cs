@@ -3,6 +3,7 @@ using Microsoft.Extensions.Hosting;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
+using Uno.Extensions.Navigation;
 
 namespace TeldeLia;
 
@@ -36,6 +37,10 @@ public partial class App : Application
 		services.AddSingleton<CompileService>();
 		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
 		services.AddSingleton<RunService>();
+		// Which dialog shows which view model, and the bindable it gets as DataContext.
+		services.AddSingleton<INavigator>(sp => new Navigator(sp, () => MainWindow)
+			.Register<UserSettingsDialog, UserSettingsDialogModel>(m => new BindableUserSettingsDialogModel(m))
+			.Register<RestoreVersionDialog, RestoreVersionDialogModel>(m => new BindableRestoreVersionDialogModel(m)));
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)

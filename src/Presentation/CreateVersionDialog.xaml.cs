@@ -26,7 +26,6 @@ public sealed partial class CreateVersionDialog : ContentDialog
     {
         _settingsService = settingsService;
         InitializeComponent();
-        DataContext = this;
         Title = "Create Version Snapshot";
         PrimaryButtonText = "Create";
 
@@ -41,6 +40,8 @@ public sealed partial class CreateVersionDialog : ContentDialog
         }
 
         LoadSnapshots();
+        // Set last: the properties raise no change events, so the bindings read them once here.
+        DataContext = this;
     }
 
     private void LoadSnapshots()

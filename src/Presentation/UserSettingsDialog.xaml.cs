@@ -1,13 +1,10 @@
-using TeldeLia.Helpers;
 using CommunityToolkit.WinUI.Controls;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Controls;
 using System;
-using CommunityToolkit.Mvvm.DependencyInjection;
 using TeldeLia.Models;
-using Models;
 
 namespace TeldeLia.Presentation;
 
@@ -172,12 +169,14 @@ public sealed partial class UserSettingsDialog : ContentDialog
     }
 
     /// <summary>
-    /// Fires on every selection change, including ones made from code, so the theme is applied
-    /// right away rather than on Save.
+    /// Fires on every selection change after the first, so the theme is applied right away rather
+    /// than on Save.
     /// </summary>
     private async void ThemeComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        if (e.AddedItems.Count > 0)
+        // The first selection is the stored theme filled in by the binding, not a change, so it
+        // leaves the stored colours alone.
+        if (e.AddedItems.Count > 0 && e.RemovedItems.Count > 0)
         {
             // Only the first added item counts; items that are not strings are ignored.
             var selectedTheme = e.AddedItems[0] as string;

@@ -8,13 +8,10 @@ using Windows.Storage;
 using WinRT.Interop;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml;
-using CommunityToolkit.WinUI;
 using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Collections;
-using CommunityToolkit.Mvvm;
-using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.UI.Xaml.Media;
 using System.IO;
 namespace TeldeLia.Presentation;
@@ -22,8 +19,8 @@ namespace TeldeLia.Presentation;
 [ReactiveBindable(true)]
 public record UserSettingsDialogModel(INavigator Navigator, ISettingsService SettingsService)
 {
-    public IList<LLMModel> LLMModels = [.. TeldeLiaConfig.LLMs];
-    public IList<EditorTheme> EditorThemes = [.. TeldeLiaConfig.EditorThemes];
+    public IList<LLMModel> LLMModels { get; } = [.. TeldeLiaConfig.LLMs];
+    public IList<EditorTheme> EditorThemes { get; } = [.. TeldeLiaConfig.EditorThemes];
     public IList<string> SuggestModeOptions { get; } = ["Files+Summary", "Files+Functions"];
 
     public IState<UserSettings> CurrentUserSettings => State<UserSettings>.Value(this, () => SettingsService.GetUserSettings());
@@ -43,27 +40,28 @@ public record UserSettingsDialogModel(INavigator Navigator, ISettingsService Set
         }
     }
     
-    public IList<string> DiffEditorLayoutOptions = new List<string>{
+    public IList<string> DiffEditorLayoutOptions { get; } = new List<string>{
         "inline",
         "auto",
         "side-by-side"
     };
     
-    public IList<string> ThemeOptions = ThemeConfiguration.ThemeOptions;
+    public IList<string> ThemeOptions { get; } = ThemeConfiguration.ThemeOptions;
     
     private string _textFileExtensionsString = "";
     
+    private bool _textFileExtensionsChanged;
+
     public string TextFileExtensionsString
     {
         get => _textFileExtensionsString;
         set
         {
-            // Skipping identical text avoids rebuilding the extension set for every unchanged
-            // write.
+            // The extension set is rebuilt only on Save, so Cancel leaves it unchanged.
             if (_textFileExtensionsString != value)
             {
                 _textFileExtensionsString = value;
-                UpdateTextFileExtensions(value);
+                _textFileExtensionsChanged = true;
             }
         }
     }
@@ -79,6 +77,8 @@ public record UserSettingsDialogModel(INavigator Navigator, ISettingsService Set
         // Only a trailing separator is removed. For example, "C:\src\" becomes "C:\src", while a
         // root such as "C:\" keeps its separator.
         updatedUserSettings.LocalRootPath = Path.TrimEndingDirectorySeparator(localRootPath);
+        if (_textFileExtensionsChanged)
+            UpdateTextFileExtensions(_textFileExtensionsString);
 
         await Navigator.NavigateBackWithResultAsync(this, data: updatedUserSettings);
     }
@@ -171,8 +171,6 @@ public record UserSettingsDialogModel(INavigator Navigator, ISettingsService Set
     public Task InitializeTextFileExtensions()
     {
         var extensions = SettingsFixed.Instance.TextFileExtensions;
-        // Setting the property sends the joined text back through UpdateTextFileExtensions, which
-        // rebuilds the same set in sorted display form.
         TextFileExtensionsString = string.Join(" ", extensions.OrderBy(x => x));
         return Task.CompletedTask;
     }

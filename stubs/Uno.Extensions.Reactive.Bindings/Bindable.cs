@@ -63,6 +63,9 @@ public class Bindable<T> : INotifyPropertyChanged
 
 	public void SetValue(T value) => _property.Set(value);
 
+	// Awaiting a bindable gives its current value (as awaiting its state does).
+	public System.Runtime.CompilerServices.ValueTaskAwaiter<T> GetAwaiter() => new ValueTask<T>(GetValue()).GetAwaiter();
+
 	// A member of the value: reads it from the current value, and a write replaces the value with `set`'s result.
 	protected BindablePropertyInfo<TProp> Property<TProp>(string propertyName, Func<T, TProp> get, Func<T, TProp, T> set)
 		=> new(propertyName, () => get(GetValue()), value => SetValue(set(GetValue(), value)), handler => _changed += handler,
