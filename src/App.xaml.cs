@@ -4,6 +4,7 @@ using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
 using Uno.Extensions;
+using Uno.Extensions.Navigation;
 
 namespace TeldeLia;
 
@@ -45,6 +46,10 @@ public partial class App : Application
 		services.AddSingleton<RunService>();
 		services.AddSingleton<CodeChangeService>();
 		services.AddSingleton<DiffService>();
+		// Which dialog shows which view model, and the bindable it gets as DataContext.
+		services.AddSingleton<INavigator>(sp => new Navigator(sp, () => MainWindow)
+			.Register<UserSettingsDialog, UserSettingsDialogModel>(m => new BindableUserSettingsDialogModel(m))
+			.Register<RestoreVersionDialog, RestoreVersionDialogModel>(m => new BindableRestoreVersionDialogModel(m)));
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
