@@ -3,6 +3,8 @@ using Microsoft.Extensions.Hosting;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
+using Uno.Extensions;
+using Uno.Extensions.Navigation;
 
 namespace TeldeLia;
 
@@ -33,9 +35,21 @@ public partial class App : Application
 	internal static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
+		services.AddSingleton<IDispatcher>(_ => new Dispatcher(MainWindow));
+		services.AddSingleton<IndexService>();
+		services.AddSingleton<FileTreeService>();
+		services.AddSingleton<SelectionService>();
+		services.AddSingleton<SearchService>();
+		services.AddSingleton<FileSystemService>();
 		services.AddSingleton<CompileService>();
 		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
 		services.AddSingleton<RunService>();
+		services.AddSingleton<CodeChangeService>();
+		services.AddSingleton<DiffService>();
+		// Which dialog shows which view model, and the bindable it gets as DataContext.
+		services.AddSingleton<INavigator>(sp => new Navigator(sp, () => MainWindow)
+			.Register<UserSettingsDialog, UserSettingsDialogModel>(m => new BindableUserSettingsDialogModel(m))
+			.Register<RestoreVersionDialog, RestoreVersionDialogModel>(m => new BindableRestoreVersionDialogModel(m)));
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
