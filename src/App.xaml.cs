@@ -1,8 +1,11 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Refit;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
+using TeldeLia.Services.Endpoints;
 using TeldeLia.Services.Interfaces;
+using TeldeLia.Services.LLMs;
 
 namespace TeldeLia;
 
@@ -30,9 +33,28 @@ public partial class App : Application
 		MainWindow.Activate();
 	}
 
-	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
+	internal static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
+		services.AddHttpClient();
+		services.AddRefitClient<IUsersEndpoint>(sp => new RefitSettings
+			{
+				AuthorizationHeaderValueGetter = (_, _) => ValueTask.FromResult(sp.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"))
+			})
+			.ConfigureHttpClient((sp, client) => client.BaseAddress = new Uri(sp.GetRequiredService<ISettingsService>().GetSetting<string>("BackendBaseUrl")));
+		services.AddSingleton<TeldeLiaAuthService>();
+		services.AddSingleton<ErrorLogService>();
+		services.AddSingleton<LLMStatsService>();
+		services.AddSingleton<LLMService>();
+		services.AddSingleton<SuggestService>();
+		services.AddSingleton<IPreparationService, PreparationService>();
+		services.AddKeyedSingleton<ILLMModel, LLMCCMode>("cc_mode");
+		services.AddKeyedSingleton<ILLMModel, LLMOpenAI>("api_openai");
+		services.AddKeyedSingleton<ILLMModel, LLMOpenAIpreview>("api_openaipreview");
+		services.AddKeyedSingleton<ILLMModel, LLMOpenAIStructuredOutput>("api_openaistructured");
+		services.AddKeyedSingleton<ILLMModel, LLMAnthropic>("api_anthropic");
+		services.AddKeyedSingleton<ILLMModel, LLMGroq>("api_groq");
+		services.AddKeyedSingleton<ILLMModel, LLMOpenRouter>("api_openrouter");
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)

@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+using TeldeLia.Services.Interfaces;
 using System;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -37,11 +39,9 @@ public sealed partial class Statusbar : UserControl
         // The cc_mode model never needs an API key.
         if (IsModelCCDefault(model)) return true;
 
-        // Only the user-scope environment is read, so a key set only for the process or the
-        // machine counts as missing.
+        // As the providers do (LLMBase.GetApiKey): the setting names the environment variable.
         var apiKey = System.Environment.GetEnvironmentVariable(
-            Settings.GetDefaultFromAttribute(model.ApiKeySettingKey) as string,
-            System.EnvironmentVariableTarget.User);
+            App.Host.Services.GetRequiredService<ISettingsService>().GetSetting<string>(model.ApiKeySettingKey));
         return !string.IsNullOrEmpty(apiKey);
     }
 

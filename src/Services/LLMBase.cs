@@ -1,5 +1,4 @@
 using TeldeLia.Models;
-using TeldeLia.Models.Messages;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.Paths;
 

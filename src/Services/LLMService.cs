@@ -2,14 +2,13 @@ using System.Diagnostics;
 using System.IO;
 using Anthropic;
 using TeldeLia.Models;
-using TeldeLia.Services.Document;
 using TeldeLia.Services.Endpoints;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.LLMs;
 using TeldeLia.Services.Paths;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using TeldeLia.Services.Network;
+using Microsoft.Extensions.Logging;
 using Uno.Extensions;
 
 namespace TeldeLia.Services;
@@ -73,7 +72,7 @@ public sealed class LLMService
             }
         }
         // Check if path is incorrectly rooted (neither the file nor its directory exists)
-        else if (Path.IsPathRooted(normalizedPath) && !File.Exists(normalizedPath) && 
+        else if (Path.IsPathRooted(normalizedPath) && !System.IO.File.Exists(normalizedPath) && 
             !Directory.Exists(Path.GetDirectoryName(normalizedPath)))
         {
             _logger?.LogWarning("Path may be incorrectly rooted: " + normalizedPath);

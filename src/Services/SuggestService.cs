@@ -1,5 +1,4 @@
 using TeldeLia.Models;
-using TeldeLia.Models.Messages;
 using System.Diagnostics;
 
 namespace TeldeLia.Services;
@@ -36,8 +35,8 @@ public class SuggestService
 				// Check if the line contains at least two *
 				if (line.Count(c => c == '*') >= 2)
 				{
-					// Remove all the text after - or –
-					var fileName = line.Split(new[] { '-', '–' }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
+					// Remove all the text after " - " or " – " (a hyphen inside the path stays)
+					var fileName = line.Split(new[] { " - ", " – " }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
 
 					// Remove all the * from the file name
 					fileName = fileName.Trim('*').Trim();

@@ -29,7 +29,7 @@ public sealed class LLMAnthropic : LLMBase, ILLMModel
         _logger.LogDebug("anth: Enter function");
 
         var APIKey = GetApiKey("AnthropicKeyName");
-        var apiTest = new AnthropicClient(APIKey);
+        var apiTest = new AnthropicClient(APIKey, new Uri(_settingsService.GetSetting<string>("AnthropicBaseUrl")));
         try
         {
             var service = new ProgrammerService();

@@ -20,7 +20,6 @@ public sealed class LLMCCMode : LLMBase, ILLMModel
     private readonly IServiceProvider _serviceProvider;
     private readonly IUsersEndpoint _usersService;
     private readonly HttpClient _httpClient;
-    private const string API_URL = "https://llm-backend.example/users/get-response/";
 
     public LLMCCMode(
         LLMStatsService statsService,
@@ -88,7 +87,7 @@ public sealed class LLMCCMode : LLMBase, ILLMModel
                     new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", accessToken);
             }
 
-            var response = await _httpClient.PostAsync(API_URL, content);
+            var response = await _httpClient.PostAsync(_settingsService.GetSetting<string>("CCModeGetResponseUrl"), content);
             var responseContent = await response.Content.ReadAsStringAsync();
             // Kept outside the try block so the JsonException handler can log the body that failed
             // to parse.

@@ -1,10 +1,7 @@
 using Anthropic;
-using Anthropic.Models.Beta;
 
 using System.Runtime.Loader;
-using System.Management;
 
-using Anthropic.Models.Messages;
 using System.Linq;
 using System.Text;
 using Microsoft.UI.Text;
@@ -60,7 +57,7 @@ public sealed class LLMGroq : LLMBase, ILLMModel
 
         // instantiate chat client with key
         var api_key = GetApiKey("GroqKeyName");
-        var endpoint = "https://api.groq.com/openai/";
+        var endpoint = _settingsService.GetSetting<string>("GroqBaseUrl");
 
         ChatClient client = new(model: _settingsService.GetSelectedLLMModel().API, credential: new System.ClientModel.ApiKeyCredential(api_key), options: new OpenAIClientOptions { Endpoint = new Uri(endpoint) });
                 
@@ -152,11 +149,11 @@ public sealed class LLMGroq : LLMBase, ILLMModel
                                         var comments = arguments.GetValueOrDefault("comments", "");
 
                                         UseResult(
-                                                filename: FilePaths.NormalizePath(file_path),
-                                                old_code: old_code,
-                                                new_code: new_code,
-                                                comments: comments,
-                                                completed_changes: result.CodeChanges);
+                                                FilePaths.NormalizePath(file_path),
+                                                old_code,
+                                                new_code,
+                                                comments,
+                                                result.CodeChanges);
                                     }
                                 }
                                 catch (JsonException)

@@ -2,6 +2,7 @@ using System.ClientModel;
 using System.Text;
 using System.Text.Json;
 using Microsoft.Extensions.Logging;
+using OpenAI;
 using OpenAI.Chat;
 using TeldeLia.Models;
 using TeldeLia.Services.Interfaces;
@@ -34,7 +35,7 @@ public sealed class LLMOpenAI : LLMBase, ILLMModel
 
         string apiKey = GetApiKey("OpenAiKeyName");
 
-        ChatClient client = new ChatClient(_settingsService.GetSelectedLLMModel().API, apiKey);
+        ChatClient client = new ChatClient(_settingsService.GetSelectedLLMModel().API, new ApiKeyCredential(apiKey), new OpenAIClientOptions { Endpoint = new Uri(_settingsService.GetSetting<string>("OpenAiBaseUrl")) });
 
         List<ChatMessage> messages = [];
 

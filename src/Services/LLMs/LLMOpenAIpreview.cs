@@ -29,7 +29,7 @@ public sealed class LLMOpenAIpreview : LLMBase, ILLMModel
 
         string apiKey = GetApiKey("OpenAiKeyName");
 
-        ChatClient client = new ChatClient(_settingsService.GetSelectedLLMModel().API, apiKey);
+        ChatClient client = new ChatClient(_settingsService.GetSelectedLLMModel().API, new ApiKeyCredential(apiKey), new OpenAIClientOptions { Endpoint = new Uri(_settingsService.GetSetting<string>("OpenAiBaseUrl")) });
 
         List<ChatMessage> messages = [];
 
@@ -66,15 +66,6 @@ public sealed class LLMOpenAIpreview : LLMBase, ILLMModel
         {
             case ChatFinishReason.Stop:
                 messages.Add(new AssistantChatMessage(completion));
-                var content = completion.Content;
-                foreach (ChatMessageContentPart part in content)
-                {
-                    // Process the text of the response
-                    if (!string.IsNullOrEmpty(part.Text))
-                    {
-                        result.Conversation.Add(new LLMConversation("assistant", part.Text));
-                    }
-                }
                 break;
             case ChatFinishReason.Length:
                 throw new LLMTokenLimitExceededException(

@@ -1,21 +1,16 @@
 namespace TeldeLia.Services.LLMs;
 
-using BetterWin32;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.Media.Imaging;
-using Microsoft.Windows.AppNotifications;
-using Microsoft.Windows.AppNotifications.Builder;
-using MsBox.Avalonia;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using Uno.Extensions;
 using Uno.Extensions.Navigation;
 using Windows.Graphics;
-using static TeldeLia.Services.LLMs.JSONSchema;
 using OpenAI;
 using OpenAI.Chat;
 using System.ClientModel;
@@ -53,7 +48,7 @@ public sealed class LLMOpenRouter : LLMBase, ILLMModel
                 new ApiKeyCredential(openRouterKey),
                 new OpenAIClientOptions
                 {
-                    Endpoint = new Uri("https://openrouter.ai/api/v1")
+                    Endpoint = new Uri(_settingsService.GetSetting<string>("OpenRouterBaseUrl"))
                 });
 
             var messages = new List<ChatMessage>();

@@ -1,0 +1,6 @@
+namespace TeldeLia.Services.Endpoints;
+
+public class LoginFailedEventArgs(string errorMessage) : EventArgs
+{
+    public string ErrorMessage { get; } = errorMessage;
+}
