@@ -55,6 +55,9 @@ public partial class App : Application
 		services.AddKeyedSingleton<ILLMModel, LLMAnthropic>("api_anthropic");
 		services.AddKeyedSingleton<ILLMModel, LLMGroq>("api_groq");
 		services.AddKeyedSingleton<ILLMModel, LLMOpenRouter>("api_openrouter");
+		services.AddSingleton<CompileService>();
+		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
+		services.AddSingleton<RunService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
