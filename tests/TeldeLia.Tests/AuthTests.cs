@@ -1,0 +1,67 @@
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using TeldeLia.Services;
+using TeldeLia.Services.Interfaces;
+using Uno.Extensions.Authentication;
+
+namespace TeldeLia.Tests;
+
+/// <summary>
+/// Sign-in as the App wires it: IAuthenticationService over TeldeLiaAuthService, which calls the
+/// backend stand-in through the Refit client.
+/// </summary>
+[Collection("AppDataFolder")]
+public class AuthTests
+{
+	static Dictionary<string, string> Credentials(string password) => new() { ["Username"] = "a@b.c", ["Password"] = password };
+
+	[Fact]
+	public async Task Login_stores_the_tokens_and_logout_clears_them()
+	{
+		var services = LLMTests.Start();
+		var settings = services.GetRequiredService<ISettingsService>();
+		settings.SetSetting("RememberMe", true);
+		var teldeLia = services.GetRequiredService<TeldeLiaAuthService>();
+		var events = new List<string>();
+		teldeLia.LoggedIn += (_, _) => events.Add("in");
+		teldeLia.LoggedOut += (_, _) => events.Add("out");
+		var auth = services.GetRequiredService<IAuthenticationService>();
+
+		Assert.True(await auth.LoginAsync(null, Credentials("pw")));
+		Assert.Equal(["in"], events);
+		Assert.Equal(3, settings.GetSetting<string>("AccessToken").Split('.').Length);
+		Assert.NotEmpty(settings.GetSetting<string>("RefreshToken"));
+
+		Assert.True(await auth.LogoutAsync(null));
+		Assert.Equal(["in", "out"], events);
+		Assert.Empty(settings.GetSetting<string>("AccessToken") + settings.GetSetting<string>("RefreshToken") + settings.GetSetting<string>("Expiry"));
+	}
+
+	[Fact]
+	public async Task An_empty_password_is_refused_with_the_backend_message()
+	{
+		var teldeLia = LLMTests.Start().GetRequiredService<TeldeLiaAuthService>();
+		string message = null;
+		teldeLia.LoginFailed += (_, e) => message = e.ErrorMessage;
+
+		Assert.Null(await teldeLia.Login(Credentials(""), default));
+		Assert.Equal("E-mail and password must not be empty.", message);
+	}
+
+	[Fact]
+	public async Task A_stored_session_inside_the_refresh_window_is_refreshed_at_start()
+	{
+		var services = LLMTests.Start();
+		var settings = services.GetRequiredService<ISettingsService>();
+		settings.SetSetting("RememberMe", true);
+		await services.GetRequiredService<IAuthenticationService>().LoginAsync(null, Credentials("pw"));
+		var access = settings.GetSetting<string>("AccessToken");
+		// The token lives 60 minutes; a 120-minute window puts it inside.
+		settings.SetSetting("TokenRefreshWindow", 120.0);
+
+		// A new start on the same settings folder.
+		var restarted = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices).Build().Services;
+		Assert.True(await restarted.GetRequiredService<IAuthenticationService>().RefreshAsync());
+		Assert.NotEqual(access, restarted.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"));
+	}
+}
