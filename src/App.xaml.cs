@@ -6,6 +6,7 @@ using TeldeLia.Services;
 using TeldeLia.Services.Endpoints;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.LLMs;
+using Uno.Extensions;
 
 namespace TeldeLia;
 
@@ -55,9 +56,17 @@ public partial class App : Application
 		services.AddKeyedSingleton<ILLMModel, LLMAnthropic>("api_anthropic");
 		services.AddKeyedSingleton<ILLMModel, LLMGroq>("api_groq");
 		services.AddKeyedSingleton<ILLMModel, LLMOpenRouter>("api_openrouter");
+		services.AddSingleton<IDispatcher>(_ => new Dispatcher(MainWindow));
+		services.AddSingleton<IndexService>();
+		services.AddSingleton<FileTreeService>();
+		services.AddSingleton<SelectionService>();
+		services.AddSingleton<SearchService>();
+		services.AddSingleton<FileSystemService>();
 		services.AddSingleton<CompileService>();
 		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
 		services.AddSingleton<RunService>();
+		services.AddSingleton<CodeChangeService>();
+		services.AddSingleton<DiffService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
