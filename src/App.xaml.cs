@@ -7,6 +7,7 @@ using TeldeLia.Services.Endpoints;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.LLMs;
 using Uno.Extensions;
+using Uno.Extensions.Authentication;
 
 namespace TeldeLia;
 
@@ -38,12 +39,18 @@ public partial class App : Application
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
 		services.AddHttpClient();
-		services.AddRefitClient<IUsersEndpoint>(sp => new RefitSettings
+		services.AddRefitGeneratedClient<IUsersEndpoint>(sp => new RefitSettings
 			{
 				AuthorizationHeaderValueGetter = (_, _) => ValueTask.FromResult(sp.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"))
 			})
 			.ConfigureHttpClient((sp, client) => client.BaseAddress = new Uri(sp.GetRequiredService<ISettingsService>().GetSetting<string>("BackendBaseUrl")));
 		services.AddSingleton<TeldeLiaAuthService>();
+		services.AddSingleton<ITokenCache, TokenCache>();
+		services.AddSingleton<IAuthenticationService>(sp =>
+		{
+			var teldeLia = sp.GetRequiredService<TeldeLiaAuthService>();
+			return new AuthenticationService(sp.GetRequiredService<ITokenCache>(), teldeLia.Login, teldeLia.Refresh, teldeLia.Logout);
+		});
 		services.AddSingleton<ErrorLogService>();
 		services.AddSingleton<LLMStatsService>();
 		services.AddSingleton<LLMService>();

@@ -1,8 +1,9 @@
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
+using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
 using Uno.Extensions.Authentication;
+using Uno.Extensions.Reactive;
 
 namespace TeldeLia.Tests;
 
@@ -38,14 +39,14 @@ public class AuthTests
 	}
 
 	[Fact]
-	public async Task An_empty_password_is_refused_with_the_backend_message()
+	public async Task An_empty_password_is_refused_with_the_backend_message_in_the_dialog()
 	{
-		var teldeLia = LLMTests.Start().GetRequiredService<TeldeLiaAuthService>();
-		string message = null;
-		teldeLia.LoginFailed += (_, e) => message = e.ErrorMessage;
+		var services = LLMTests.Start();
+		var login = new LoginModel(services.GetRequiredService<IAuthenticationService>(), null, services.GetRequiredService<TeldeLiaAuthService>(), null);
+		await login.Username.SetAsync("a@b.c");
 
-		Assert.Null(await teldeLia.Login(Credentials(""), default));
-		Assert.Equal("E-mail and password must not be empty.", message);
+		Assert.False(await login.Login());
+		Assert.Equal("E-mail and password must not be empty.", await login.ErrorMessage);
 	}
 
 	[Fact]
@@ -60,7 +61,7 @@ public class AuthTests
 		settings.SetSetting("TokenRefreshWindow", 120.0);
 
 		// A new start on the same settings folder.
-		var restarted = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices).Build().Services;
+		var restarted = LLMTests.Services();
 		Assert.True(await restarted.GetRequiredService<IAuthenticationService>().RefreshAsync());
 		Assert.NotEqual(access, restarted.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"));
 	}

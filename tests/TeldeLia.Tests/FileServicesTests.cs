@@ -18,7 +18,7 @@ namespace TeldeLia.Tests;
 public class FileServicesTests
 {
 	// Runs dispatched work at once; the lock keeps the tree walk's parallel adds apart.
-	sealed class InlineDispatcher : IDispatcher
+	internal sealed class InlineDispatcher : IDispatcher
 	{
 		public bool HasThreadAccess => true;
 		public bool TryEnqueue(Action action) { lock (this) action(); return true; }

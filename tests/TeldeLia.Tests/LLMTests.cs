@@ -5,6 +5,7 @@ using TeldeLia.Models;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.StandIns;
+using Uno.Extensions;
 
 namespace TeldeLia.Tests;
 
@@ -17,10 +18,14 @@ public class LLMTests
 {
 	internal static readonly string Url = StandInServer.Start("http://127.0.0.1:0").Urls.First();
 
+	// App's container; its IDispatcher needs a window, so the tests run dispatched work at once.
+	internal static IServiceProvider Services() => Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices)
+		.ConfigureServices(s => s.AddSingleton<IDispatcher>(new FileServicesTests.InlineDispatcher())).Build().Services;
+
 	internal static IServiceProvider Start()
 	{
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
-		var services = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices).Build().Services;
+		var services = Services();
 		var settings = services.GetRequiredService<ISettingsService>();
 		settings.SetSetting("OpenAiBaseUrl", Url + "/v1");
 		settings.SetSetting("GroqBaseUrl", Url + "/openai/v1");
@@ -33,24 +38,22 @@ public class LLMTests
 		return services;
 	}
 
-	static (LLMService, ISettingsService, string) StartProject(IServiceProvider services, string code)
+	static readonly string SentFile = Path.Combine(Directory.CreateTempSubdirectory().FullName, "a.py");
+
+	static (LLMService, ISettingsService) StartProject(IServiceProvider services, string code)
 	{
-		var root = Directory.CreateTempSubdirectory().FullName;
-		var file = Path.Combine(root, "a.py");
-		File.WriteAllText(file, "x = 1\nprint(x)\n");
 		var settings = services.GetRequiredService<ISettingsService>();
-		settings.SetSetting("LocalRootPath", root);
+		settings.SetSetting("LocalRootPath", Path.GetDirectoryName(SentFile));
 		settings.SetSelectedLLMModel(TeldeLiaConfig.LLMs.Single(m => m.Code == code));
-		services.GetRequiredService<SelectionService>().SelectFile(file, true);
 		var llm = services.GetRequiredService<LLMService>();
 		llm.OnClearWorkspace += () => { };
-		return (llm, settings, file);
+		return (llm, settings);
 	}
 
 	static LLMConversation[] Send(string request) =>
 	[
 		new("system", "You are a programmer."),
-		new("user", $"{request}\n*Begin file: a.py*\nx = 1\nprint(x)\n*End of file: a.py*\n"),
+		new("user", $"{request}\n*Begin file: {SentFile}*\nx = 1\nprint(x)\n*End of file: {SentFile}*\n"),
 	];
 
 	[Theory]
@@ -66,17 +69,17 @@ public class LLMTests
 		var services = Start();
 		if (code == "cc_mode")
 			await services.GetRequiredService<TeldeLiaAuthService>().Login(new Dictionary<string, string> { ["Username"] = "a@b.c", ["Password"] = "pw" }, default);
-		var (llm, _, file) = StartProject(services, code);
+		var (llm, _) = StartProject(services, code);
 
 		var result = await llm.GetResponse(Send("replace \"x = 1\" with \"x = 2\""));
 
 		Assert.Null(result.ErrorMessage);
 		if (code == "api_openaipreview")
-			Assert.Contains("Received 1 file(s): a.py", Assert.Single(result.Conversation, c => c.Role == "assistant").Content);
+			Assert.Contains($"Received 1 file(s): {SentFile}", Assert.Single(result.Conversation, c => c.Role == "assistant").Content);
 		else
 		{
 			var change = Assert.Single(result.CodeChanges);
-			Assert.Equal((file, "x = 1", "x = 2"), (change.FileName, change.OldCode, change.NewCode));
+			Assert.Equal((SentFile, "x = 1", "x = 2"), (change.FileName, change.OldCode, change.NewCode));
 		}
 	}
 
@@ -84,7 +87,7 @@ public class LLMTests
 	public async Task A_missing_key_and_a_provider_error_come_back_as_ErrorMessage()
 	{
 		var services = Start();
-		var (llm, settings, _) = StartProject(services, "api_groq");
+		var (llm, settings) = StartProject(services, "api_groq");
 		settings.SetSetting("GroqKeyName", "TELDELIA_NO_SUCH_KEY");
 		var cleared = 0;
 		llm.OnClearWorkspace += () => cleared++;
