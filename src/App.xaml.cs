@@ -8,6 +8,7 @@ using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.LLMs;
 using Uno.Extensions;
 using Uno.Extensions.Authentication;
+using Uno.Extensions.Navigation;
 
 namespace TeldeLia;
 
@@ -74,6 +75,11 @@ public partial class App : Application
 		services.AddSingleton<RunService>();
 		services.AddSingleton<CodeChangeService>();
 		services.AddSingleton<DiffService>();
+		// Which dialog shows which view model, and the bindable it gets as DataContext.
+		services.AddSingleton<INavigator>(sp => new Navigator(sp, () => MainWindow)
+			.Register<UserSettingsDialog, UserSettingsDialogModel>(m => new BindableUserSettingsDialogModel(m))
+			.Register<RestoreVersionDialog, RestoreVersionDialogModel>(m => new BindableRestoreVersionDialogModel(m))
+			.Register<LoginDialog, LoginModel>(m => new BindableLoginModel(m)));
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
