@@ -1,9 +1,13 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Refit;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
+using TeldeLia.Services.Endpoints;
 using TeldeLia.Services.Interfaces;
+using TeldeLia.Services.LLMs;
 using Uno.Extensions;
+using Uno.Extensions.Authentication;
 using Uno.Extensions.Navigation;
 
 namespace TeldeLia;
@@ -35,6 +39,31 @@ public partial class App : Application
 	internal static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
 		services.AddSingleton<ISettingsService, SettingsService>();
+		services.AddHttpClient();
+		services.AddRefitGeneratedClient<IUsersEndpoint>(sp => new RefitSettings
+			{
+				AuthorizationHeaderValueGetter = (_, _) => ValueTask.FromResult(sp.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"))
+			})
+			.ConfigureHttpClient((sp, client) => client.BaseAddress = new Uri(sp.GetRequiredService<ISettingsService>().GetSetting<string>("BackendBaseUrl")));
+		services.AddSingleton<TeldeLiaAuthService>();
+		services.AddSingleton<ITokenCache, TokenCache>();
+		services.AddSingleton<IAuthenticationService>(sp =>
+		{
+			var teldeLia = sp.GetRequiredService<TeldeLiaAuthService>();
+			return new AuthenticationService(sp.GetRequiredService<ITokenCache>(), teldeLia.Login, teldeLia.Refresh, teldeLia.Logout);
+		});
+		services.AddSingleton<ErrorLogService>();
+		services.AddSingleton<LLMStatsService>();
+		services.AddSingleton<LLMService>();
+		services.AddSingleton<SuggestService>();
+		services.AddSingleton<IPreparationService, PreparationService>();
+		services.AddKeyedSingleton<ILLMModel, LLMCCMode>("cc_mode");
+		services.AddKeyedSingleton<ILLMModel, LLMOpenAI>("api_openai");
+		services.AddKeyedSingleton<ILLMModel, LLMOpenAIpreview>("api_openaipreview");
+		services.AddKeyedSingleton<ILLMModel, LLMOpenAIStructuredOutput>("api_openaistructured");
+		services.AddKeyedSingleton<ILLMModel, LLMAnthropic>("api_anthropic");
+		services.AddKeyedSingleton<ILLMModel, LLMGroq>("api_groq");
+		services.AddKeyedSingleton<ILLMModel, LLMOpenRouter>("api_openrouter");
 		services.AddSingleton<IDispatcher>(_ => new Dispatcher(MainWindow));
 		services.AddSingleton<IndexService>();
 		services.AddSingleton<FileTreeService>();
@@ -49,7 +78,8 @@ public partial class App : Application
 		// Which dialog shows which view model, and the bindable it gets as DataContext.
 		services.AddSingleton<INavigator>(sp => new Navigator(sp, () => MainWindow)
 			.Register<UserSettingsDialog, UserSettingsDialogModel>(m => new BindableUserSettingsDialogModel(m))
-			.Register<RestoreVersionDialog, RestoreVersionDialogModel>(m => new BindableRestoreVersionDialogModel(m)));
+			.Register<RestoreVersionDialog, RestoreVersionDialogModel>(m => new BindableRestoreVersionDialogModel(m))
+			.Register<LoginDialog, LoginModel>(m => new BindableLoginModel(m)));
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)
