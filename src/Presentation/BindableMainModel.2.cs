@@ -24,6 +24,49 @@ namespace TeldeLia.Presentation
         /// </summary>
         public MainModel Model { get; private set; }
 
+        // The bindables the constructor wraps around the model's states.
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isAuthenticated;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isDiffDirty;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isManualDiffDirty;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isSendButtonEnabled;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isBackButtonEnabled;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isNextButtonEnabled;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isSaveButtonEnabled;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isBuildButtonEnabled;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isBuildButtonVisible;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _menuBarBackgroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _menuBarForegroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _buttonBarBackgroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _buttonBarForegroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _statusBarBackgroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _statusBarForegroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _mainWindowBackgroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _mainWindowForegroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _fileTreeBackgroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _fileTreeForegroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _buttonIconColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _quickStartMessage;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _showFileSaved;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isProgressActive;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _showMessageBar;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _messageBarTitle;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _messageBarMessage;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::Microsoft.UI.Xaml.Controls.InfoBarSeverity> _messageBarSeverity;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _elapsedTimeLabel;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _tokenCountLabel;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _messageLabel;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _changesLabel;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _statusLabel;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _stepLabel;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _workspaceLabel;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _fileNameLabel;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _backgroundColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _unchangedCodeColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _insertedCodeColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _removedCodeColor;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isDirty;
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IList<TeldeLia.Models.FileItem>> _selectedFiles;
+
         /// <summary>
         /// Gets command 'HandleLogout'
         /// </summary>

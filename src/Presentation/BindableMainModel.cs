@@ -9,7 +9,7 @@ public partial class BindableMainModel : global::Uno.Extensions.Reactive.Binding
     /// context, and feeds are wrapped as two-way bindables. This runs during construction, so every
     /// public feed on the model must already be assigned.
     /// </summary>
-    protected BindableMainModel(global::TeldeLia.Presentation.MainModel model)
+    public BindableMainModel(global::TeldeLia.Presentation.MainModel model)
     {
         // Reuses the context already attached to the model, or creates one. Commands and bindables
         // created below then share the model's scope instead of starting their own.

@@ -109,7 +109,7 @@ public partial record MainModel
     #endregion
 
 
-    private async Task<(bool, string)> PrepareApiRequest()
+    private async Task<(bool, string)> HandlePrepFromTree()
     {
         await DisplayEditor();
         await UpdateElapsedTime();

@@ -1,10 +1,7 @@
 using System.Text.Json;
-using TeldeLia.Presentation.Constants;
 using TeldeLia.Presentation.Dialogs;
-using TeldeLia.Presentation.Services;
 using HtmlAgilityPack;
 using Microsoft.Extensions.Logging;
-using Uno.Extensions.Localization;
 using Uno.Extensions.Navigation;
 using Uno.Extensions.Reactive;
 using Windows.Storage.Pickers;

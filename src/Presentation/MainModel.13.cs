@@ -10,18 +10,10 @@ using TeldeLia.Models;
 using TeldeLia.Presentation.Dialogs;
 using TeldeLia.Services;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
 using Uno.Extensions.Reactive.Core;
-using static TeldeLia.Presentation.Shell.BindableShellModel;
-using TeldeLia.Presentation.Shell;
-using TeldeLia.Services.Data;
-using TeldeLia.Presentation.Settings;
-using TeldeLia.Services.Storage;
-using static TeldeLia.Constants.NBConstants;
-using TeldeLia.Constants;
-using Anthropic.Skills;
-using TeldeLia.Presentation.Managers;
 
 namespace TeldeLia.Presentation
 {
@@ -105,7 +97,7 @@ namespace TeldeLia.Presentation
             return result == ContentDialogResult.Primary ? dialog.SelectedLog : null;
         }
 
-        private async Task UpdateDiffNavigationState()
+        public async Task UpdateButtons()
         {
             // The three states are exclusive and checked in this order: before the first change
             // only Next is allowed, after the last only Back, and in between both.

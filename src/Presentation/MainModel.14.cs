@@ -1,7 +1,8 @@
+using Uno.Extensions.Reactive;
+
 namespace TeldeLia.Presentation;
 
-[Bindable]
-public partial record MainModel(ISettingsService settingsService, SuggestService suggestService, LLMService llmService, IDispatcher dispatcher, INavigator navigator, IAuthenticationService auth, ITokenCache tokenCache, TeldeLiaAuthService teldeLiaAuthService, IUsersEndpoint usersService, ILogger<MainModel> logger, IPreparationService preparationService, LLMStatsService llmStatsService, ErrorLogService errorLogService, DiffService diffService, IndexService indexService, SearchService searchService, FileTreeService fileTreeService, ReportService reportService, SelectionService selectionService, FileSystemService fileSystemService, RunService runService)
+public partial record MainModel
 {
     #region Private Properties
 
@@ -11,65 +12,36 @@ public partial record MainModel(ISettingsService settingsService, SuggestService
     /// </summary>
     private readonly string _newLine = Environment.NewLine;
     private bool _isRestarting;
-    private WorkspaceSettings? _currentWorkspaceSettings;
 
     #endregion
 
     #region Public Properties
-
-    #region Services
-
-    /// <summary>
-    /// Exposed as public properties so views can bind straight to the shared selection, file tree
-    /// and file system services.
-    /// </summary>
-    public SelectionService SelectionService { get; } = selectionService;
-    public FileTreeService FileTreeService { get; } = fileTreeService;
-    public FileSystemService FileSystemService { get; } = fileSystemService;
-
-    #endregion
 
     #region Bindable Properties
 
     #region Visibility Properties
 
     /// <summary>
-    /// Each [ReactiveProperty] field creates a public bindable property named without the
-    /// underscore. Code here sets that property, as the banner methods do, so the UI is notified of
-    /// the change.
+    /// Each state is cached per model and property, so every read returns the same state and a
+    /// SetAsync on it reaches the bindable that wraps it.
     /// </summary>
-    [ReactiveProperty]
-    private bool _isAuthenticated = false;
-
-    [ReactiveProperty]
-    private bool _isDiffDirty = false;
-
-    [ReactiveProperty]
-    private bool _isManualDiffDirty = false;
-
     #region Button Visibility Properties
 
     /// <summary>
     /// All button flags start false, so every button stays disabled or hidden until some code turns
     /// it on.
     /// </summary>
-    [ReactiveProperty]
-    private bool _isSendButtonEnabled = false;
+    public IState<bool> IsSendButtonEnabled => State<bool>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private bool _isBackButtonEnabled = false;
+    public IState<bool> IsBackButtonEnabled => State<bool>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private bool _isNextButtonEnabled = false;
+    public IState<bool> IsNextButtonEnabled => State<bool>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private bool _isSaveButtonEnabled = false;
+    public IState<bool> IsSaveButtonEnabled => State<bool>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private bool _isBuildButtonEnabled = false;
+    public IState<bool> IsBuildButtonEnabled => State<bool>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private bool _isBuildButtonVisible = false;
+    public IState<bool> IsBuildButtonVisible => State<bool>.Value(this, () => default);
 
     #endregion
 
@@ -78,38 +50,27 @@ public partial record MainModel(ISettingsService settingsService, SuggestService
     /// <summary>
     /// The colour fields start null, so they have no value until something assigns them.
     /// </summary>
-    [ReactiveProperty]
-    private string? _menuBarBackgroundColor;
+    public IState<string> MenuBarBackgroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _menuBarForegroundColor;
+    public IState<string> MenuBarForegroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _buttonBarBackgroundColor;
+    public IState<string> ButtonBarBackgroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _buttonBarForegroundColor;
+    public IState<string> ButtonBarForegroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _statusBarBackgroundColor;
+    public IState<string> StatusBarBackgroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _statusBarForegroundColor;
+    public IState<string> StatusBarForegroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _mainWindowBackgroundColor;
+    public IState<string> MainWindowBackgroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _mainWindowForegroundColor;
+    public IState<string> MainWindowForegroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _fileTreeBackgroundColor;
+    public IState<string> FileTreeBackgroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _fileTreeForegroundColor;
+    public IState<string> FileTreeForegroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _buttonIconColor;
+    public IState<string> ButtonIconColor => State<string>.Value(this, () => default);
 
     #endregion
 
@@ -117,135 +78,58 @@ public partial record MainModel(ISettingsService settingsService, SuggestService
 
     #region UI Control Properties
 
-    [ReactiveProperty]
-    private string? _quickStartMessage;
+    public IState<string> QuickStartMessage => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private bool _showFileSaved = false;
+    public IState<bool> ShowFileSaved => State<bool>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private bool _isProgressActive = false;
+    public IState<bool> IsProgressActive => State<bool>.Value(this, () => default);
 
     /// <summary>
-    /// The banner is shown and hidden only through this flag. The three banner methods set it to
-    /// true and later back to false.
+    /// The banner is shown and hidden only through this flag.
     /// </summary>
-    [ReactiveProperty]
-    private bool _showMessageBar;
+    public IState<bool> ShowMessageBar => State<bool>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string _messageBarTitle = string.Empty;
+    public IState<string> MessageBarTitle => State<string>.Value(this, () => string.Empty);
 
-    [ReactiveProperty]
-    private string _messageBarMessage = string.Empty;
+    public IState<string> MessageBarMessage => State<string>.Value(this, () => string.Empty);
 
-    [ReactiveProperty]
-    private InfoBarSeverity _messageBarSeverity = InfoBarSeverity.Informational;
+    public IState<InfoBarSeverity> MessageBarSeverity => State<InfoBarSeverity>.Value(this, () => InfoBarSeverity.Informational);
 
     #endregion
 
     #region Status Bar Properties
 
-    [ReactiveProperty]
-    private string? _elapsedTimeLabel;
+    public IState<string> ElapsedTimeLabel => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _tokenCountLabel;
+    public IState<string> TokenCountLabel => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _messageLabel;
+    public IState<string> MessageLabel => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _changesLabel;
+    public IState<string> ChangesLabel => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _statusLabel;
+    public IState<string> StatusLabel => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _stepLabel;
+    public IState<string> StepLabel => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _workspaceLabel;
+    public IState<string> WorkspaceLabel => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _fileNameLabel;
+    public IState<string> FileNameLabel => State<string>.Value(this, () => default);
 
     #endregion
 
     #region Diff Properties
 
-    [ReactiveProperty]
-    private string? _backgroundColor;
+    public IState<string> BackgroundColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _unchangedCodeColor;
+    public IState<string> UnchangedCodeColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _insertedCodeColor;
+    public IState<string> InsertedCodeColor => State<string>.Value(this, () => default);
 
-    [ReactiveProperty]
-    private string? _removedCodeColor;
-
-    [ReactiveProperty]
-    private bool _isDirty;
-
-    #endregion
-
-    #region Selection Properties
-
-    /// <summary>
-    /// Stays null until a selection is assigned, so readers must handle null as well as an empty
-    /// list.
-    /// </summary>
-    [ReactiveProperty]
-    private IList<FileItem>? _selectedFiles;
+    public IState<string> RemovedCodeColor => State<string>.Value(this, () => default);
 
     #endregion
 
     #endregion
-
-    #endregion
-
-    #region Public Commands
-
-    /// <summary>
-    /// Shows a red error banner with the exception's message and also writes the exception to the
-    /// error log. The title, text and severity are all set before the banner is shown, so it never
-    /// appears with the previous banner's content.
-    /// </summary>
-    private void ShowErrorMessage(string title, Exception exception)
-    {
-        MessageBarTitle = title;
-        MessageBarMessage = exception.Message;
-        MessageBarSeverity = InfoBarSeverity.Error;
-        ShowMessageBar = true;
-        errorLogService.LogError(exception);
-        // The banner closes itself 4000 ms (four seconds) after it was shown. Nothing waits for
-        // this: the method returns at once and the delay runs on its own.
-        Task.Delay(4000).ContinueWith(_ => { ShowMessageBar = false; });
-    }
-    /// <summary>
-    /// Same banner flow as the error case, but with Informational severity and nothing logged.
-    /// </summary>
-    private void ShowInformationMessage(string title, string message)
-    {
-        MessageBarTitle = title;
-        MessageBarMessage = message;
-        MessageBarSeverity = InfoBarSeverity.Informational;
-        ShowMessageBar = true;
-        Task.Delay(4000).ContinueWith(_ => { ShowMessageBar = false; });
-    }
-    /// <summary>
-    /// Same banner flow again, with Success severity and nothing logged.
-    /// </summary>
-    private void ShowSuccessMessage(string title, string message)
-    {
-        MessageBarTitle = title;
-        MessageBarMessage = message;
-        MessageBarSeverity = InfoBarSeverity.Success;
-        ShowMessageBar = true;
-        Task.Delay(4000).ContinueWith(_ => { ShowMessageBar = false; });
-    }
 
     #endregion
 }

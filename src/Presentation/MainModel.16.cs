@@ -1,54 +1,29 @@
-using static TeldeLia.Middleware.AIMiddleWare;
-using TeldeLia.Service.Contracts;
-using TeldeLia.Controls;
-using System.Runtime.CompilerServices;
-using CommunityToolkit.Mvvm.ComponentModel;
-using Microsoft.VisualBasic;
-
 namespace TeldeLia.Presentation;
 
-public partial class MainModel : ObservableObject
+public partial record MainModel
 {
     #region web commands
     /// <summary>
-    /// Takes the flag as text; bool.Parse accepts only "True"/"False" in any case, with surrounding
-    /// whitespace, and throws on anything else or null.
+    /// Takes a Monaco theme name ("vs", "vs-dark", "hc-black" ...) as the settings store it.
     /// </summary>
     public async Task SetDiffEditorTheme(string darkMode)
     {
         // With no web view attached the call does nothing, so a theme chosen before it exists is
         // not applied.
-        if (DiffEditorWebView != null)
+        if (_diffWebView != null)
         {
-            bool isDarkMode = bool.Parse(darkMode);
-            if (isDarkMode)
-            {
-                await DiffEditorWebView.CoreWebView2.ExecuteScriptAsync("document.documentElement.setAttribute('theme', 'dark');");
-            }
-            else
-            {
-                await DiffEditorWebView.CoreWebView2.ExecuteScriptAsync("document.documentElement.setAttribute('theme', 'light');");
-            }
+            await _diffWebView.SetThemeAsync(darkMode);
         }
     }
 
     /// <summary>
-    /// "true" selects the inline view, "false" side by side; both call functions the loaded page
-    /// must define.
+    /// Takes the layout as the settings store it: "inline", "auto" or "side-by-side".
     /// </summary>
     public async Task SetDiffEditorLayout(string isInline)
     {
-        if (DiffEditorWebView != null)
+        if (_diffWebView != null)
         {
-            bool inline = bool.Parse(isInline);
-            if (inline)
-            {
-                await DiffEditorWebView.CoreWebView2.ExecuteScriptAsync("handleListUpdate();");
-            }
-            else
-            {
-                await DiffEditorWebView.CoreWebView2.ExecuteScriptAsync("handleSideBySideList();");
-            }
+            await _diffWebView.SetLayoutAsync(isInline);
         }
     }
     #endregion

@@ -1,35 +1,43 @@
+using CommunityToolkit.Mvvm.Input;
+using Uno.Extensions.Reactive;
+
 namespace TeldeLia.Presentation;
 
 public partial record MainModel
 {
-	public MainModel()
-	{
-		// Each command wraps a method's ValueTask with AsTask so AsyncRelayCommand gets the Task
-		// it requires; the command parameter must be a bool.
-		IncrementCountCommand = new AsyncRelayCommand<bool>(flag => EnableNextButton(flag).AsTask());
-		SaveButtonEnabledCommand = new AsyncRelayCommand<bool>(flag => EnableSaveButton(flag).AsTask());
-		UpdateBuildButtonCommand = new AsyncRelayCommand<bool>(flag => UpdateBuildButton(flag).AsTask());
-	}
-
 	/// <summary>
-	/// Sets the flag synchronously; there is no await, so the returned ValueTask is already
-	/// complete.
+	/// Each sets the state the button bar binds; the returned ValueTask completes when the state
+	/// is set.
 	/// </summary>
 	public async ValueTask EnableNextButton(bool flag)
 	{
-		this.IsEnabledButton = flag;
+		await IsNextButtonEnabled.SetAsync(flag);
 	}
 
 	public async ValueTask EnableSaveButton(bool flag)
 	{
-		this.IsEnabledSave = flag;
+		await IsSaveButtonEnabled.SetAsync(flag);
 	}
 
 	public async ValueTask UpdateBuildButton(bool flag)
 	{
-        this.IsEnabledBuild = flag;
+        await IsBuildButtonEnabled.SetAsync(flag);
     }
 
+	public async ValueTask EnableSendButton(bool flag)
+	{
+		await IsSendButtonEnabled.SetAsync(flag);
+	}
+
+	public async ValueTask EnableBackButton(bool flag)
+	{
+		await IsBackButtonEnabled.SetAsync(flag);
+	}
+
+	/// <summary>
+	/// Created in the constructor. Each command wraps a method's ValueTask with AsTask so
+	/// AsyncRelayCommand gets the Task it requires; the command parameter must be a bool.
+	/// </summary>
 	public IAsyncRelayCommand IncrementCountCommand { get; }
 
 	public IAsyncRelayCommand SaveButtonEnabledCommand { get; }

@@ -1,26 +1,20 @@
 using TeldeLia.Services.File;
-using TeldeLia.Presentation.MockPhone;
 using TeldeLia.Services;
 using Microsoft.Extensions.Logging;
 using Uno.Extensions.Reactive.Bindings;
 using CSharpToJsonSchema;
-using TeldeLia.Services.WebDocumentation;
-using TeldeLia.Services.Memory;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Models;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI;
-using TeldeLia.Presentation.Models;
 using System.Text.Json;
 using System.Diagnostics;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Management;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Windows.UI;
 using System;
-using TeldeLia.Services.Mobile;
 
 namespace TeldeLia.Presentation;
 

@@ -1,11 +1,7 @@
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
-using Uno.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using Windows.UI.Text;
-using ToolKit = Uno.Toolkit.UI;
-using UnoThemeService = Uno.Toolkit.UI.ThemeService;
-using TeldeLia.Services.Settings;
 using TeldeLia.Services.File;
 using TeldeLia.Models;
 using TeldeLia.Services;
@@ -23,7 +19,6 @@ using System.Text.Json.Nodes;
 using Windows.Storage;
 using Windows.Storage.AccessCache;
 using Microsoft.Web.WebView2.Core;
-using TeldeLia.Services.File.Search;
 using System.Text.Json.Serialization;
 using System.Collections.Concurrent;
 using Microsoft.UI.Xaml.Controls;
@@ -33,15 +28,11 @@ using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Animation;
 using Uno.Extensions;
 using Uno.Extensions.Navigation;
-using Uno.Extensions.Navigation.Toolkit;
 using Anthropic;
-using TeldeLia.Services.LLMs.Json;
 using Windows.UI;
 using HtmlAgilityPack;
 using Windows.ApplicationModel.DataTransfer;
-using Windows.ApplicationModel.Store.Preview;
 using Microsoft.UI.Windowing;
-using Uno.Extensions.Localization;
 using Refit;
 
 namespace TeldeLia.Presentation;
@@ -483,7 +474,7 @@ public partial record MainModel
 
     private bool IsCCMode()
     {
-        LLMDropListItem? selectedLLMDropListItem = _settingsService.GetSelectedLLMModel();
+        LLMModel? selectedLLMDropListItem = _settingsService.GetSelectedLLMModel();
         return selectedLLMDropListItem?.Code == "cc_mode";
     }
 
@@ -653,7 +644,7 @@ public partial record MainModel
 
     public async Task CompareFiles(FileSystemItem file1, FileSystemItem file2)
     {
-        await _dispatcher.ExecuteAsync(async () =>
+        await _dispatcher.ExecuteAsync(async ct =>
         {
             try
             {

@@ -2,13 +2,9 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
-using TeldeLia.EventTracking;
 using TeldeLia.Models;
-using TeldeLia.Models.Messages;
 using TeldeLia.Presentation.Dialogs;
 using TeldeLia.Services;
-using TeldeLia.Services.AI;
-using TeldeLia.Services.Commands;
 using TeldeLia.Services.File;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.Paths;
@@ -302,7 +298,7 @@ public partial record MainModel
     public async Task UpdateSelectedFiles()
     {
         // The whole update runs on the UI thread, because it touches bound collections.
-        await _dispatcher.ExecuteAsync(async () =>
+        await _dispatcher.ExecuteAsync(async ct =>
         {
             var selectedFiles = _selectionService.GetSelectedFiles(); 
             await SelectedFiles.UpdateAsync(c => selectedFiles).ConfigureAwait(true);
@@ -549,7 +545,7 @@ public partial record MainModel
 
     public async Task FilterFiles(string filter, bool searchInsideFiles, CancellationToken cancellationToken)
     {
-        await _dispatcher.ExecuteAsync(async () =>
+        await _dispatcher.ExecuteAsync(async ct =>
         {
             // A whitespace-only filter counts as empty and shows the whole tree without searching.
             if (string.IsNullOrWhiteSpace(filter))
@@ -749,7 +745,7 @@ public partial record MainModel
                         await HandleRefresh().ConfigureAwait(true);
                         
                         // Restore expanded state and selection
-                        await _dispatcher.ExecuteAsync(async () =>
+                        await _dispatcher.ExecuteAsync(async ct =>
                         {
                             // Restore expanded folders
                             foreach (var folderPath in expandedFolders)

@@ -4,21 +4,15 @@ using System.Text;
 using TeldeLia.Components.Monaco;
 using TeldeLia.Components;
 using TeldeLia.Models;
-using TeldeLia.Services.Http;
-using TeldeLia.Services.Http.Api;
 using Uno.Extensions.Authentication;
 using TeldeLia.Services;
 using TeldeLia.Services.File;
-using TeldeLia.Presentation.Settings;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.Paths;
-using CommunityToolkit.WinUI;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Dispatching;
 using Uno.Extensions.Navigation;
-using Uno.Extensions.Navigation.Toolkit.UI;
 using Uno.Extensions.Reactive;
-using Uno.Extensions.Logging;
 
 namespace TeldeLia.Presentation;
 
@@ -50,13 +44,8 @@ public partial record MainModel
     // Tell the user that the workspace was saved
     async Task ShowSavedPopup()
     {
-        // Must run on the UI thread: a call from a thread without a dispatcher throws here instead
-        // of quietly showing nothing.
-        var dispatcherQueue = DispatcherQueue.GetForCurrentThread()
-            ?? throw new InvalidOperationException("No dispatcher available for UI thread");
-
         // The saved flag stays true for one second, then the popup hides itself.
-        await dispatcherQueue.EnqueueAsync(async () =>
+        await _dispatcher.ExecuteAsync(async ct =>
         {
             await ShowFileSaved.SetAsync(true);
             await Task.Delay(1000);

@@ -7,13 +7,6 @@ using TeldeLia.Models.LLMRequest;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.File;
-using TeldeLia.Services.FileIO;
-using TeldeLia.Services.LLM;
-using TeldeLia.Services.Search;
-using TeldeLia.Services.Security;
-using TeldeLia.Services.Settings;
-using TeldeLia.Services.Suggest;
-using TeldeLia.Services.Workspace;
 using System.Collections.ObjectModel;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Xaml;
@@ -375,7 +368,7 @@ public partial record MainModel
     /// </summary>
     public async Task FilterSymbolFiles(SymbolItem symbolItem)
     {
-        await _dispatcher.ExecuteAsync(async () =>
+        await _dispatcher.ExecuteAsync(async ct =>
         {
             try
             {
@@ -704,8 +697,7 @@ public partial record MainModel
         {
             switch (_editorMode)
             {
-                case EditorMode.ManualWorkspace:
-                case EditorMode.DefaultWorkspace:
+                case EditorMode.Standard:
                     await ShowFileInWorkspaceEditor(fileItem);
                     break;
                 case EditorMode.ManualDiff:

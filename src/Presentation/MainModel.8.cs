@@ -17,7 +17,7 @@ namespace TeldeLia.Presentation;
 public partial record MainModel
 {
     // Reads the selected files, collecting their contents and any read errors
-    public async Task<(bool success, StringBuilder promptSb, string errorMessage)> WaitUntilTokenCountIsReadyAsync()
+    public async Task<(bool success, StringBuilder promptSb, string errorMessage)> GetFileContents()
     {
         var errorSb = new StringBuilder();
         var respSb = new StringBuilder();
@@ -65,13 +65,6 @@ public partial record MainModel
         // Success means no file failed; readable files still fill the prompt builder, so a partial
         // prompt can come back alongside a non-empty error message.
         return (errorSb.Length == 0, respSb, errorSb.ToString());
-    }
-
-    public async Task ShowDialog()
-    {
-        var role = Settings.Role;
-        var dialogModel = new BuildDialogModel(role, _navigator, Settings, _folderService, _dispatcher, _selectionService);
-        await _navigator.NavigateDataAsync(this, dialogModel, qualifier: Qualifiers.Dialog);
     }
 
     public async Task ShowAbout()

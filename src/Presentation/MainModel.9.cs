@@ -1,13 +1,9 @@
 using TeldeLia.Presentation.Dialogs;
-using TeldeLia.Services.Logging;
-using TeldeLia.Services.Settings;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using Uno.Extensions.Serialization;
-using Uno.Extensions.Reactive.Messaging;
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
@@ -24,7 +20,6 @@ using Windows.Storage.Pickers;
 using Windows.System;
 using Refit;
 using System.Net.Http.Headers;
-using TeldeLia.Presentation.Extensions;
 
 namespace TeldeLia.Presentation;
 

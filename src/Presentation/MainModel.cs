@@ -31,10 +31,7 @@ using System.Collections.ObjectModel;
 using System.Text.RegularExpressions;
 using TeldeLia.Components.Monaco;
 using System.Net.Http;
-using TeldeLia.Services.LLM;
 using Refit;
-using TeldeLia.Services.LLM.Refit;
-using TeldeLia.Services.Endpoints.Models;
 using System.Threading.Channels;
 using System.Runtime.CompilerServices;
 using System.Timers;
@@ -75,7 +72,6 @@ namespace TeldeLia.Presentation
 
         private readonly System.Timers.Timer _elapsedTimer;
         private DateTime _llmStartTime;
-        private ObservableCollection<FileSystemItem>? _directoryStructure;
         private FileSystemWatcher? _fileSystemWatcher;
         private CancellationTokenSource? _fileSystemCts;
         private MonacoEditor? _workspaceWebView;
@@ -149,7 +145,7 @@ namespace TeldeLia.Presentation
 
             // Runs on the UI dispatcher because it shows a dialog. A missing or unreadable license
             // file is reported through HandleException instead of propagating.
-            await _dispatcher.ExecuteAsync(async () =>
+            await _dispatcher.ExecuteAsync(async ct =>
             {
                 try
                 {
