@@ -569,7 +569,7 @@ public partial record MainModel
                         filter,
                         searchInsideFiles,
                         cancellationToken,
-                        delayMs: 200);
+                        limit: 200);
                     
                     // Results from a search superseded by a newer filter are discarded instead of
                     // replacing the newer view.

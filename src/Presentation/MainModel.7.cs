@@ -3,7 +3,6 @@ using Anthropic.Models;
 using TeldeLia.Components;
 using TeldeLia.Components.Monaco;
 using TeldeLia.Models;
-using TeldeLia.Models.LLMRequest;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.File;
@@ -665,7 +664,7 @@ public partial record MainModel
         _workspaceWebView.SetEditorReadOnly(ReadOnly);
     }
 
-    public async Task SetWorkspacePlainText(string text, bool readOnly)
+    public async Task SetWorkspacePlainText(string text, bool readOnly = true)
     {
         string theme = _settingsService.GetSetting<string>("EditorTheme");
         await SetWorkspaceText("plaintext", theme, text);

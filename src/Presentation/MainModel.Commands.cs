@@ -314,6 +314,29 @@ public partial record MainModel
     }
 
     /// <summary>
+    /// The prompt button shows the prompt kickers file, found like the rules file under the
+    /// project root.
+    /// </summary>
+    public async Task OnPrompt()
+    {
+        var path = _settingsService.GetSetting<string>("PromptKickersFilePath");
+        if (string.IsNullOrEmpty(path))
+        {
+            await SetErrorText("Prompt kickers file path is not set in settings.");
+            return;
+        }
+
+        var fullPath = Path.Combine(RootPath ?? string.Empty, path);
+        if (!System.IO.File.Exists(fullPath))
+        {
+            await SetErrorText($"Cannot find {fullPath}.");
+            return;
+        }
+
+        await SetWorkspacePlainText(await System.IO.File.ReadAllTextAsync(fullPath), true);
+    }
+
+    /// <summary>
     /// Hides the next-step tips after the user confirms; they can be turned on again in settings.
     /// </summary>
     public async Task<bool> ConfirmCloseTips()

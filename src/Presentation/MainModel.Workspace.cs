@@ -388,12 +388,11 @@ public partial record MainModel : IDisposable
     }
 
     /// <summary>
-    /// A Normal send runs the programmer tool loop, which may send the request again on each of
-    /// up to MaxNumberOfLLMCalls calls.
+    /// A send makes one call, so the estimate for the send is the estimate for that call.
     /// </summary>
     public async Task<long> EstimateTokens()
     {
-        return await EstimateTokensPerCall() * Math.Max(1, _settingsService.GetSetting<int>("MaxNumberOfLLMCalls"));
+        return await EstimateTokensPerCall();
     }
 
     /// <summary>

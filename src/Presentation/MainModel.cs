@@ -38,7 +38,6 @@ using System.Timers;
 using Microsoft.UI.Dispatching;
 using System.Diagnostics;
 using TeldeLia.Components.Monaco;
-using TeldeLia.Services.Exceptions;
 using System.Windows.Input;
 using Anthropic;
 
@@ -199,8 +198,9 @@ namespace TeldeLia.Presentation
             snapshotContent.AppendLine("========== end ==========");
             var fname = "support_snapshot.txt";
             // The file name is fixed and the file is saved under the user's Documents folder. The
-            // message uses the path returned by the save call.
-            var path = await TeldeLia.Services.File.Utils.SaveCodeToFile(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), fname), snapshotContent.ToString());
+            // message names that path.
+            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), fname);
+            await TeldeLia.Services.File.Utils.SaveCodeToFile(path, snapshotContent.ToString());
             await SetWorkspacePlainText($"{path} file created.\r\nThis file can be useful at your option to send to tech support.\r\nThe file shows the settings, Request text, and checked code files.");
         }
 
