@@ -1,6 +1,9 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using TeldeLia.Presentation;
+using TeldeLia.Services;
+using TeldeLia.Services.Interfaces;
+using Uno.Extensions;
 
 namespace TeldeLia;
 
@@ -28,8 +31,20 @@ public partial class App : Application
 		MainWindow.Activate();
 	}
 
-	static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
+	internal static void ConfigureServices(HostBuilderContext context, IServiceCollection services)
 	{
+		services.AddSingleton<ISettingsService, SettingsService>();
+		services.AddSingleton<IDispatcher>(_ => new Dispatcher(MainWindow));
+		services.AddSingleton<IndexService>();
+		services.AddSingleton<FileTreeService>();
+		services.AddSingleton<SelectionService>();
+		services.AddSingleton<SearchService>();
+		services.AddSingleton<FileSystemService>();
+		services.AddSingleton<CompileService>();
+		services.AddSingleton<IProjectHandlerFactory, ProjectHandlerFactory>();
+		services.AddSingleton<RunService>();
+		services.AddSingleton<CodeChangeService>();
+		services.AddSingleton<DiffService>();
 	}
 
 	public static void UpdateMainWindowTitle(string projectPath)

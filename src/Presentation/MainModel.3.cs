@@ -3,6 +3,7 @@ using Uno.Extensions.Reactive.Bindings;
 using Microsoft.Extensions.Logging;
 using Windows.UI.Text;
 using TeldeLia.Services.File;
+using FM = TeldeLia.Services.File.Utils;
 using TeldeLia.Models;
 using TeldeLia.Services;
 using TeldeLia.Services.Paths;
