@@ -4,6 +4,7 @@ using TeldeLia.Models;
 using TeldeLia.Presentation.Dialogs;
 using TeldeLia.Services.Paths;
 using Windows.System;
+using Uno.Extensions.Reactive;
 
 namespace TeldeLia.Presentation;
 

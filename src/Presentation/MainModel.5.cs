@@ -40,7 +40,6 @@ using Windows.Foundation;
 using Microsoft.UI.Xaml.Input;
 using System.Timers;
 using System.Runtime.CompilerServices;
-using Anthropic.Models.Messages;
 using OpenAI.Models;
 using Microsoft.UI.Xaml.Automation.Peers;
 using Microsoft.UI.Xaml.Automation;

@@ -31,7 +31,7 @@ public partial record MainModel
             // Path.GetDirectoryName returns null for a root path, so the attribute check is
             // skipped there and the message falls back to the exception text.
             bool isReadOnly = directory != null &&
-                new DirectoryInfo(directory).Attributes.HasFlag(FileAttributes.ReadOnly);
+                new DirectoryInfo(directory).Attributes.HasFlag(System.IO.FileAttributes.ReadOnly);
 
             return isReadOnly
                 ? $"Access denied creating {fileName}: The folder is read-only."

@@ -1,5 +1,4 @@
 using Anthropic;
-using Anthropic.Models;
 using TeldeLia.Components;
 using TeldeLia.Components.Monaco;
 using TeldeLia.Models;
@@ -12,6 +11,8 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Authentication;
 using Uno.Extensions.Navigation;
+using Uno.Extensions.Reactive;
+using MonacoHandler = TeldeLia.Components.Monaco.MonacoHandler;
 using Comp = TeldeLia.Components;
 
 namespace TeldeLia.Presentation;
