@@ -72,7 +72,7 @@ public partial record MainModel
     /// mentions "api key" is still reported as a network error. The original exception is logged
     /// with its stack before any text is chosen.
     /// </summary>
-    private string GetUserFriendlyErrorMessage(Exception ex, string mode)
+    internal string GetUserFriendlyErrorMessage(Exception ex, string mode)
     {
         _logger.LogError(ex, $"Error in {mode} mode: {ex.Message}");
 

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
-using System.Web;
 using Microsoft.Extensions.Logging;
 using TeldeLia.Components.Monaco;
 using TeldeLia.Models;
@@ -186,20 +185,20 @@ public partial record MainModel : IDisposable
         await RunWorkspaceScript($"editor.updateOptions({options});");
     }
 
-    /// <summary>
-    /// Selects every occurrence of the text in the workspace and scrolls to the first.
-    /// </summary>
     public async Task HighlightText(string text)
     {
-        var encoded = HttpUtility.JavaScriptStringEncode(text);
-        await RunWorkspaceScript(
-            $"var m = editor.getModel().findMatches('{encoded}', true, false, false, null, false);" +
-            "if (m.length > 0) { editor.setSelections(m.map(x => new monaco.Selection(x.range.startLineNumber, x.range.startColumn, x.range.endLineNumber, x.range.endColumn))); editor.revealRangeInCenter(m[0].range); }");
+        if (_workspaceWebView != null)
+        {
+            await _workspaceWebView.HighlightText(text);
+        }
     }
 
     public async Task ScrollToBottom()
     {
-        await RunWorkspaceScript("editor.revealLine(editor.getModel().getLineCount());");
+        if (_workspaceWebView != null)
+        {
+            await _workspaceWebView.ScrollToBottom();
+        }
     }
 
     public async Task HandleWorkspaceSearch()
