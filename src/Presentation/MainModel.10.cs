@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Threading.Tasks;
-using TeldeLia.Services;
 using TeldeLia.Services.File;
 using Microsoft.Extensions.Logging;
 using Uno.Extensions;

@@ -58,7 +58,7 @@ public partial record MainModel
     {
         // Guards before any I/O, because SaveWorkspace writes to CurrentSelectedFileName as it
         // stands.
-        if (CurrentSelectedFileName.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(CurrentSelectedFileName))
         {
             throw new FileSaveException("No file path available. Please select a file first.");
         }

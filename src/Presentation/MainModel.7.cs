@@ -137,8 +137,8 @@ public partial record MainModel
         {
             try
             {
-                await _authenticationService.AuthenticateAsync();
-                _ = _authenticationService.CurrentToken ?? throw new InvalidOperationException("Empty authentication token returned.");
+                await _auth.RefreshAsync();
+                _ = (_tokenCache.Tokens.TryGetValue("AccessToken", out var token) ? token : null) ?? throw new InvalidOperationException("Empty authentication token returned.");
                 return true;
             }
             catch (InvalidOperationException ex)

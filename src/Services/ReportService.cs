@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using TeldeLia.Models;
 using TeldeLia.Services.File;
 
