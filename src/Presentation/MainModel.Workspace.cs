@@ -375,7 +375,7 @@ public partial record MainModel : IDisposable
     {
         var characters = await GetTotalBytesInSelectedFiles() + (await GetRequest()).Length;
         var tokens = (long)Math.Ceiling(characters / CharsPerToken);
-        await TokenCountLabel.SetAsync($"Tokens: {StringHelper.FormatNumberWithK(tokens)} of {StringHelper.FormatNumberWithK(SelectedLLMModel.MaxInTokens)}");
+        await TokenCountLabel.SetAsync($"Tokens: {tokens:N0} of {SelectedLLMModel.MaxInTokens:N0}");
     }
 
     /// <summary>
