@@ -659,9 +659,7 @@ public partial record MainModel
                 var content2 = await FM.GetFileContent(_logger, file2.FullPath);
 
                 await DisplayDiffEditor();
-                // The file extension is passed where ShowCurrentDiff passes a recognized language
-                // id.
-                await _diffWebView.SetModel(content1, content2, Path.GetExtension(file1.Name));
+                await _diffWebView.SetModel(content1, content2, _workspaceWebView.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>().RecognizeLanguageByFileType(Path.GetExtension(file1.Name)));
                 await UpdateStatus($"Comparing: {file1.Name} and {file2.Name}");
             }
             catch (Exception ex)

@@ -267,6 +267,8 @@ public partial record MainModel
 
         if (dialogResult == "Symbols")
         {
+            // This runs inside the SUGGEST send, so its in-progress flag is released first.
+            _isSendInProgress = false;
             await HandleSendSymbols();
             return string.Empty;
         }
