@@ -1,11 +1,7 @@
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
-using Uno.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using Windows.UI.Text;
-using ToolKit = Uno.Toolkit.UI;
-using UnoThemeService = Uno.Toolkit.UI.ThemeService;
-using TeldeLia.Services.Settings;
 using TeldeLia.Services.File;
 using FM = TeldeLia.Services.File.Utils;
 using TeldeLia.Models;
@@ -24,7 +20,6 @@ using System.Text.Json.Nodes;
 using Windows.Storage;
 using Windows.Storage.AccessCache;
 using Microsoft.Web.WebView2.Core;
-using TeldeLia.Services.File.Search;
 using System.Text.Json.Serialization;
 using System.Collections.Concurrent;
 using Microsoft.UI.Xaml.Controls;
@@ -34,15 +29,11 @@ using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Animation;
 using Uno.Extensions;
 using Uno.Extensions.Navigation;
-using Uno.Extensions.Navigation.Toolkit;
 using Anthropic;
-using TeldeLia.Services.LLMs.Json;
 using Windows.UI;
 using HtmlAgilityPack;
 using Windows.ApplicationModel.DataTransfer;
-using Windows.ApplicationModel.Store.Preview;
 using Microsoft.UI.Windowing;
-using Uno.Extensions.Localization;
 using Refit;
 
 namespace TeldeLia.Presentation;
@@ -654,7 +645,7 @@ public partial record MainModel
 
     public async Task CompareFiles(FileSystemItem file1, FileSystemItem file2)
     {
-        await _dispatcher.ExecuteAsync(async () =>
+        await _dispatcher.ExecuteAsync(async ct =>
         {
             try
             {
@@ -668,9 +659,7 @@ public partial record MainModel
                 var content2 = await FM.GetFileContent(_logger, file2.FullPath);
 
                 await DisplayDiffEditor();
-                // The file extension is passed where ShowCurrentDiff passes a recognized language
-                // id.
-                await _diffWebView.SetModel(content1, content2, Path.GetExtension(file1.Name));
+                await _diffWebView.SetModel(content1, content2, _workspaceWebView.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>().RecognizeLanguageByFileType(Path.GetExtension(file1.Name)));
                 await UpdateStatus($"Comparing: {file1.Name} and {file2.Name}");
             }
             catch (Exception ex)

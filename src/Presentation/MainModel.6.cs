@@ -4,21 +4,15 @@ using System.Text;
 using TeldeLia.Components.Monaco;
 using TeldeLia.Components;
 using TeldeLia.Models;
-using TeldeLia.Services.Http;
-using TeldeLia.Services.Http.Api;
 using Uno.Extensions.Authentication;
 using TeldeLia.Services;
 using TeldeLia.Services.File;
-using TeldeLia.Presentation.Settings;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.Paths;
-using CommunityToolkit.WinUI;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Dispatching;
 using Uno.Extensions.Navigation;
-using Uno.Extensions.Navigation.Toolkit.UI;
 using Uno.Extensions.Reactive;
-using Uno.Extensions.Logging;
 
 namespace TeldeLia.Presentation;
 
@@ -37,7 +31,7 @@ public partial record MainModel
             // Path.GetDirectoryName returns null for a root path, so the attribute check is
             // skipped there and the message falls back to the exception text.
             bool isReadOnly = directory != null &&
-                new DirectoryInfo(directory).Attributes.HasFlag(FileAttributes.ReadOnly);
+                new DirectoryInfo(directory).Attributes.HasFlag(System.IO.FileAttributes.ReadOnly);
 
             return isReadOnly
                 ? $"Access denied creating {fileName}: The folder is read-only."
@@ -50,13 +44,8 @@ public partial record MainModel
     // Tell the user that the workspace was saved
     async Task ShowSavedPopup()
     {
-        // Must run on the UI thread: a call from a thread without a dispatcher throws here instead
-        // of quietly showing nothing.
-        var dispatcherQueue = DispatcherQueue.GetForCurrentThread()
-            ?? throw new InvalidOperationException("No dispatcher available for UI thread");
-
         // The saved flag stays true for one second, then the popup hides itself.
-        await dispatcherQueue.EnqueueAsync(async () =>
+        await _dispatcher.ExecuteAsync(async ct =>
         {
             await ShowFileSaved.SetAsync(true);
             await Task.Delay(1000);
@@ -69,7 +58,7 @@ public partial record MainModel
     {
         // Guards before any I/O, because SaveWorkspace writes to CurrentSelectedFileName as it
         // stands.
-        if (CurrentSelectedFileName.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(CurrentSelectedFileName))
         {
             throw new FileSaveException("No file path available. Please select a file first.");
         }

@@ -1,25 +1,18 @@
 using Anthropic;
-using Anthropic.Models;
 using TeldeLia.Components;
 using TeldeLia.Components.Monaco;
 using TeldeLia.Models;
-using TeldeLia.Models.LLMRequest;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.File;
-using TeldeLia.Services.FileIO;
-using TeldeLia.Services.LLM;
-using TeldeLia.Services.Search;
-using TeldeLia.Services.Security;
-using TeldeLia.Services.Settings;
-using TeldeLia.Services.Suggest;
-using TeldeLia.Services.Workspace;
 using System.Collections.ObjectModel;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Authentication;
 using Uno.Extensions.Navigation;
+using Uno.Extensions.Reactive;
+using MonacoHandler = TeldeLia.Components.Monaco.MonacoHandler;
 using Comp = TeldeLia.Components;
 
 namespace TeldeLia.Presentation;
@@ -79,7 +72,7 @@ public partial record MainModel
     /// mentions "api key" is still reported as a network error. The original exception is logged
     /// with its stack before any text is chosen.
     /// </summary>
-    private string GetUserFriendlyErrorMessage(Exception ex, string mode)
+    internal string GetUserFriendlyErrorMessage(Exception ex, string mode)
     {
         _logger.LogError(ex, $"Error in {mode} mode: {ex.Message}");
 
@@ -144,8 +137,8 @@ public partial record MainModel
         {
             try
             {
-                await _authenticationService.AuthenticateAsync();
-                _ = _authenticationService.CurrentToken ?? throw new InvalidOperationException("Empty authentication token returned.");
+                await _auth.RefreshAsync();
+                _ = (_tokenCache.Tokens.TryGetValue("AccessToken", out var token) ? token : null) ?? throw new InvalidOperationException("Empty authentication token returned.");
                 return true;
             }
             catch (InvalidOperationException ex)
@@ -274,6 +267,8 @@ public partial record MainModel
 
         if (dialogResult == "Symbols")
         {
+            // This runs inside the SUGGEST send, so its in-progress flag is released first.
+            _isSendInProgress = false;
             await HandleSendSymbols();
             return string.Empty;
         }
@@ -375,7 +370,7 @@ public partial record MainModel
     /// </summary>
     public async Task FilterSymbolFiles(SymbolItem symbolItem)
     {
-        await _dispatcher.ExecuteAsync(async () =>
+        await _dispatcher.ExecuteAsync(async ct =>
         {
             try
             {
@@ -672,7 +667,7 @@ public partial record MainModel
         _workspaceWebView.SetEditorReadOnly(ReadOnly);
     }
 
-    public async Task SetWorkspacePlainText(string text, bool readOnly)
+    public async Task SetWorkspacePlainText(string text, bool readOnly = true)
     {
         string theme = _settingsService.GetSetting<string>("EditorTheme");
         await SetWorkspaceText("plaintext", theme, text);
@@ -704,8 +699,7 @@ public partial record MainModel
         {
             switch (_editorMode)
             {
-                case EditorMode.ManualWorkspace:
-                case EditorMode.DefaultWorkspace:
+                case EditorMode.Standard:
                     await ShowFileInWorkspaceEditor(fileItem);
                     break;
                 case EditorMode.ManualDiff:

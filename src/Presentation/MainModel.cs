@@ -31,17 +31,13 @@ using System.Collections.ObjectModel;
 using System.Text.RegularExpressions;
 using TeldeLia.Components.Monaco;
 using System.Net.Http;
-using TeldeLia.Services.LLM;
 using Refit;
-using TeldeLia.Services.LLM.Refit;
-using TeldeLia.Services.Endpoints.Models;
 using System.Threading.Channels;
 using System.Runtime.CompilerServices;
 using System.Timers;
 using Microsoft.UI.Dispatching;
 using System.Diagnostics;
 using TeldeLia.Components.Monaco;
-using TeldeLia.Services.Exceptions;
 using System.Windows.Input;
 using Anthropic;
 
@@ -75,7 +71,6 @@ namespace TeldeLia.Presentation
 
         private readonly System.Timers.Timer _elapsedTimer;
         private DateTime _llmStartTime;
-        private ObservableCollection<FileSystemItem>? _directoryStructure;
         private FileSystemWatcher? _fileSystemWatcher;
         private CancellationTokenSource? _fileSystemCts;
         private MonacoEditor? _workspaceWebView;
@@ -149,7 +144,7 @@ namespace TeldeLia.Presentation
 
             // Runs on the UI dispatcher because it shows a dialog. A missing or unreadable license
             // file is reported through HandleException instead of propagating.
-            await _dispatcher.ExecuteAsync(async () =>
+            await _dispatcher.ExecuteAsync(async ct =>
             {
                 try
                 {
@@ -203,8 +198,9 @@ namespace TeldeLia.Presentation
             snapshotContent.AppendLine("========== end ==========");
             var fname = "support_snapshot.txt";
             // The file name is fixed and the file is saved under the user's Documents folder. The
-            // message uses the path returned by the save call.
-            var path = await TeldeLia.Services.File.Utils.SaveCodeToFile(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), fname), snapshotContent.ToString());
+            // message names that path.
+            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), fname);
+            await TeldeLia.Services.File.Utils.SaveCodeToFile(path, snapshotContent.ToString());
             await SetWorkspacePlainText($"{path} file created.\r\nThis file can be useful at your option to send to tech support.\r\nThe file shows the settings, Request text, and checked code files.");
         }
 
