@@ -32,6 +32,7 @@ public partial class App : Application
 
 		var shell = new TeldeLiaShell();
 		MainWindow.Content = shell;
+		shell.ContentControl.Content = new MainPage { DataContext = new BindableMainModel(Host.Services.GetRequiredService<MainModel>()) };
 		UpdateMainWindowTitle(string.Empty);
 		MainWindow.Activate();
 	}
@@ -75,6 +76,8 @@ public partial class App : Application
 		services.AddSingleton<RunService>();
 		services.AddSingleton<CodeChangeService>();
 		services.AddSingleton<DiffService>();
+		services.AddSingleton<ReportService>();
+		services.AddSingleton<MainModel>();
 		// Which dialog shows which view model, and the bindable it gets as DataContext.
 		services.AddSingleton<INavigator>(sp => new Navigator(sp, () => MainWindow)
 			.Register<UserSettingsDialog, UserSettingsDialogModel>(m => new BindableUserSettingsDialogModel(m))
