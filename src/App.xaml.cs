@@ -75,6 +75,9 @@ public partial class App : Application
 		services.AddSingleton<RunService>();
 		services.AddSingleton<CodeChangeService>();
 		services.AddSingleton<DiffService>();
+		services.AddSingleton<ReportService>();
+		services.AddSingleton<MainModel>();
+		services.AddSingleton<BindableMainModel>();
 		// Which dialog shows which view model, and the bindable it gets as DataContext.
 		services.AddSingleton<INavigator>(sp => new Navigator(sp, () => MainWindow)
 			.Register<UserSettingsDialog, UserSettingsDialogModel>(m => new BindableUserSettingsDialogModel(m))

@@ -1,0 +1,93 @@
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using TeldeLia.Presentation;
+using TeldeLia.Services.Interfaces;
+using Uno.Extensions;
+using Uno.Extensions.Navigation;
+using Uno.Extensions.Reactive;
+
+namespace TeldeLia.Tests;
+
+/// <summary>
+/// The rules MainModel adds on top of the services, with MainModel from App's container on a
+/// temporary app-data folder and a navigator that answers every dialog with one label.
+/// </summary>
+[Collection("AppDataFolder")]
+public class MainModelTests
+{
+	sealed class AnsweringNavigator(string answer) : INavigator
+	{
+		public readonly List<string> Titles = [];
+		public Task<TResult> ShowMessageDialogAsync<TResult>(object sender, string content = null, string title = null, int? defaultButtonIndex = null, int? cancelButtonIndex = null, DialogAction[] buttons = null, CancellationToken cancellation = default)
+		{
+			Titles.Add(title);
+			return Task.FromResult((TResult)(object)answer);
+		}
+		public Task ShowMessageDialogAsync(object sender, string content = null, string title = null, int? defaultButtonIndex = null, int? cancelButtonIndex = null, DialogAction[] buttons = null, CancellationToken cancellation = default) => ShowMessageDialogAsync<string>(sender, content, title);
+		public Task<NavigationResultResponse<TResult>> NavigateViewModelForResultAsync<TViewModel, TResult>(object sender, string qualifier = "", CancellationToken cancellation = default) => throw new NotSupportedException();
+		public Task NavigateBackWithResultAsync<TResult>(object sender, TResult data = default) => Task.CompletedTask;
+	}
+
+	sealed class InlineDispatcher : IDispatcher
+	{
+		public bool HasThreadAccess => true;
+		public bool TryEnqueue(Action action) { action(); return true; }
+		public async ValueTask<T> ExecuteAsync<T>(AsyncFunc<T> action, CancellationToken ct) => await action(ct);
+	}
+
+	static MainModel Start(string projectRoot, AnsweringNavigator navigator = null)
+	{
+		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
+		var services = Host.CreateDefaultBuilder()
+			.ConfigureServices(App.ConfigureServices)
+			.ConfigureServices(s => s.AddSingleton<IDispatcher>(new InlineDispatcher()).AddSingleton<INavigator>(navigator ?? new AnsweringNavigator("Ok")))
+			.Build().Services;
+		services.GetRequiredService<ISettingsService>().SetSetting("LocalRootPath", projectRoot);
+		return services.GetRequiredService<MainModel>();
+	}
+
+	[Fact]
+	public void The_first_tip_depends_on_whether_the_project_has_files()
+	{
+		var empty = Directory.CreateTempSubdirectory().FullName;
+		Assert.Equal("Enter a task in Request box to create an app and click SEND.", Start(empty).NextStepTip);
+
+		var project = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(project, "main.py"), "print('hi')");
+		Assert.StartsWith("Enter a task in Request box. Then check the checkbox", Start(project).NextStepTip);
+	}
+
+	[Fact]
+	public void Send_errors_are_told_by_exception_kind_then_message_then_mode()
+	{
+		var model = Start(Directory.CreateTempSubdirectory().FullName);
+
+		// The exception kind wins over a message that names the API key.
+		Assert.StartsWith("Network error", model.GetUserFriendlyErrorMessage(new HttpRequestException("bad api key"), "Normal"));
+		Assert.StartsWith("Authentication error", model.GetUserFriendlyErrorMessage(new Exception("401 Unauthorized"), "Normal"));
+		Assert.StartsWith("Request timeout", model.GetUserFriendlyErrorMessage(new TaskCanceledException(), "Normal"));
+		Assert.StartsWith("Response format error", model.GetUserFriendlyErrorMessage(new System.Text.Json.JsonException(), "Normal"));
+		Assert.Equal("Error while generating suggestions: boom. Please try again.", model.GetUserFriendlyErrorMessage(new Exception("boom"), "Suggest"));
+		Assert.StartsWith("An unexpected error occurred: boom.", model.GetUserFriendlyErrorMessage(new Exception("boom"), "Other"));
+	}
+
+	[Fact]
+	public async Task The_close_guard_keeps_the_window_on_Cancel_and_lets_it_close_on_Discard()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+
+		var cancel = new AnsweringNavigator("Cancel");
+		var model = Start(root, cancel);
+		Assert.False(await model.RetainUnsavedChanges()); // nothing unsaved: no question
+		Assert.Empty(cancel.Titles);
+		await model.IsDirty.SetAsync(true);
+		Assert.True(await model.RetainUnsavedChanges());
+		Assert.Equal(["Unsaved Changes"], cancel.Titles);
+		Assert.True(await model.IsDirty);
+
+		var discard = Start(root, new AnsweringNavigator("Discard Changes"));
+		await discard.IsDirty.SetAsync(true);
+		Assert.False(await discard.RetainUnsavedChanges());
+		Assert.False(await discard.IsDirty);
+	}
+}
