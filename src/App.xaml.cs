@@ -32,7 +32,7 @@ public partial class App : Application
 
 		var shell = new TeldeLiaShell();
 		MainWindow.Content = shell;
-		shell.ContentControl.Content = new MainPage { DataContext = new BindableMainModel(Host.Services.GetRequiredService<MainModel>()) };
+		shell.ContentControl.Content = new MainPage { DataContext = Host.Services.GetRequiredService<BindableMainModel>() };
 		UpdateMainWindowTitle(string.Empty);
 		MainWindow.Activate();
 	}
@@ -78,6 +78,7 @@ public partial class App : Application
 		services.AddSingleton<DiffService>();
 		services.AddSingleton<ReportService>();
 		services.AddSingleton<MainModel>();
+		services.AddSingleton<BindableMainModel>();
 		// Which dialog shows which view model, and the bindable it gets as DataContext.
 		services.AddSingleton<INavigator>(sp => new Navigator(sp, () => MainWindow)
 			.Register<UserSettingsDialog, UserSettingsDialogModel>(m => new BindableUserSettingsDialogModel(m))
