@@ -20,7 +20,7 @@ namespace TeldeLia.Presentation;
 
 public partial record MainModel
 {
-    private async Task<bool> DetectJavaScriptDependencies(string projectPath)
+    internal async Task<bool> DetectJavaScriptDependencies(string projectPath)
     {
         _logger.LogInformation("Starting JavaScript dependency detection");
         await AppendWorkspacePlainText("Detecting JavaScript dependencies...");
@@ -434,7 +434,7 @@ public partial record MainModel
     }
 
     // Backup method for Python dependency detection
-    private async Task<bool> DetectPythonDependencies(string projectPath)
+    internal async Task<bool> DetectPythonDependencies(string projectPath)
     {
         _logger.LogInformation("Starting Python dependency detection");
 
@@ -522,8 +522,8 @@ public partial record MainModel
                         {
                             var package = match.Groups[1].Value.Trim();
 
-                            // Skip if it's a standard library module or an internal project file
-                            if (!STANDARD_LIBRARY_MODULES.Contains(package.Split('.')[0]) && !IsInternalImport(package, pythonFiles))
+                            // Skip if it's a standard library module or an internal project file (a relative import is one)
+                            if (!package.StartsWith('.') && !STANDARD_LIBRARY_MODULES.Contains(package.Split('.')[0]) && !IsInternalImport(package, pythonFiles))
                             {
                                 // Remove any sub-packages (e.g., "os.path" -> "os")
                                 var rootPackage = package.Split('.')[0];

@@ -253,7 +253,7 @@ public partial record MainModel
         }
         
         // Get appropriate pip command
-        var pipCommand = GetPipCommand(useVenv, venvPath);
+        var pipCommand = GetPipCommand(useVenv, venvPath, projectPath);
         
         // Check pip availability only when not using venv
         if (!useVenv)
@@ -274,10 +274,7 @@ public partial record MainModel
         try
         {
             progressTimer.Start();
-            // The argument is a fixed relative path resolved against projectPath as the working
-            // directory, so it must match REQUIREMENTS_PATH, which the existence check and the
-            // "Running:" message use.
-            var installResult = await RunProcessAsync(pipCommand, @"install -r .teldelia\requirements.txt", projectPath, "Installing dependencies");
+            var installResult = await RunProcessAsync(pipCommand, $"install -r \"{REQUIREMENTS_PATH}\"", projectPath, "Installing dependencies");
             // Not reached if RunProcessAsync throws; the finally block's Dispose then stops the
             // timer.
             progressTimer.Stop();
@@ -295,7 +292,7 @@ public partial record MainModel
     /// <summary>
     /// Gets the appropriate pip command based on venv settings
     /// </summary>
-    private string GetPipCommand(bool useVenv, string venvPath)
+    private string GetPipCommand(bool useVenv, string venvPath, string projectPath)
     {
         if (!useVenv)
         {
@@ -305,7 +302,7 @@ public partial record MainModel
         // Get full virtual environment path
         var fullVenvPath = Path.IsPathRooted(venvPath) 
             ? venvPath 
-            : Path.Combine(Environment.CurrentDirectory, venvPath);
+            : Path.Combine(projectPath, venvPath);
         
         // Use platform-specific path for both Windows and non-Windows
         if (OperatingSystem.IsWindows())

@@ -102,10 +102,10 @@ namespace TeldeLia.Presentation
  		private string body = "";
  		private bool isFollowup = false;
         /// <summary>
-        /// Relative to the project root, with a Windows separator.
+        /// Relative to the project root.
         /// </summary>
-        private string _requestPath = ".teldelia\\request.txt";
-        private const string REQUIREMENTS_PATH = ".teldelia\\requirements.txt";
+        private string _requestPath = Path.Combine(".teldelia", "request.txt");
+        private static readonly string REQUIREMENTS_PATH = Path.Combine(".teldelia", "requirements.txt");
         private bool _newDependenciesDetected = false;
         private const string PACKAGE_JSON_PATH = "package.json";
         private const string NextStepTipWoFiles = "To create a new app use File | New Project. To work with existing code use File | Open Folder. Use gear icon to set app color theme.";
@@ -400,7 +400,8 @@ namespace TeldeLia.Presentation
                     {
                         StartInfo = new ProcessStartInfo
                         {
-                            FileName = tempPath,  // This is enough to run a .cmd file without Arg
+                            FileName = "cmd.exe",
+                            Arguments = $"/c \"{tempPath}\"",
                             UseShellExecute = false,  // Changed to false to allow output redirection
                             WorkingDirectory = Path.GetDirectoryName(fullPath),
                             RedirectStandardError = true,

@@ -15,7 +15,7 @@ namespace TeldeLia.Tests;
 [Collection("AppDataFolder")]
 public class MainModelTests
 {
-	sealed class AnsweringNavigator(string answer) : INavigator
+	internal sealed class AnsweringNavigator(string answer) : INavigator
 	{
 		public readonly List<string> Titles = [];
 		public Task<TResult> ShowMessageDialogAsync<TResult>(object sender, string content = null, string title = null, int? defaultButtonIndex = null, int? cancelButtonIndex = null, DialogAction[] buttons = null, CancellationToken cancellation = default)
@@ -35,7 +35,7 @@ public class MainModelTests
 		public async ValueTask<T> ExecuteAsync<T>(AsyncFunc<T> action, CancellationToken ct) => await action(ct);
 	}
 
-	static MainModel Start(string projectRoot, AnsweringNavigator navigator = null)
+	internal static MainModel Start(string projectRoot, AnsweringNavigator navigator = null)
 	{
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
 		var services = Host.CreateDefaultBuilder()

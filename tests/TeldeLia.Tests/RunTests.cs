@@ -85,4 +85,20 @@ public class RunTests
 		Assert.Equal("compiled app.ts\n", _requests[0]);
 		Assert.Equal("Build completed successfully.\n\ncompiled app.ts\n", _requests[1]);
 	}
+
+	[Fact]
+	public async Task Build_detects_only_third_party_python_and_javascript_packages()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(root, "a.py"), "import os, requests\nfrom b import x\nfrom . import c\n");
+		File.WriteAllText(Path.Combine(root, "b.py"), "x = 1\n");
+		File.WriteAllText(Path.Combine(root, "app.js"), "const _ = require('lodash');\nrequire('./local');\nrequire('fs');\n");
+		var model = MainModelTests.Start(root);
+
+		Assert.True(await model.DetectPythonDependencies(root));
+		Assert.Equal(["requests"], File.ReadAllLines(Path.Combine(root, ".teldelia", "requirements.txt")));
+		Assert.True(await model.DetectJavaScriptDependencies(root));
+		var dependencies = System.Text.Json.JsonDocument.Parse(File.ReadAllText(Path.Combine(root, "package.json"))).RootElement.GetProperty("dependencies");
+		Assert.Equal(["lodash"], dependencies.EnumerateObject().Select(d => d.Name));
+	}
 }
