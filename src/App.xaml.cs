@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Refit;
+using TeldeLia.Models;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.Endpoints;
@@ -21,6 +22,17 @@ public partial class App : Application
 	public App()
 	{
 		InitializeComponent();
+		// Kept for the next start, which reports it (MainModel.HandlePreviousCrash).
+		UnhandledException += (_, e) => RecordCrash(e.Exception);
+		AppDomain.CurrentDomain.UnhandledException += (_, e) => RecordCrash(e.ExceptionObject as Exception);
+	}
+
+	private static void RecordCrash(Exception ex)
+	{
+		if (ex is null || Host?.Services.GetService<ISettingsService>() is not { } settings)
+			return;
+		settings.SetSetting("LastUnhandledException", System.Text.Json.JsonSerializer.Serialize(new ErrorLogData { error_type = ex.GetType().FullName, error_message = ex.Message, stack_trace = ex.StackTrace }));
+		settings.SetSetting("LastExitWasError", true);
 	}
 
 	protected override void OnLaunched(LaunchActivatedEventArgs args)

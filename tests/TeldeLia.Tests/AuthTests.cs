@@ -1,8 +1,11 @@
 using Microsoft.Extensions.DependencyInjection;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
+using TeldeLia.Models;
 using TeldeLia.Services.Interfaces;
+using TeldeLia.StandIns;
 using Uno.Extensions.Authentication;
+using Uno.Extensions.Navigation;
 using Uno.Extensions.Reactive;
 
 namespace TeldeLia.Tests;
@@ -64,5 +67,29 @@ public class AuthTests
 		var restarted = LLMTests.Services();
 		Assert.True(await restarted.GetRequiredService<IAuthenticationService>().RefreshAsync());
 		Assert.NotEqual(access, restarted.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"));
+	}
+
+	[Fact]
+	public async Task Credits_too_low_block_a_CC_mode_send()
+	{
+		var navigator = new MainModelTests.AnsweringNavigator("Ok");
+		var services = LLMTests.Start(s => s.AddSingleton<INavigator>(navigator));
+		var backend = StandInServer.Start(ccModeAllowance: 1);
+		var settings = services.GetRequiredService<ISettingsService>();
+		settings.SetSetting("BackendBaseUrl", backend.Urls.First());
+		settings.SetSetting("CCModeGetResponseUrl", backend.Urls.First() + "/users/get-response/");
+		var root = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(root, "a.py"), "x = 1\n");
+		settings.SetSetting("LocalRootPath", root);
+		settings.SetSelectedLLMModel(TeldeLiaConfig.LLMs.Single(m => m.Code == "cc_mode"));
+		await services.GetRequiredService<IAuthenticationService>().LoginAsync(null, Credentials("pw"));
+		await services.GetRequiredService<FileTreeService>().LoadFileTree(root, new FileServicesTests.InlineDispatcher(), [], State<bool>.Value(this, () => false), true);
+		services.GetRequiredService<SelectionService>().SelectFile(Path.Combine(root, "a.py"), true);
+		var model = services.GetRequiredService<MainModel>();
+
+		await model.HandleSendNormal();
+
+		Assert.Equal(["Insufficient Credits"], navigator.Titles);
+		Assert.Contains("negative CC balance", await model.MessageBarMessage);
 	}
 }

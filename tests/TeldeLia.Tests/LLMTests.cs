@@ -19,13 +19,13 @@ public class LLMTests
 	internal static readonly string Url = StandInServer.Start("http://127.0.0.1:0").Urls.First();
 
 	// App's container; its IDispatcher needs a window, so the tests run dispatched work at once.
-	internal static IServiceProvider Services() => Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices)
-		.ConfigureServices(s => s.AddSingleton<IDispatcher>(new FileServicesTests.InlineDispatcher())).Build().Services;
+	internal static IServiceProvider Services(Action<IServiceCollection> more = null) => Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices)
+		.ConfigureServices(s => s.AddSingleton<IDispatcher>(new FileServicesTests.InlineDispatcher())).ConfigureServices(s => more?.Invoke(s)).Build().Services;
 
-	internal static IServiceProvider Start()
+	internal static IServiceProvider Start(Action<IServiceCollection> more = null)
 	{
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
-		var services = Services();
+		var services = Services(more);
 		var settings = services.GetRequiredService<ISettingsService>();
 		settings.SetSetting("OpenAiBaseUrl", Url + "/v1");
 		settings.SetSetting("GroqBaseUrl", Url + "/openai/v1");

@@ -15,7 +15,7 @@ namespace TeldeLia.Tests;
 [Collection("AppDataFolder")]
 public class MainModelTests
 {
-	sealed class AnsweringNavigator(string answer) : INavigator
+	internal sealed class AnsweringNavigator(string answer) : INavigator
 	{
 		public readonly List<string> Titles = [];
 		public Task<TResult> ShowMessageDialogAsync<TResult>(object sender, string content = null, string title = null, int? defaultButtonIndex = null, int? cancelButtonIndex = null, DialogAction[] buttons = null, CancellationToken cancellation = default)
