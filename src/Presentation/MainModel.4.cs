@@ -648,7 +648,7 @@ public partial record MainModel
             _logger.LogDebug($"File change detected: {e.ChangeType} - {e.FullPath}");
 
             // Cancel any pending file system update
-            lock (_fileSystemCts ?? new object())
+            lock (_fileSystemLock)
             {
                 _fileSystemCts?.Cancel();
                 _fileSystemCts?.Dispose();

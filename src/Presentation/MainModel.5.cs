@@ -597,6 +597,7 @@ public partial record MainModel : INotifyPropertyChanged
 			// new instance.
 			FilteredDirectoryStructure = new ObservableCollection<FileSystemItem>(items);
 		};
+		_selectionService.SelectedFilesChanged += async files => await SelectedFiles.UpdateAsync(_ => files);
 
 		// Ticks every 1000 ms on a thread-pool thread, so the elapsed-time update is marshalled
 		// onto the dispatcher.

@@ -2,7 +2,9 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using TeldeLia.Models;
 using CommunityToolkit.WinUI.Controls;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Windowing;
+using TeldeLia.Services.Interfaces;
 using Microsoft.UI.Xaml.Input;
 
 namespace TeldeLia.Presentation;
@@ -96,6 +98,12 @@ public sealed partial class MainPage : Page, INotifyPropertyChanged
         var shouldClose = await model.RetainUnsavedChanges();
 		// The app exits only when the call returns false; a true result leaves the window open
 		// because the close was already cancelled.
-		if (!shouldClose) Microsoft.UI.Xaml.Application.Current.Exit();
+		if (!shouldClose)
+		{
+			var settings = App.Host.Services.GetRequiredService<ISettingsService>();
+			MainModel.SaveSelectedFiles(settings, model.SelectionService);
+			MainModel.SaveExpandedFolders(settings, model.FileTreeService);
+			Microsoft.UI.Xaml.Application.Current.Exit();
+		}
     }
 }

@@ -1,8 +1,10 @@
+using System.Reflection;
 using System.Text.Json;
 using Lucene.Net.Index;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using TeldeLia.Models;
+using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.File;
 using TeldeLia.Services.Interfaces;
@@ -33,6 +35,7 @@ public class FileServicesTests
 		public FileTreeService Tree;
 		public SelectionService Selection;
 		public SearchService Search;
+		public IServiceProvider Services;
 
 		public Project(string dataHome = null, string root = null)
 		{
@@ -47,7 +50,8 @@ public class FileServicesTests
 				Write("bin/out.txt", "hello from build output");
 			}
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
-			var services = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices).Build().Services;
+			var services = Services = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices)
+				.ConfigureServices(s => s.AddSingleton<IDispatcher>(new InlineDispatcher())).Build().Services;
 			Settings = services.GetRequiredService<ISettingsService>();
 			Settings.SetSetting("LocalRootPath", Root);
 			Index = services.GetRequiredService<IndexService>();
@@ -147,15 +151,15 @@ public class FileServicesTests
 		Assert.Equal(11, listed[0].Size);
 		Assert.False(project.Tree.FindFileSystemItem(project.P("notes.txt")).IsSelected);
 
-		// MainModel.SaveSelectedFiles, then a restart with src/b.cs deleted meanwhile
-		project.Settings.SetSetting("SelectedFiles", JsonSerializer.Serialize(project.Selection.GetSelectedFiles().Select(f => f.FullPath)));
+		// Saved on close, then a restart with src/b.cs deleted meanwhile restores through MainModel.
+		MainModel.SaveSelectedFiles(project.Settings, project.Selection);
 		System.IO.File.Delete(project.P("src/b.cs"));
 		var restarted = new Project(project.DataHome, project.Root);
 		await restarted.Load(isFirstLoad: true);
-		// as MainModel.RestoreSelectedFiles
-		var saved = JsonSerializer.Deserialize<IList<string>>(restarted.Settings.GetSetting<string>("SelectedFiles"));
-		restarted.Selection.SetSelectedFiles(saved.Where(System.IO.File.Exists).ToList());
+		var model = restarted.Services.GetRequiredService<MainModel>();
+		await (Task)typeof(MainModel).GetMethod("RestoreSelectedFiles", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(model, null);
 
+		Assert.DoesNotContain("b.cs", restarted.Settings.GetSetting<string>("SelectedFiles"));
 		Assert.Equal([project.P("docs/readme.md"), project.P("src/a.cs")], restarted.Selection.GetSelectedFiles().Select(f => f.FullPath).Order());
 		Assert.True(restarted.Tree.FindFileSystemItem(project.P("src/a.cs")).IsSelected);
 		restarted.Selection.ClearSelectedFiles();

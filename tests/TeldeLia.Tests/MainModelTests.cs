@@ -1,6 +1,9 @@
+using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using TeldeLia.Models;
 using TeldeLia.Presentation;
+using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
 using Uno.Extensions;
 using Uno.Extensions.Navigation;
@@ -35,10 +38,12 @@ public class MainModelTests
 		public async ValueTask<T> ExecuteAsync<T>(AsyncFunc<T> action, CancellationToken ct) => await action(ct);
 	}
 
+	static IServiceProvider _services;
+
 	static MainModel Start(string projectRoot, AnsweringNavigator navigator = null)
 	{
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
-		var services = Host.CreateDefaultBuilder()
+		var services = _services = Host.CreateDefaultBuilder()
 			.ConfigureServices(App.ConfigureServices)
 			.ConfigureServices(s => s.AddSingleton<IDispatcher>(new InlineDispatcher()).AddSingleton<INavigator>(navigator ?? new AnsweringNavigator("Ok")))
 			.Build().Services;
@@ -89,5 +94,36 @@ public class MainModelTests
 		await discard.IsDirty.SetAsync(true);
 		Assert.False(await discard.RetainUnsavedChanges());
 		Assert.False(await discard.IsDirty);
+	}
+
+	static Task Call(MainModel model, string method, params object[] args)
+		=> (Task)typeof(MainModel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(model, args);
+
+	/// <summary>
+	/// The diff editors cannot load headless, so MainModel's NEXT and SAVE are followed up to them:
+	/// the text DiffService gives the diff pane is what SAVE writes through MainModel.
+	/// </summary>
+	[Fact]
+	public async Task A_reply_change_walked_with_NEXT_is_saved_to_its_file_and_marked_Saved()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(root, "a.py"), "x = 1\ny = 2\n");
+		var model = Start(root);
+		var diff = _services.GetRequiredService<DiffService>();
+
+		await Call(model, "SetupAndValidateChanges", new List<CodeChange> {
+			new("a.py", "y = 2", "y = 3", ""),
+			new(Path.Combine("..", "outside.py"), "", "z = 1", "") });
+		diff.ResetDiffIndex();
+		diff.NextDiff();
+		var change = Assert.Single(diff.LLMCodeChanges);
+		Assert.Same(change, diff.GetCurrentChange());
+		var (text, result, _) = await diff.ShowCurrentDiff(change, change.FileName, []);
+		Assert.Equal(CodeChangeResult.Success, result);
+
+		await Call(model, "SaveFile", change.FileName, text);
+		await Call(model, "HandleSuccessfulSave", change, change.FileName);
+		Assert.Equal("x = 1\ny = 3", File.ReadAllText(Path.Combine(root, "a.py")).TrimEnd());
+		Assert.Equal(CodeChangeStatus.Saved, change.Status);
 	}
 }
