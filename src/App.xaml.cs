@@ -1,5 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Microsoft.UI.Windowing;
 using Refit;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
@@ -29,6 +30,18 @@ public partial class App : Application
 		Host = Microsoft.Extensions.Hosting.Host.CreateDefaultBuilder()
 			.ConfigureServices(ConfigureServices)
 			.Build();
+
+		// The window opens at the size it had, or maximized as it was, when last closed;
+		// its size is stored before MainPage's close guard can end the program.
+		var settings = Host.Services.GetRequiredService<ISettingsService>();
+		MainWindow.AppWindow.Resize(new(settings.GetSetting<int>("AppStartWidth"), settings.GetSetting<int>("AppStartHeight")));
+		if (settings.GetSetting<bool>("IsWindowMaximized")) (MainWindow.AppWindow.Presenter as OverlappedPresenter)?.Maximize();
+		MainWindow.AppWindow.Closing += (window, _) =>
+		{
+			settings.SetSetting("IsWindowMaximized", (window.Presenter as OverlappedPresenter)?.State == OverlappedPresenterState.Maximized);
+			settings.SetSetting("AppStartWidth", window.Size.Width);
+			settings.SetSetting("AppStartHeight", window.Size.Height);
+		};
 
 		var shell = new TeldeLiaShell();
 		MainWindow.Content = shell;

@@ -168,8 +168,6 @@ public partial record MainModel : INotifyPropertyChanged
 		{
 			await State.SetAsync(ButtonIconColor, updatedSettings.ButtonIconColor, CancellationToken.None);
 		}
-
-		await ApplyTheme(updatedSettings.Theme);
 	}
 
 	/// <summary>
@@ -259,6 +257,7 @@ public partial record MainModel : INotifyPropertyChanged
 		}
 
 		await ApplyTheme(_settingsService.GetSetting<string>("Theme"));
+		await UpdateColors(_settingsService.GetUserSettings(), new UserSettings());
 
 		await CheckVersion();
 

@@ -532,8 +532,8 @@ public partial record MainModel
             await UpdateRequestEditorTheme(updatedSettings, currentSettings);
             await UpdateTabSpaces(updatedSettings, currentSettings);
             await UpdateFontSize(updatedSettings, currentSettings);
-            await UpdateColors(updatedSettings, currentSettings);
             await UpdateTheme(updatedSettings, currentSettings);
+            await UpdateColors(updatedSettings, currentSettings);
             UpdateIconSize(updatedSettings, currentSettings);
             await UpdateTipsSettings(updatedSettings, currentSettings);
             _settingsService.SetUserSettings(updatedSettings);
@@ -647,7 +647,7 @@ public partial record MainModel
     {
         string theme = _settingsService.GetSetting<string>("EditorTheme");
         await SetWorkspaceText("plaintext", theme, String.Empty);
-        _workspaceWebView.SetWordWrap(true);
+        _workspaceWebView?.SetWordWrap(true);
     }
 
     /// <summary>
@@ -671,8 +671,8 @@ public partial record MainModel
     {
         string theme = _settingsService.GetSetting<string>("EditorTheme");
         await SetWorkspaceText("plaintext", theme, text);
-        _workspaceWebView.SetWordWrap(true);
-        _workspaceWebView.SetEditorReadOnly(readOnly);
+        _workspaceWebView?.SetWordWrap(true);
+        _workspaceWebView?.SetEditorReadOnly(readOnly);
     }
 
     /// <summary>
@@ -685,8 +685,8 @@ public partial record MainModel
         string currentText = await GetWorkspaceText();
         string newText = currentText + Environment.NewLine + text;
         await SetWorkspaceText("plaintext", theme, newText);
-        _workspaceWebView.SetWordWrap(true);
-        _workspaceWebView.SetEditorReadOnly(true);
+        _workspaceWebView?.SetWordWrap(true);
+        _workspaceWebView?.SetEditorReadOnly(true);
     }
 
     /// <summary>

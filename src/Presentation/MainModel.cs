@@ -150,7 +150,7 @@ namespace TeldeLia.Presentation
                 {
                     // The path is resolved against the process's current directory, not the
                     // project folder.
-                    string path = Path.Combine(Directory.GetCurrentDirectory(), "Assets/License.txt");
+                    string path = Path.Combine(AppContext.BaseDirectory, "Assets", "License.txt");
                     string license = await TeldeLia.Services.File.Utils.ReadFile(path);
                     await _navigator.ShowMessageDialogAsync(this, content: license, title: "License Agreement", buttons: new[] { new DialogAction("Close") });
                 }
@@ -199,7 +199,7 @@ namespace TeldeLia.Presentation
             var fname = "support_snapshot.txt";
             // The file name is fixed and the file is saved under the user's Documents folder. The
             // message names that path.
-            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), fname);
+            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.Create), fname);
             await TeldeLia.Services.File.Utils.SaveCodeToFile(path, snapshotContent.ToString());
             await SetWorkspacePlainText($"{path} file created.\r\nThis file can be useful at your option to send to tech support.\r\nThe file shows the settings, Request text, and checked code files.");
         }

@@ -18,13 +18,15 @@ public class MainModelTests
 	sealed class AnsweringNavigator(string answer) : INavigator
 	{
 		public readonly List<string> Titles = [];
+		public object Chosen; // what a view-model dialog hands back
 		public Task<TResult> ShowMessageDialogAsync<TResult>(object sender, string content = null, string title = null, int? defaultButtonIndex = null, int? cancelButtonIndex = null, DialogAction[] buttons = null, CancellationToken cancellation = default)
 		{
 			Titles.Add(title);
 			return Task.FromResult((TResult)(object)answer);
 		}
 		public Task ShowMessageDialogAsync(object sender, string content = null, string title = null, int? defaultButtonIndex = null, int? cancelButtonIndex = null, DialogAction[] buttons = null, CancellationToken cancellation = default) => ShowMessageDialogAsync<string>(sender, content, title);
-		public Task<NavigationResultResponse<TResult>> NavigateViewModelForResultAsync<TViewModel, TResult>(object sender, string qualifier = "", CancellationToken cancellation = default) => throw new NotSupportedException();
+		public Task<NavigationResultResponse<TResult>> NavigateViewModelForResultAsync<TViewModel, TResult>(object sender, string qualifier = "", CancellationToken cancellation = default)
+			=> Task.FromResult(new NavigationResultResponse<TResult>(Task.FromResult(Option<TResult>.Some((TResult)Chosen))));
 		public Task NavigateBackWithResultAsync<TResult>(object sender, TResult data = default) => Task.CompletedTask;
 	}
 
@@ -89,5 +91,42 @@ public class MainModelTests
 		await discard.IsDirty.SetAsync(true);
 		Assert.False(await discard.RetainUnsavedChanges());
 		Assert.False(await discard.IsDirty);
+	}
+
+	[Fact]
+	public async Task Restoring_a_snapshot_copies_its_files_back_over_the_project()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		Directory.CreateDirectory(Path.Combine(root, "src"));
+		File.WriteAllText(Path.Combine(root, "src", "a.py"), "v2");
+		File.WriteAllText(Path.Combine(root, "new.py"), "kept");
+		var navigator = new AnsweringNavigator("Yes");
+		var model = Start(root, navigator);
+		// A snapshot as CreateSnapshot leaves it: the project's files under History/<name>, and its description.
+		var snapshot = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME")!, "TeldeLia", "History", "first");
+		Directory.CreateDirectory(Path.Combine(snapshot, "src"));
+		File.WriteAllText(Path.Combine(snapshot, "src", "a.py"), "v1");
+		File.WriteAllText(Path.Combine(snapshot, "description.txt"), "before");
+		navigator.Chosen = new Snapshot { Path = snapshot };
+
+		await model.OnVersionRestore();
+
+		Assert.Equal(["Warning"], navigator.Titles);
+		Assert.Equal("v1", File.ReadAllText(Path.Combine(root, "src", "a.py")));
+		Assert.Equal("kept", File.ReadAllText(Path.Combine(root, "new.py")));
+		Assert.False(File.Exists(Path.Combine(root, "description.txt")));
+	}
+
+	[Fact]
+	public async Task The_request_log_is_read_from_where_a_send_writes_it()
+	{
+		var model = Start(Directory.CreateTempSubdirectory().FullName);
+		await model.OnLogRequest();
+		Assert.Equal("Input history log file does not exist yet.", await model.MessageBarMessage);
+
+		await model.MessageBarMessage.SetAsync(string.Empty);
+		await TeldeLia.Services.File.Utils.LogToFile("a.py\nadd tests\n=============", "InputHistory.log", true);
+		await model.OnLogRequest();
+		Assert.Equal(string.Empty, await model.MessageBarMessage);
 	}
 }
