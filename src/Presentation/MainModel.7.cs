@@ -532,8 +532,8 @@ public partial record MainModel
             await UpdateRequestEditorTheme(updatedSettings, currentSettings);
             await UpdateTabSpaces(updatedSettings, currentSettings);
             await UpdateFontSize(updatedSettings, currentSettings);
-            await UpdateColors(updatedSettings, currentSettings);
             await UpdateTheme(updatedSettings, currentSettings);
+            await UpdateColors(updatedSettings, currentSettings);
             UpdateIconSize(updatedSettings, currentSettings);
             await UpdateTipsSettings(updatedSettings, currentSettings);
             _settingsService.SetUserSettings(updatedSettings);
