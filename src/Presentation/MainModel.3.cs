@@ -607,8 +607,8 @@ public partial record MainModel
         }
 
         var oldCode2 = await FM.GetFileContent(_logger, currentChange.FileName);
-        var monacoFileRecognitionHandler = _workspaceWebView.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>();
-        var languageId = monacoFileRecognitionHandler.RecognizeLanguageByFileType(Path.GetExtension(currentChange.FileName));
+        var monacoFileRecognitionHandler = _workspaceWebView?.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>();
+        var languageId = monacoFileRecognitionHandler?.RecognizeLanguageByFileType(Path.GetExtension(currentChange.FileName)) ?? string.Empty;
 
         // When the old code is not found, the left pane shows the requested changes as text and
         // the right pane the current file, for manual merging.
@@ -622,7 +622,10 @@ public partial record MainModel
             // Leading and trailing empty lines are trimmed and one trailing newline is added, so
             // both diff sides share the same layout and edge whitespace does not show as a change.
             var old = string.Join(Environment.NewLine, oldCode2.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
-            await _manualDiffWebView.SetModel(changesText.ToString(), old, DiffEditorTheme, languageId);
+            if (_manualDiffWebView != null)
+            {
+                await _manualDiffWebView.SetModel(changesText.ToString(), old, DiffEditorTheme, languageId);
+            }
             await UpdateStatus("Edit code in Manual Mode");
             await EnableSaveButton(true);
             return message;
@@ -631,7 +634,11 @@ public partial record MainModel
         await DisplayDiffEditor();
         var original = string.Join(Environment.NewLine, oldCode2.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
         var final = string.Join(Environment.NewLine, finalNewCode.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
-        await _diffWebView.SetModel(original, final, languageId);
+        _diffModifiedText = final;
+        if (_diffWebView != null)
+        {
+            await _diffWebView.SetModel(original, final, languageId);
+        }
         // Compared against the untrimmed texts, so differences in edge whitespace alone still
         // yield "OK".
         var diffMessage = oldCode2.Equals(finalNewCode, StringComparison.Ordinal) ? "No changes found." : "OK";
@@ -656,7 +663,11 @@ public partial record MainModel
                 var content2 = await FM.GetFileContent(_logger, file2.FullPath);
 
                 await DisplayDiffEditor();
-                await _diffWebView.SetModel(content1, content2, _workspaceWebView.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>().RecognizeLanguageByFileType(Path.GetExtension(file1.Name)));
+                _diffModifiedText = content2;
+                if (_diffWebView != null)
+                {
+                    await _diffWebView.SetModel(content1, content2, _workspaceWebView?.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>().RecognizeLanguageByFileType(Path.GetExtension(file1.Name)) ?? string.Empty);
+                }
                 await UpdateStatus($"Comparing: {file1.Name} and {file2.Name}");
             }
             catch (Exception ex)

@@ -870,7 +870,7 @@ When using the Programmer tool for suggesting code changes:
         {
             // Each diff opens editable, and both dirty flags reset, so SAVE stays off until the
             // user edits.
-            _workspaceWebView.SetEditorReadOnly(false);
+            _workspaceWebView?.SetEditorReadOnly(false);
             var status = await ShowCurrentDiff();
             if (status != "OK")
             {

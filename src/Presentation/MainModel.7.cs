@@ -663,8 +663,8 @@ public partial record MainModel
             theme = "aiTextDarkTheme";
         }
         await SetWorkspaceText("sendPageLanguage", theme, text);
-        _workspaceWebView.SetWordWrap(true);
-        _workspaceWebView.SetEditorReadOnly(ReadOnly);
+        _workspaceWebView?.SetWordWrap(true);
+        _workspaceWebView?.SetEditorReadOnly(ReadOnly);
     }
 
     public async Task SetWorkspacePlainText(string text, bool readOnly = true)
@@ -723,9 +723,12 @@ public partial record MainModel
                 throw new FileNotFoundException($"The file '{path}' could not be found.");
             }
             string newText = await TeldeLia.Services.File.Utils.ReadFile(path);
-            string language = _workspaceWebView.GetHandler<MonacoHandler.MonacoFileRecognitionHandler>()
-                              .RecognizeLanguageByFileType(Path.GetExtension(path));
-            await _manualDiffWebView.UpdateModel(newText, DiffEditorTheme, language);
+            string language = _workspaceWebView?.GetHandler<MonacoHandler.MonacoFileRecognitionHandler>()
+                              .RecognizeLanguageByFileType(Path.GetExtension(path)) ?? string.Empty;
+            if (_manualDiffWebView != null)
+            {
+                await _manualDiffWebView.UpdateModel(newText, DiffEditorTheme, language);
+            }
             await UpdateFileName($"{fileItem.Name}");
             CurrentSelectedFileName = fileItem.FullPath;
             await IsManualDiffDirty.SetAsync(true);
@@ -767,7 +770,7 @@ public partial record MainModel
 
             await UpdateFileName($"{fileItem.Name}");
             CurrentSelectedFileName = fileItem.FullPath;
-            _workspaceWebView.SetEditorReadOnly(false);
+            _workspaceWebView?.SetEditorReadOnly(false);
             // The editor is editable and the prep flag is cleared only after the file has loaded;
             // on failure both stay as they were.
             userDidPrep = false;
@@ -813,11 +816,11 @@ public partial record MainModel
             }
 
             string newText = await TeldeLia.Services.File.Utils.ReadFile(path);
-            string language = _workspaceWebView.GetHandler<MonacoHandler.MonacoFileRecognitionHandler>()
-                              .RecognizeLanguageByFileType(Path.GetExtension(path));
+            string language = _workspaceWebView?.GetHandler<MonacoHandler.MonacoFileRecognitionHandler>()
+                              .RecognizeLanguageByFileType(Path.GetExtension(path)) ?? string.Empty;
             string theme = _settingsService.GetSetting<string>("EditorTheme");
             await SetWorkspaceText(language, theme, newText);
-            _workspaceWebView.SetWordWrap(true);
+            _workspaceWebView?.SetWordWrap(true);
         }
         catch (FileNotFoundException ex)
         {

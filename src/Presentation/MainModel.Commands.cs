@@ -247,12 +247,18 @@ public partial record MainModel
     /// </summary>
     public async Task OnScriptTest()
     {
-        await _diffWebView.ExecuteEditorScriptAsync(await GetRequest());
+        if (_diffWebView != null)
+        {
+            await _diffWebView.ExecuteEditorScriptAsync(await GetRequest());
+        }
     }
 
     public async Task OnManualDiffScriptTest()
     {
-        await _manualDiffWebView.ExecuteEditorScriptAsync(await GetRequest());
+        if (_manualDiffWebView != null)
+        {
+            await _manualDiffWebView.ExecuteEditorScriptAsync(await GetRequest());
+        }
     }
 
     /// <summary>

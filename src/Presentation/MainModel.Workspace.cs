@@ -73,7 +73,10 @@ public partial record MainModel : IDisposable
         }
     }
 
-    public async Task<string> GetDiffModifiedText() => await _diffWebView.GetModifiedContentAsync();
+    // The modified text last given to the diff editor, read back while the editor has not loaded.
+    private string _diffModifiedText = string.Empty;
+
+    public async Task<string> GetDiffModifiedText() => _diffWebView is null ? _diffModifiedText : await _diffWebView.GetModifiedContentAsync();
 
     public async Task<string> GetManualDiffModifiedText() => await _manualDiffWebView.GetModifiedContentAsync();
 
@@ -164,8 +167,8 @@ public partial record MainModel : IDisposable
     /// </summary>
     public async Task SetWorkspaceLanguage(string fileName)
     {
-        var languageId = _workspaceWebView.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>()
-            .RecognizeLanguageByFileType(Path.GetExtension(fileName));
+        var languageId = _workspaceWebView?.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>()
+            .RecognizeLanguageByFileType(Path.GetExtension(fileName)) ?? string.Empty;
         await SetWorkspaceLanguageById(languageId);
     }
 

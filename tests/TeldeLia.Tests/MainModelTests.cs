@@ -101,8 +101,7 @@ public class MainModelTests
 		=> (Task)typeof(MainModel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(model, args);
 
 	/// <summary>
-	/// The diff editors cannot load headless, so MainModel's NEXT and SAVE are followed up to them:
-	/// the text DiffService gives the diff pane is what SAVE writes through MainModel.
+	/// The diff editors cannot load headless: SAVE writes the text NEXT gave the diff pane.
 	/// </summary>
 	[Fact]
 	public async Task A_reply_change_walked_with_NEXT_is_saved_to_its_file_and_marked_Saved()
@@ -115,16 +114,13 @@ public class MainModelTests
 		await Call(model, "SetupAndValidateChanges", new List<CodeChange> {
 			new("a.py", "y = 2", "y = 3", ""),
 			new(Path.Combine("..", "outside.py"), "", "z = 1", "") });
-		diff.ResetDiffIndex();
-		diff.NextDiff();
 		var change = Assert.Single(diff.LLMCodeChanges);
+		diff.ResetDiffIndex(); // as FinalizeProcessing leaves it
+		await model.OnNext();
 		Assert.Same(change, diff.GetCurrentChange());
-		var (text, result, _) = await diff.ShowCurrentDiff(change, change.FileName, []);
-		Assert.Equal(CodeChangeResult.Success, result);
 
-		await Call(model, "SaveFile", change.FileName, text);
-		await Call(model, "HandleSuccessfulSave", change, change.FileName);
-		Assert.Equal("x = 1\ny = 3", File.ReadAllText(Path.Combine(root, "a.py")).TrimEnd());
+		await model.OnSave();
+		Assert.Equal("x = 1\ny = 3\n", File.ReadAllText(Path.Combine(root, "a.py")).ReplaceLineEndings("\n"));
 		Assert.Equal(CodeChangeStatus.Saved, change.Status);
 	}
 
