@@ -1,5 +1,5 @@
-// The code editor pages: index.html (MonacoEditor, the workspace) and index-request.html
-// (MonacoRequestEditor). The controls call the functions below once the page has posted
+// The code editor page, index.html, of MonacoEditor (the workspace) and MonacoRequestEditor
+// (the request). The controls call the functions below once the page has posted
 // EVENT_EDITOR_LOADED.
 var editor;
 var highlights;

@@ -10,8 +10,9 @@ namespace TeldeLia.Components.Monaco;
 /// <summary>
 /// The workspace editor: one Monaco code editor in a WebView2. The bindable properties reach the
 /// page when they change once it has reported EVENT_EDITOR_LOADED, and all at once at that moment.
+/// MonacoRequestEditor is this editor with word wrap always on.
 /// </summary>
-public sealed partial class MonacoEditor : UserControl, IMonacoCore
+public partial class MonacoEditor : UserControl, IMonacoCore
 {
     private const string HTML_LAUNCH_FILE = "http://appassets/monaco-editor/index.html";
 
@@ -71,8 +72,13 @@ public sealed partial class MonacoEditor : UserControl, IMonacoCore
 
     private readonly Dictionary<Type, IMonacoHandler> _handlers = new();
 
-    public MonacoEditor()
+    public MonacoEditor() : this(wordWrap: false)
     {
+    }
+
+    protected MonacoEditor(bool wordWrap)
+    {
+        _wordWrap = wordWrap;
         this.InitializeComponent();
         Loaded += MonacoEditorParentView_Loaded;
     }

@@ -3,7 +3,7 @@ using System.Text.Json;
 namespace TeldeLia.Components.Monaco;
 
 /// <summary>
-/// The calls MonacoEditor and MonacoRequestEditor make to their page (editor-page.js). Values go
+/// The calls MonacoEditor makes to its page (code-editor.js). Values go
 /// in as JSON, which is also a JavaScript literal, so no text needs escaping by hand.
 /// </summary>
 internal static class MonacoEditorScripts
