@@ -149,8 +149,7 @@ namespace TeldeLia.Presentation
             {
                 try
                 {
-                    // The path is resolved against the process's current directory, not the
-                    // project folder.
+                    // The path is resolved against the program's folder, not the project folder.
                     string path = Path.Combine(AppContext.BaseDirectory, "Assets", "License.txt");
                     string license = await TeldeLia.Services.File.Utils.ReadFile(path);
                     await _navigator.ShowMessageDialogAsync(this, content: license, title: "License Agreement", buttons: new[] { new DialogAction("Close") });
