@@ -64,7 +64,7 @@ public class AuthTests
 		settings.SetSetting("TokenRefreshWindow", 120.0);
 
 		// A new start on the same settings folder.
-		var restarted = LLMTests.Services();
+		var restarted = TestApp.Services();
 		Assert.True(await restarted.GetRequiredService<IAuthenticationService>().RefreshAsync());
 		Assert.NotEqual(access, restarted.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"));
 	}
@@ -83,7 +83,7 @@ public class AuthTests
 		settings.SetSetting("LocalRootPath", root);
 		settings.SetSelectedLLMModel(TeldeLiaConfig.LLMs.Single(m => m.Code == "cc_mode"));
 		await services.GetRequiredService<IAuthenticationService>().LoginAsync(null, Credentials("pw"));
-		await services.GetRequiredService<FileTreeService>().LoadFileTree(root, new FileServicesTests.InlineDispatcher(), [], State<bool>.Value(this, () => false), true);
+		await services.GetRequiredService<FileTreeService>().LoadFileTree(root, new TestApp.InlineDispatcher(), [], State<bool>.Value(this, () => false), true);
 		services.GetRequiredService<SelectionService>().SelectFile(Path.Combine(root, "a.py"), true);
 		var model = services.GetRequiredService<MainModel>();
 

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
 using TeldeLia.Models;
 using TeldeLia.Presentation;
 using TeldeLia.Services.Interfaces;
@@ -27,7 +26,7 @@ public class DialogRulesTests
 	static (IServiceProvider, ResultNavigator) Start()
 	{
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
-		return (Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices).Build().Services, new ResultNavigator());
+		return (TestApp.Services(), new ResultNavigator());
 	}
 
 	[Fact]

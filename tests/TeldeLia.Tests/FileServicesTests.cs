@@ -2,13 +2,11 @@ using System.Reflection;
 using System.Text.Json;
 using Lucene.Net.Index;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
 using TeldeLia.Models;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.File;
 using TeldeLia.Services.Interfaces;
-using Uno.Extensions;
 using Uno.Extensions.Reactive;
 
 namespace TeldeLia.Tests;
@@ -19,14 +17,6 @@ namespace TeldeLia.Tests;
 [Collection("AppDataFolder")]
 public class FileServicesTests
 {
-	// Runs dispatched work at once; the lock keeps the tree walk's parallel adds apart.
-	internal sealed class InlineDispatcher : IDispatcher
-	{
-		public bool HasThreadAccess => true;
-		public bool TryEnqueue(Action action) { lock (this) action(); return true; }
-		public async ValueTask<T> ExecuteAsync<T>(AsyncFunc<T> action, CancellationToken ct) => await action(ct);
-	}
-
 	sealed class Project
 	{
 		public readonly string DataHome, Root;
@@ -50,8 +40,7 @@ public class FileServicesTests
 				Write("bin/out.txt", "hello from build output");
 			}
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
-			var services = Services = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices)
-				.ConfigureServices(s => s.AddSingleton<IDispatcher>(new InlineDispatcher())).Build().Services;
+			var services = Services = TestApp.Services();
 			Settings = services.GetRequiredService<ISettingsService>();
 			Settings.SetSetting("LocalRootPath", Root);
 			Index = services.GetRequiredService<IndexService>();
@@ -73,7 +62,7 @@ public class FileServicesTests
 		{
 			IEnumerable<FileSystemItem> shown = null;
 			Tree.DirectoryStructureChanged += (_, s) => shown = s;
-			await Tree.LoadFileTree(Root, new InlineDispatcher(), Selection.GetSelectedFiles(), State<bool>.Value(this, () => false), isFirstLoad);
+			await Tree.LoadFileTree(Root, new TestApp.InlineDispatcher(), Selection.GetSelectedFiles(), State<bool>.Value(this, () => false), isFirstLoad);
 			return Assert.Single(shown);
 		}
 

@@ -1,11 +1,9 @@
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
 using TeldeLia.Models;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.StandIns;
-using Uno.Extensions;
 
 namespace TeldeLia.Tests;
 
@@ -18,14 +16,10 @@ public class LLMTests
 {
 	internal static readonly string Url = StandInServer.Start("http://127.0.0.1:0").Urls.First();
 
-	// App's container; its IDispatcher needs a window, so the tests run dispatched work at once.
-	internal static IServiceProvider Services(Action<IServiceCollection> more = null) => Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices)
-		.ConfigureServices(s => s.AddSingleton<IDispatcher>(new FileServicesTests.InlineDispatcher())).ConfigureServices(s => more?.Invoke(s)).Build().Services;
-
 	internal static IServiceProvider Start(Action<IServiceCollection> more = null)
 	{
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
-		var services = Services(more);
+		var services = TestApp.Services(more);
 		var settings = services.GetRequiredService<ISettingsService>();
 		settings.SetSetting("OpenAiBaseUrl", Url + "/v1");
 		settings.SetSetting("GroqBaseUrl", Url + "/openai/v1");

@@ -1,11 +1,9 @@
 using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
 using TeldeLia.Models;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
-using Uno.Extensions;
 using Uno.Extensions.Navigation;
 using Uno.Extensions.Reactive;
 
@@ -33,22 +31,12 @@ public class MainModelTests
 		public Task NavigateBackWithResultAsync<TResult>(object sender, TResult data = default) => Task.CompletedTask;
 	}
 
-	sealed class InlineDispatcher : IDispatcher
-	{
-		public bool HasThreadAccess => true;
-		public bool TryEnqueue(Action action) { action(); return true; }
-		public async ValueTask<T> ExecuteAsync<T>(AsyncFunc<T> action, CancellationToken ct) => await action(ct);
-	}
-
 	static IServiceProvider _services;
 
 	internal static MainModel Start(string projectRoot, AnsweringNavigator navigator = null)
 	{
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
-		var services = _services = Host.CreateDefaultBuilder()
-			.ConfigureServices(App.ConfigureServices)
-			.ConfigureServices(s => s.AddSingleton<IDispatcher>(new InlineDispatcher()).AddSingleton<INavigator>(navigator ?? new AnsweringNavigator("Ok")))
-			.Build().Services;
+		var services = _services = TestApp.Services(s => s.AddSingleton<INavigator>(navigator ?? new AnsweringNavigator("Ok")));
 		services.GetRequiredService<ISettingsService>().SetSetting("LocalRootPath", projectRoot);
 		return services.GetRequiredService<MainModel>();
 	}

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
 using TeldeLia.Services;
 using TeldeLia.Services.Interfaces;
 
@@ -25,7 +24,7 @@ public class RunTests
 			Environment.SetEnvironmentVariable("PATH", cmd + Path.PathSeparator + path);
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
 
-		var services = Host.CreateDefaultBuilder().ConfigureServices(App.ConfigureServices).Build().Services;
+		var services = TestApp.Services();
 		var settings = services.GetRequiredService<ISettingsService>();
 		settings.SetSetting("LocalRootPath", root);
 		settings.SetSetting("RunFilePath", runFile);
