@@ -72,8 +72,15 @@ public sealed partial class MonacoDiffEditor : UserControl, IMonacoCore
 
     private string _modifiedContent = string.Empty;
 
+    // Set where the WebView2 engine can't be created: the box that stands in for the page.
+    private MonacoTextStandIn? _standIn;
+
     public async Task<string> GetModifiedContentAsync()
     {
+        if (_standIn != null)
+        {
+            return _standIn.Text;
+        }
 
         string getValueCommand = "modifiedModel.getValue();";
         var modifiedCode = Regex.Unescape(await ExecuteEditorScriptAsync(getValueCommand));
@@ -98,9 +105,20 @@ public sealed partial class MonacoDiffEditor : UserControl, IMonacoCore
 
     private async void MonacoEditorParentView_Loaded(object sender, RoutedEventArgs e)
     {
-        // WebView2 needs a writable user data folder, and the temp path supplies one.
-        var env = await CoreWebView2Environment.CreateWithOptionsAsync(null, Path.GetTempPath(), null);
-        await MonacoDiffEditorWebView.EnsureCoreWebView2Async(env);
+        try
+        {
+            // WebView2 needs a writable user data folder, and the temp path supplies one.
+            var env = await CoreWebView2Environment.CreateWithOptionsAsync(null, Path.GetTempPath(), null);
+            await MonacoDiffEditorWebView.EnsureCoreWebView2Async(env);
+        }
+        catch (NotImplementedException)
+        {
+            // The box shows the modified text only; the original is not shown.
+            _standIn = new MonacoTextStandIn(MonacoDiffEditorWebView, OnContentChanged);
+            LoadCompleted = true;
+            ProcessMonacoEvents("EVENT_EDITOR_LOADED");
+            return;
+        }
 
         MonacoDiffEditorWebView.CoreWebView2.SetVirtualHostNameToFolderMapping("appassets", "assets", CoreWebView2HostResourceAccessKind.Allow);
 
@@ -121,6 +139,7 @@ public sealed partial class MonacoDiffEditor : UserControl, IMonacoCore
 
         var command = $"updateModels('{encodedOriginalCode}', '{encodedModifiedCode}', '{encodedLanguage}');";
         await ExecuteEditorScriptAsync(command);
+        _standIn?.Text = modifiedCode;
 
         // The listener attaches to whatever object modifiedModel refers to at this moment, so it
         // is registered again after the models are replaced.
@@ -206,6 +225,11 @@ public sealed partial class MonacoDiffEditor : UserControl, IMonacoCore
     public async Task<string> ExecuteEditorScriptAsync(string command)
     {
         var result = "";
+        // No script runs without the engine.
+        if (_standIn != null)
+        {
+            return result;
+        }
         try
         {
             result = await MonacoDiffEditorWebView.ExecuteScriptAsync($$"""{{command}}""");

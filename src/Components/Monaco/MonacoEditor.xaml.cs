@@ -27,12 +27,7 @@ public partial class MonacoEditor : UserControl, IMonacoCore
 
     public IDispatcher UIThreadDispatcher { get; set; }
 
-    public string CurrentCodeLanguage { get; set; } = "plaintext";
-
     public event EventHandler? EditorContentChanged;
-
-    public static readonly DependencyProperty EditorContextMenuEnabledProperty = Register(nameof(EditorContextMenuEnabled), true);
-    public bool EditorContextMenuEnabled { get => (bool)GetValue(EditorContextMenuEnabledProperty); set => SetValue(EditorContextMenuEnabledProperty, value); }
 
     public static readonly DependencyProperty EditorLanguageProperty = Register(nameof(EditorLanguage), "plaintext");
     public string EditorLanguage { get => (string)GetValue(EditorLanguageProperty); set => SetValue(EditorLanguageProperty, value); }
@@ -40,17 +35,8 @@ public partial class MonacoEditor : UserControl, IMonacoCore
     public static readonly DependencyProperty EditorContentProperty = Register(nameof(EditorContent), string.Empty);
     public string EditorContent { get => (string)GetValue(EditorContentProperty); set => SetValue(EditorContentProperty, value); }
 
-    public static readonly DependencyProperty IsMiniMapVisibleProperty = Register(nameof(IsMiniMapVisible), false);
-    public bool IsMiniMapVisible { get => (bool)GetValue(IsMiniMapVisibleProperty); set => SetValue(IsMiniMapVisibleProperty, value); }
-
     public static readonly DependencyProperty EditorReadOnlyProperty = Register(nameof(EditorReadOnly), false);
     public bool EditorReadOnly { get => (bool)GetValue(EditorReadOnlyProperty); set => SetValue(EditorReadOnlyProperty, value); }
-
-    public static readonly DependencyProperty EditorReadOnlyMessageProperty = Register(nameof(EditorReadOnlyMessage), string.Empty);
-    public string EditorReadOnlyMessage { get => (string)GetValue(EditorReadOnlyMessageProperty); set => SetValue(EditorReadOnlyMessageProperty, value); }
-
-    public static readonly DependencyProperty IsStickyScrollEnabledProperty = Register(nameof(IsStickyScrollEnabled), false);
-    public bool IsStickyScrollEnabled { get => (bool)GetValue(IsStickyScrollEnabledProperty); set => SetValue(IsStickyScrollEnabledProperty, value); }
 
     public static readonly DependencyProperty EditorThemeProperty = Register(nameof(EditorTheme), "vs");
     public string EditorTheme { get => (string)GetValue(EditorThemeProperty); set => SetValue(EditorThemeProperty, value); }
@@ -72,6 +58,9 @@ public partial class MonacoEditor : UserControl, IMonacoCore
 
     private readonly Dictionary<Type, IMonacoHandler> _handlers = new();
 
+    // Set where the WebView2 engine can't be created: the box that stands in for the page.
+    private MonacoTextStandIn? _standIn;
+
     public MonacoEditor() : this(wordWrap: false)
     {
     }
@@ -85,9 +74,18 @@ public partial class MonacoEditor : UserControl, IMonacoCore
 
     private async void MonacoEditorParentView_Loaded(object sender, RoutedEventArgs e)
     {
-        // WebView2 needs a writable user data folder, and the temp path supplies one.
-        var env = await CoreWebView2Environment.CreateWithOptionsAsync(null, Path.GetTempPath(), null);
-        await MonacoEditorWebView.EnsureCoreWebView2Async(env);
+        try
+        {
+            // WebView2 needs a writable user data folder, and the temp path supplies one.
+            var env = await CoreWebView2Environment.CreateWithOptionsAsync(null, Path.GetTempPath(), null);
+            await MonacoEditorWebView.EnsureCoreWebView2Async(env);
+        }
+        catch (NotImplementedException)
+        {
+            _standIn = new MonacoTextStandIn(MonacoEditorWebView, OnContentChanged);
+            ProcessMonacoEvents("EVENT_EDITOR_LOADED");
+            return;
+        }
 
         MonacoEditorWebView.CoreWebView2.SetVirtualHostNameToFolderMapping("appassets", "assets", CoreWebView2HostResourceAccessKind.Allow);
 
@@ -126,10 +124,6 @@ public partial class MonacoEditor : UserControl, IMonacoCore
 
     private async void OnEditorPropertyChanged(DependencyProperty property)
     {
-        if (property == EditorLanguageProperty)
-        {
-            CurrentCodeLanguage = EditorLanguage;
-        }
         // Before the page is loaded the values wait; EVENT_EDITOR_LOADED sends them.
         if (!LoadCompleted || _contentFromPage)
         {
@@ -150,7 +144,7 @@ public partial class MonacoEditor : UserControl, IMonacoCore
     }
 
     private string OptionsScript() =>
-        MonacoEditorScripts.Options(EditorReadOnly, EditorReadOnlyMessage, _wordWrap, EditorFontSize, EditorTabSpaces, IsMiniMapVisible, IsStickyScrollEnabled, EditorContextMenuEnabled, EditorTheme);
+        MonacoEditorScripts.Options(EditorReadOnly, _wordWrap, EditorFontSize, EditorTabSpaces, EditorTheme);
 
     /// <summary>
     /// The page reports only the user's edits. EditorContent takes the new text, so setting the
@@ -176,7 +170,7 @@ public partial class MonacoEditor : UserControl, IMonacoCore
 
     public async Task<string> GetModifiedContentAsync()
     {
-        return MonacoEditorScripts.DecodeText(await ExecuteEditorScriptAsync(MonacoEditorScripts.GetValue));
+        return _standIn?.Text ?? MonacoEditorScripts.DecodeText(await ExecuteEditorScriptAsync(MonacoEditorScripts.GetValue));
     }
 
     public void SetEditorReadOnly(bool readOnly)
@@ -226,6 +220,13 @@ public partial class MonacoEditor : UserControl, IMonacoCore
     /// </summary>
     public async Task<string> ExecuteEditorScriptAsync(string command)
     {
+        // No script runs without the engine: the box shows the text, read-only and word wrap instead.
+        if (_standIn != null)
+        {
+            _standIn.Text = EditorContent;
+            _standIn.SetOptions(EditorReadOnly, _wordWrap);
+            return string.Empty;
+        }
         var result = "";
         try
         {

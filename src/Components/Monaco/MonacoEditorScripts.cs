@@ -14,7 +14,7 @@ internal static class MonacoEditorScripts
 
     public static string Language(string language) => $"setEditorLanguage({JsonSerializer.Serialize(language ?? "plaintext")});";
 
-    public static string Options(bool readOnly, string readOnlyMessage, bool wordWrap, int fontSize, int tabSpaces, bool miniMap, bool stickyScroll, bool contextMenu, string theme)
+    public static string Options(bool readOnly, bool wordWrap, int fontSize, int tabSpaces, string theme)
     {
         var options = new Dictionary<string, object>
         {
@@ -22,16 +22,11 @@ internal static class MonacoEditorScripts
             ["wordWrap"] = wordWrap ? "on" : "off",
             ["fontSize"] = fontSize,
             ["tabSize"] = tabSpaces,
-            ["minimap"] = new { enabled = miniMap },
-            ["stickyScroll"] = new { enabled = stickyScroll },
-            ["contextmenu"] = contextMenu,
+            ["minimap"] = new { enabled = false },
+            ["stickyScroll"] = new { enabled = false },
+            ["contextmenu"] = true,
             ["theme"] = theme ?? "vs"
         };
-        // Without a message of its own Monaco shows its default one.
-        if (!string.IsNullOrEmpty(readOnlyMessage))
-        {
-            options["readOnlyMessage"] = new { value = readOnlyMessage };
-        }
         return $"setEditorOptions({JsonSerializer.Serialize(options)});";
     }
 

@@ -40,6 +40,10 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
     public void TriggerEditorContentChanged() => EditorContentChanged?.Invoke(this, EventArgs.Empty);
     public async Task<string> GetModifiedContentAsync()
     {
+        if (_standIn != null)
+        {
+            return _standIn.Text;
+        }
         var getValueScript = "rightModel.getValue();";
         var code = Regex.Unescape(await ExecuteEditorScriptAsync(getValueScript));
         // ExecuteScriptAsync returns the value JSON-encoded, so escapes are undone first and the
@@ -49,6 +53,8 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
     }
     private string _modifiedContent = string.Empty;
     private string _changesText = string.Empty;
+    // Set where the WebView2 engine can't be created: the box that stands in for the page.
+    private MonacoTextStandIn? _standIn;
     public MonacoManualDiffEditor()
     {
         this.InitializeComponent();
@@ -58,9 +64,20 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
     }
     private async void MonacoEditorParentView_Loaded(object sender, RoutedEventArgs e)
     {
-        // The WebView2 user data folder is placed under the temp path.
-        var env = await CoreWebView2Environment.CreateWithOptionsAsync(null, Path.GetTempPath(), null);
-        await MonacoManualDiffEditorWebView.EnsureCoreWebView2Async(env);
+        try
+        {
+            // The WebView2 user data folder is placed under the temp path.
+            var env = await CoreWebView2Environment.CreateWithOptionsAsync(null, Path.GetTempPath(), null);
+            await MonacoManualDiffEditorWebView.EnsureCoreWebView2Async(env);
+        }
+        catch (NotImplementedException)
+        {
+            // The box shows the modified text only; the change text is not shown.
+            _standIn = new MonacoTextStandIn(MonacoManualDiffEditorWebView, OnContentChanged);
+            LoadCompleted = true;
+            ProcessMonacoEvents("EVENT_EDITOR_LOADED");
+            return;
+        }
         // The mapping must exist before Source is set, or the appassets launch URL cannot resolve
         // to the local assets folder.
         MonacoManualDiffEditorWebView.CoreWebView2.SetVirtualHostNameToFolderMapping("appassets", "assets", CoreWebView2HostResourceAccessKind.Allow);
@@ -83,6 +100,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         }
         var script = $"updateEditors('{_changesText}', '{modifiedContent1}', '{theme}', '{HttpUtility.JavaScriptStringEncode(language ?? string.Empty)}');";
         await ExecuteEditorScriptAsync(script);
+        _standIn?.Text = modifiedCode;
     }
 
     public async Task UpdateModel(string? modifiedCode, string diffTheme, string language)
@@ -97,6 +115,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         // call it is empty.
         var script = $"updateEditors('{_changesText}', '{modifiedContent1}', '{theme}', '{HttpUtility.JavaScriptStringEncode(language ?? string.Empty)}');";
         await ExecuteEditorScriptAsync(script);
+        _standIn?.Text = modifiedCode;
     }
 
     private async void WebView_NavigationCompleted(object sender, object e)
@@ -129,6 +148,11 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
     public async Task<string> ExecuteEditorScriptAsync(string command)
     {
         var result = "";
+        // No script runs without the engine.
+        if (_standIn != null)
+        {
+            return result;
+        }
 
         async void ReloadAsync()
         {
