@@ -607,6 +607,7 @@ public partial record MainModel
             return;
         }
 
+        _fileSystemWatcher?.Dispose();
         _fileSystemWatcher = new FileSystemWatcher(rootPath)
         {
             IncludeSubdirectories = true,
