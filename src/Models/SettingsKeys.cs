@@ -68,7 +68,7 @@ public static class SettingsKeys
     [DefaultSettingValue("#000000")] public const string MainWindowForegroundColor = nameof(MainWindowForegroundColor);
     [DefaultSettingValue("#F5F5F5")] public const string FileTreeBackgroundColor = nameof(FileTreeBackgroundColor);
     [DefaultSettingValue("#000000")] public const string FileTreeForegroundColor = nameof(FileTreeForegroundColor);
-    [DefaultSettingValue("#000000")] public const string ButtonIconColor = nameof(ButtonIconColor);
+    [DefaultSettingValue("Dark")] public const string ButtonIconColor = nameof(ButtonIconColor);
     [DefaultSettingValue("")] public const string UserName = nameof(UserName);
     [DefaultSettingValue("")] public const string AccessToken = nameof(AccessToken);
     [DefaultSettingValue("")] public const string RefreshToken = nameof(RefreshToken);
