@@ -183,7 +183,7 @@ namespace TeldeLia.Presentation
             var checkedFiles = _selectionService.GetSelectedFiles();
             foreach (var file in checkedFiles)
             {
-                snapshotContent.AppendLine($"========== {file} ==========");
+                snapshotContent.AppendLine($"========== {file.FullPath} ==========");
                 // A file that cannot be read is logged inline with its error message, and the
                 // snapshot continues with the next file.
                 try
