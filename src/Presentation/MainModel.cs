@@ -130,7 +130,7 @@ namespace TeldeLia.Presentation
             {
                 // The login dialog opens only when refreshing the stored session fails.
                 var response = await _navigator.NavigateViewModelForResultAsync<LoginModel, bool>(this, Qualifiers.Dialog);
-                authenticated = (await response.AsResult()).SomeOrDefault();
+                var result = await response.AsResult();
             }
             return authenticated;
         }
