@@ -50,18 +50,17 @@ public record UserSettingsDialogModel(INavigator Navigator, ISettingsService Set
     
     private string _textFileExtensionsString = "";
     
-    private bool _textFileExtensionsChanged;
-
     public string TextFileExtensionsString
     {
         get => _textFileExtensionsString;
         set
         {
-            // The extension set is rebuilt only on Save, so Cancel leaves it unchanged.
+            // Skipping identical text avoids rebuilding the extension set for every unchanged
+            // write.
             if (_textFileExtensionsString != value)
             {
                 _textFileExtensionsString = value;
-                _textFileExtensionsChanged = true;
+                UpdateTextFileExtensions(value);
             }
         }
     }
@@ -77,8 +76,6 @@ public record UserSettingsDialogModel(INavigator Navigator, ISettingsService Set
         // Only a trailing separator is removed. For example, "C:\src\" becomes "C:\src", while a
         // root such as "C:\" keeps its separator.
         updatedUserSettings.LocalRootPath = Path.TrimEndingDirectorySeparator(localRootPath);
-        if (_textFileExtensionsChanged)
-            UpdateTextFileExtensions(_textFileExtensionsString);
 
         await Navigator.NavigateBackWithResultAsync(this, data: updatedUserSettings);
     }
@@ -171,6 +168,8 @@ public record UserSettingsDialogModel(INavigator Navigator, ISettingsService Set
     public Task InitializeTextFileExtensions()
     {
         var extensions = SettingsFixed.Instance.TextFileExtensions;
+        // Setting the property sends the joined text back through UpdateTextFileExtensions, which
+        // rebuilds the same set in sorted display form.
         TextFileExtensionsString = string.Join(" ", extensions.OrderBy(x => x));
         return Task.CompletedTask;
     }

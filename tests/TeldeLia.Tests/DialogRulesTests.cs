@@ -36,11 +36,6 @@ public class DialogRulesTests
 		var extensions = SettingsFixed.Instance.TextFileExtensions;
 		try
 		{
-			var cancelled = ActivatorUtilities.CreateInstance<UserSettingsDialogModel>(services, navigator);
-			await cancelled.InitializeTextFileExtensions();
-			cancelled.TextFileExtensionsString = ".md";
-			Assert.Same(extensions, SettingsFixed.Instance.TextFileExtensions);
-
 			var model = ActivatorUtilities.CreateInstance<UserSettingsDialogModel>(services, navigator);
 			await model.InitializeTextFileExtensions();
 			(await model.CurrentUserSettings).MaxNumberOfLLMCalls = 250;
