@@ -2,12 +2,15 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.UI.Windowing;
 using Refit;
+using Serilog;
+using Serilog.Events;
 using TeldeLia.Models;
 using TeldeLia.Presentation;
 using TeldeLia.Services;
 using TeldeLia.Services.Endpoints;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.LLMs;
+using TeldeLia.Services.Paths;
 using Uno.Extensions;
 using Uno.Extensions.Authentication;
 using Uno.Extensions.Navigation;
@@ -41,6 +44,10 @@ public partial class App : Application
 		MainWindow = new Window();
 		Host = Microsoft.Extensions.Hosting.Host.CreateDefaultBuilder()
 			.ConfigureServices(ConfigureServices)
+			// The program's log file in <application data folder>/Logs: every level, or only errors when LoggingErrors is on.
+			.UseSerilog((_, services, log) => log
+				.MinimumLevel.Is(services.GetRequiredService<ISettingsService>().GetSetting<bool>("LoggingErrors") ? LogEventLevel.Error : LogEventLevel.Verbose)
+				.WriteTo.File(Path.Combine(FilePaths.GetApplicationDataFolder(), "Logs", "TeldeLia.log")))
 			.Build();
 
 		// The window opens at the size it had, or maximized as it was, when last closed;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Serilog.Events;
 using Windows.UI;
 
 namespace TeldeLia.Models;
