@@ -65,7 +65,7 @@ public partial class App : Application
 		var shell = new TeldeLiaShell();
 		MainWindow.Content = shell;
 		shell.ContentControl.Content = new MainPage { DataContext = Host.Services.GetRequiredService<BindableMainModel>() };
-		UpdateMainWindowTitle(string.Empty);
+		UpdateMainWindowTitle(settings.GetSetting<string>("LocalRootPath"));
 		MainWindow.Activate();
 	}
 
