@@ -137,6 +137,26 @@ public class MainModelTests
 	}
 
 	[Fact]
+	public void Only_the_open_project_is_watched()
+	{
+		string a = Directory.CreateTempSubdirectory().FullName, b = Directory.CreateTempSubdirectory().FullName;
+		var model = Start(a);
+		var watch = typeof(MainModel).GetMethod("InitializeFileSystemWatcher", BindingFlags.NonPublic | BindingFlags.Instance);
+		watch.Invoke(model, null);
+		// B opens as InitializeProject opens it (its window title needs a window).
+		_services.GetRequiredService<ISettingsService>().SetSetting("LocalRootPath", b);
+		_services.GetRequiredService<IndexService>().InitializeLuceneDirectory(b);
+		watch.Invoke(model, null);
+		var search = _services.GetRequiredService<SearchService>();
+
+		File.WriteAllText(Path.Combine(a, "old.py"), "zebra");
+		Thread.Sleep(1000); // a watcher of A would index it in this time
+		File.WriteAllText(Path.Combine(b, "new.py"), "zebra");
+		Assert.True(SpinWait.SpinUntil(() => search.SearchInsideFiles("zebra").Any(), 10000));
+		Assert.Equal([Path.Combine(b, "new.py")], search.SearchInsideFiles("zebra"));
+	}
+
+	[Fact]
 	public async Task The_request_log_is_read_from_where_a_send_writes_it()
 	{
 		var model = Start(Directory.CreateTempSubdirectory().FullName);
