@@ -440,6 +440,7 @@ When using the Programmer tool for suggesting code changes:
             await EnableSaveButton(false);
             await EnableSendButton(true);
 
+            CurrentSelectedFileName = string.Empty;
             await UpdateFileName(string.Empty);
 
             // After a Suggest send the file selection changes, so the prepared workspace no longer

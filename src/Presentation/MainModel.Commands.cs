@@ -143,6 +143,8 @@ public partial record MainModel
             return;
         }
 
+        // The prepared text is no file: SAVE finds no path (HandlePrepFromTree clears the label).
+        CurrentSelectedFileName = string.Empty;
         await SetWorkspacePlainText(fullCode, false);
         userDidPrep = true;
         NextStepTip = "Edit the prepared text if needed, then click SEND.";

@@ -113,6 +113,24 @@ public class MainModelTests
 	}
 
 	[Fact]
+	public async Task After_PREP_the_prepared_text_is_saved_to_no_file()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		var path = Path.Combine(root, "a.py");
+		File.WriteAllText(path, "x = 1\n");
+		var model = Start(root);
+		await _services.GetRequiredService<FileTreeService>().LoadFileTree(root, new TestApp.InlineDispatcher(), [], State<bool>.Value(this, () => false), true);
+		_services.GetRequiredService<SelectionService>().SelectFile(path, true);
+		await Call(model, "ShowFileInWorkspaceEditor", new FileSystemItem(null, "a.py", path, false, false));
+
+		await model.OnPrep();
+		await model.OnSave();
+
+		Assert.Equal("x = 1\n", File.ReadAllText(path));
+		Assert.Equal("No file path available. Please select a file first.", await model.MessageBarMessage);
+	}
+
+	[Fact]
 	public async Task Restoring_a_snapshot_copies_its_files_back_over_the_project()
 	{
 		var root = Directory.CreateTempSubdirectory().FullName;

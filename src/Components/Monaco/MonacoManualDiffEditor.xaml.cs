@@ -55,6 +55,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
     private string _changesText = string.Empty;
     // Set where the WebView2 engine can't be created: the box that stands in for the page.
     private MonacoTextStandIn? _standIn;
+    private MonacoTextStandIn? _changesStandIn;
     public MonacoManualDiffEditor()
     {
         this.InitializeComponent();
@@ -72,8 +73,13 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         }
         catch (NotImplementedException)
         {
-            // The box shows the modified text only; the change text is not shown.
-            _standIn = new MonacoTextStandIn(MonacoManualDiffEditorWebView, OnContentChanged);
+            // As the page lays them out: the change text read-only on the left, the file on the right.
+            var grid = (Grid)MonacoManualDiffEditorWebView.Parent;
+            grid.ColumnDefinitions.Add(new ColumnDefinition());
+            grid.ColumnDefinitions.Add(new ColumnDefinition());
+            _changesStandIn = new MonacoTextStandIn(MonacoManualDiffEditorWebView, () => { });
+            _changesStandIn.SetOptions(true, true);
+            _standIn = new MonacoTextStandIn(MonacoManualDiffEditorWebView, OnContentChanged, 1);
             LoadCompleted = true;
             ProcessMonacoEvents("EVENT_EDITOR_LOADED");
             return;
@@ -100,6 +106,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         }
         var script = $"updateEditors('{_changesText}', '{modifiedContent1}', '{theme}', '{HttpUtility.JavaScriptStringEncode(language ?? string.Empty)}');";
         await ExecuteEditorScriptAsync(script);
+        _changesStandIn?.Text = changesText;
         _standIn?.Text = modifiedCode;
     }
 

@@ -16,10 +16,11 @@ internal sealed class MonacoTextStandIn
     // The text the program last put in the box: a TextChanged that shows it is no user edit.
     private string _shown = string.Empty;
 
-    public MonacoTextStandIn(WebView2 webView, Action userEdited)
+    public MonacoTextStandIn(WebView2 webView, Action userEdited, int column = 0)
     {
         webView.Visibility = Visibility.Collapsed;
         ((Panel)webView.Parent).Children.Add(_box);
+        Grid.SetColumn(_box, column);
         _box.TextChanged += (s, e) =>
         {
             if (Text != _shown)
