@@ -35,7 +35,9 @@ public partial record MainModel
             modifiedLines = await GetDiffModifiedText();
         }
 
-        var fileName = changes.FileName;
+        // The manual diff's right pane holds CurrentSelectedFileName: the change's file, or the
+        // file last clicked in the tree (ShowFileInManualDiffEditor).
+        var fileName = isManualDiff ? CurrentSelectedFileName : changes.FileName;
         try
         {
             // Order matters: the file is written first, then the save is recorded, then navigation

@@ -57,8 +57,8 @@ public partial record MainModel
     public async Task HandleSaveWorkspace()
     {
         // Guards before any I/O, because SaveWorkspace writes to CurrentSelectedFileName as it
-        // stands.
-        if (string.IsNullOrEmpty(CurrentSelectedFileName))
+        // stands, and writes the workspace, which only the standard editor mode shows.
+        if (string.IsNullOrEmpty(CurrentSelectedFileName) || _editorMode != EditorMode.Standard)
         {
             throw new FileSaveException("No file path available. Please select a file first.");
         }
@@ -864,6 +864,7 @@ When using the Programmer tool for suggesting code changes:
             var savedCount = _diffService.LLMCodeChanges.Count(c => c.Status == CodeChangeStatus.Saved);
             var totalCount = _diffService.LLMCodeChanges.Count;
             await SetWorkspacePlainText($"All changes shown. Saved {savedCount} of {totalCount}.", true);
+            CurrentSelectedFileName = string.Empty;
             await UpdateFileName(string.Empty);
             await UpdateStatus($"All changes shown. Saved {savedCount} of {totalCount}");
         }

@@ -94,9 +94,11 @@ public partial record MainModel
             return;
         }
 
-        string text = await IsManualDiffDirty ? await GetManualDiffModifiedText() : await GetDiffModifiedText();
-        await SaveFile(change.FileName, text);
-        await HandleSuccessfulSave(change, change.FileName);
+        bool isManualDiff = await IsManualDiffDirty;
+        string text = isManualDiff ? await GetManualDiffModifiedText() : await GetDiffModifiedText();
+        var fileName = isManualDiff ? CurrentSelectedFileName : change.FileName;
+        await SaveFile(fileName, text);
+        await HandleSuccessfulSave(change, fileName);
     }
 
     /// <summary>

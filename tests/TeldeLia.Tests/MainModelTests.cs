@@ -113,6 +113,21 @@ public class MainModelTests
 	}
 
 	[Fact]
+	public async Task SAVE_FILE_leaves_the_file_of_a_change_shown_with_NEXT_unchanged()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		var path = Path.Combine(root, "a.py");
+		File.WriteAllText(path, "y = 2\n");
+		var model = Start(root);
+		await Call(model, "SetupAndValidateChanges", new List<CodeChange> { new(path, "y = 2", "y = 3", "") });
+		_services.GetRequiredService<DiffService>().ResetDiffIndex();
+		await model.OnNext();
+
+		await Assert.ThrowsAsync<FileSaveException>(model.HandleSaveWorkspace);
+		Assert.Equal("y = 2\n", File.ReadAllText(path));
+	}
+
+	[Fact]
 	public async Task After_PREP_the_prepared_text_is_saved_to_no_file()
 	{
 		var root = Directory.CreateTempSubdirectory().FullName;
@@ -170,8 +185,9 @@ public class MainModelTests
 		File.WriteAllText(Path.Combine(a, "old.py"), "zebra");
 		Thread.Sleep(1000); // a watcher of A would index it in this time
 		File.WriteAllText(Path.Combine(b, "new.py"), "zebra");
-		Assert.True(SpinWait.SpinUntil(() => search.SearchInsideFiles("zebra").Any(), 10000));
-		Assert.Equal([Path.Combine(b, "new.py")], search.SearchInsideFiles("zebra"));
+		List<string> found = []; // each watcher event re-indexes (delete, then add): keep the first hit
+		Assert.True(SpinWait.SpinUntil(() => (found = search.SearchInsideFiles("zebra")).Any(), 10000));
+		Assert.Equal([Path.Combine(b, "new.py")], found);
 	}
 
 	[Fact]
