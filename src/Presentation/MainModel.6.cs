@@ -910,6 +910,7 @@ When using the Programmer tool for suggesting code changes:
             var workspaceChanges = _diffService.ShowChanges(LLMAssistantMessages);
             await SetAIText(workspaceChanges, true);
             await UpdateChanges(_diffService.LLMCodeChanges.Count);
+            CurrentSelectedFileName = string.Empty;
             await UpdateFileName(string.Empty);
             await UpdateButtons();
             await UpdateStatus($"Overview of all changes");
