@@ -20,24 +20,9 @@ public partial record MainModel
             return false; // No changes to save
         }
 
-        string modifiedLines;
         // The manual diff pane takes precedence when it is dirty; otherwise the regular diff pane
         // supplies the text written to the file.
-        var isManualDiff = await IsManualDiffDirty;
-        if (isManualDiff)
-        {
-            // Get the content from the manual diff's modified text pane
-            modifiedLines = await GetManualDiffModifiedText();
-        }
-        else
-        {
-            // Get the content from the diff's modified text pane
-            modifiedLines = await GetDiffModifiedText();
-        }
-
-        // The manual diff's right pane holds CurrentSelectedFileName: the change's file, or the
-        // file last clicked in the tree (ShowFileInManualDiffEditor).
-        var fileName = isManualDiff ? CurrentSelectedFileName : changes.FileName;
+        var (fileName, modifiedLines) = await GetDiffToSave(changes);
         try
         {
             // Order matters: the file is written first, then the save is recorded, then navigation

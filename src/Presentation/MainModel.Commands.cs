@@ -83,8 +83,7 @@ public partial record MainModel
 
     /// <summary>
     /// Saves the current diff without moving on, so callers that go on navigating themselves
-    /// (RetainUnsavedChanges) do not skip a change. The manual diff pane wins when it is dirty, as
-    /// in SaveChangesWithPrompt.
+    /// (RetainUnsavedChanges) do not skip a change.
     /// </summary>
     public async Task HandleSaveDiff()
     {
@@ -94,12 +93,20 @@ public partial record MainModel
             return;
         }
 
-        bool isManualDiff = await IsManualDiffDirty;
-        string text = isManualDiff ? await GetManualDiffModifiedText() : await GetDiffModifiedText();
-        var fileName = isManualDiff ? CurrentSelectedFileName : change.FileName;
+        var (fileName, text) = await GetDiffToSave(change);
         await SaveFile(fileName, text);
         await HandleSuccessfulSave(change, fileName);
     }
+
+    /// <summary>
+    /// What SAVE writes for a diff. The manual diff pane wins when it is dirty and goes to the file
+    /// it holds (CurrentSelectedFileName: the change's file, or the file last clicked in the tree,
+    /// see ShowFileInManualDiffEditor); otherwise the diff pane's text goes to the change's file.
+    /// </summary>
+    private async Task<(string FileName, string Text)> GetDiffToSave(FileCodeChanges change)
+        => await IsManualDiffDirty
+            ? (CurrentSelectedFileName, await GetManualDiffModifiedText())
+            : (change.FileName, await GetDiffModifiedText());
 
     /// <summary>
     /// A relative change path is written under the project root.
