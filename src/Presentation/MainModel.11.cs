@@ -20,8 +20,8 @@ public partial record MainModel
             return false; // No changes to save
         }
 
-        // The manual diff pane takes precedence when it is dirty; otherwise the regular diff pane
-        // supplies the text written to the file.
+        // The manual diff pane takes precedence when it is showing or dirty; otherwise the regular
+        // diff pane supplies the text written to the file.
         var (fileName, modifiedLines) = await GetDiffToSave(changes);
         try
         {

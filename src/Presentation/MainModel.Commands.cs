@@ -99,12 +99,13 @@ public partial record MainModel
     }
 
     /// <summary>
-    /// What SAVE writes for a diff. The manual diff pane wins when it is dirty and goes to the file
-    /// it holds (CurrentSelectedFileName: the change's file, or the file last clicked in the tree,
-    /// see ShowFileInManualDiffEditor); otherwise the diff pane's text goes to the change's file.
+    /// What SAVE writes for a diff. The manual diff pane wins when it is the editor showing or is
+    /// dirty and goes to the file it holds (CurrentSelectedFileName: the change's file, or the file
+    /// last clicked in the tree, see ShowFileInManualDiffEditor); otherwise the diff pane's text
+    /// goes to the change's file.
     /// </summary>
     private async Task<(string FileName, string Text)> GetDiffToSave(FileCodeChanges change)
-        => await IsManualDiffDirty
+        => _editorMode == EditorMode.ManualDiff || await IsManualDiffDirty
             ? (CurrentSelectedFileName, await GetManualDiffModifiedText())
             : (change.FileName, await GetDiffModifiedText());
 
