@@ -42,7 +42,8 @@ public class RunTests
 		throw new TimeoutException();
 	}
 
-	static string? Read(string file) => File.Exists(file) ? File.ReadAllText(file) : null;
+	// A program creates its output file before writing to it, so an empty file is not read yet.
+	static string? Read(string file) => File.Exists(file) && File.ReadAllText(file) is { Length: > 0 } text ? text : null;
 
 	[Fact]
 	public async Task Run_starts_python_and_java_files_and_reports_a_java_compile_error()
