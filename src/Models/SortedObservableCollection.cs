@@ -33,11 +33,10 @@ public class SortedObservableCollection<T> : ObservableCollection<T> where T : I
         var sorted = this.OrderBy(x => x).ToList();
         for (var i = 0; i < sorted.Count; i++)
         {
-            // IndexOf returns the first equal element, so with duplicate items a move can pick an
-            // earlier copy than the one meant.
+            // The search starts at i: with duplicate items an earlier equal copy is already in place.
             if (!this[i].Equals(sorted[i]))
             {
-                Move(IndexOf(sorted[i]), i);
+                Move(this.ToList().IndexOf(sorted[i], i), i);
             }
         }
     }

@@ -9,7 +9,7 @@ namespace TeldeLia.Presentation
 {
     [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_2", "2")]
     [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(global::TeldeLia.Presentation.MainModel))]
-    public class BindableMainModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
+    public partial class BindableMainModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
     {
         /// <summary>
         /// Typed as dynamic, so each call below is bound at run time: a missing member or a return

@@ -105,6 +105,8 @@ public sealed partial class MonacoDiffEditor : UserControl, IMonacoCore
 
     private async void MonacoEditorParentView_Loaded(object sender, RoutedEventArgs e)
     {
+        // Loaded fires again when the control is re-added to the tree; the web view is set up once.
+        Loaded -= MonacoEditorParentView_Loaded;
         try
         {
             // WebView2 needs a writable user data folder, and the temp path supplies one.
@@ -236,10 +238,10 @@ public sealed partial class MonacoDiffEditor : UserControl, IMonacoCore
         }
         catch (Exception ex)
         {
+            this.Log().LogDebug("Error ExecuteScriptAsync: {ex}", ex);
             if (UIThreadDispatcher != null)
             {
-                this.Log().LogDebug("Error ExecuteScriptAsync: {ex}", ex);
-                await UIThreadDispatcher.ExecuteAsync(async () =>
+                await UIThreadDispatcher.ExecuteAsync(async ct =>
                 {
                     result = await MonacoDiffEditorWebView.ExecuteScriptAsync(command);
                 });

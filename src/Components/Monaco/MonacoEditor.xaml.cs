@@ -74,6 +74,8 @@ public partial class MonacoEditor : UserControl, IMonacoCore
 
     private async void MonacoEditorParentView_Loaded(object sender, RoutedEventArgs e)
     {
+        // Loaded fires again when the control is re-added to the tree; the web view is set up once.
+        Loaded -= MonacoEditorParentView_Loaded;
         try
         {
             // WebView2 needs a writable user data folder, and the temp path supplies one.
@@ -234,9 +236,9 @@ public partial class MonacoEditor : UserControl, IMonacoCore
         }
         catch (Exception ex)
         {
+            this.Log().LogDebug("Error ExecuteScriptAsync: {ex}", ex);
             if (UIThreadDispatcher != null)
             {
-                this.Log().LogDebug("Error ExecuteScriptAsync: {ex}", ex);
                 result = await UIThreadDispatcher.ExecuteAsync(async ct => await MonacoEditorWebView.ExecuteScriptAsync(command));
             }
         }

@@ -48,7 +48,12 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         var code = Regex.Unescape(await ExecuteEditorScriptAsync(getValueScript));
         // ExecuteScriptAsync returns the value JSON-encoded, so escapes are undone first and the
         // surrounding quotes are then dropped. For example, "a\nb" in quotes becomes a, newline,
-        // b, and line endings are normalised to the platform's.
+        // b, and line endings are normalised to the platform's. The empty string of a failed call
+        // yields string.Empty.
+        if (code.Length < 2)
+        {
+            return string.Empty;
+        }
         return code.Substring(1, code.Length - 1 - 1).ReplaceLineEndings();
     }
     private string _modifiedContent = string.Empty;
@@ -65,6 +70,8 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
     }
     private async void MonacoEditorParentView_Loaded(object sender, RoutedEventArgs e)
     {
+        // Loaded fires again when the control is re-added to the tree; the web view is set up once.
+        Loaded -= MonacoEditorParentView_Loaded;
         try
         {
             // The WebView2 user data folder is placed under the temp path.
@@ -161,7 +168,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
             return result;
         }
 
-        async void ReloadAsync()
+        async Task ReloadAsync()
         {
             var reloadResult = await MonacoManualDiffEditorWebView.ExecuteScriptAsync(command);
             result = reloadResult;
@@ -175,10 +182,10 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         catch (Exception ex)
         {
             // Without a dispatcher the error is not rethrown and an empty string is returned.
+            this.Log().LogDebug("Error ExecuteScriptAsync: {ex}", ex);
             if (UIThreadDispatcher is not null)
             {
-                this.Log().LogDebug("Error ExecuteScriptAsync: {ex}", ex);
-                await UIThreadDispatcher.ExecuteAsync(() => ReloadAsync());
+                await UIThreadDispatcher.ExecuteAsync(async ct => await ReloadAsync());
             }
         }
 
