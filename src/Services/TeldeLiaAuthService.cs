@@ -277,16 +277,12 @@ public class TeldeLiaAuthService
 
     private bool IsValidRefreshToken(IDictionary<string, string>? tokenDictionary)
     {
-        // The "Expiry" checked here is the value stored in the dictionary, not the token's own
-        // claim. A missing, unparsable or past expiry rejects the whole dictionary, even when the
-        // refresh token itself is present.
+        // The refresh token is judged by its own "exp" claim. The stored "Expiry" is the access
+        // token's, which may have passed while the refresh token is still good.
         return tokenDictionary is not null
             && tokenDictionary.TryGetValue("RefreshToken", out var RefreshToken)
             && !RefreshToken.IsNullOrEmpty()
-            && tokenDictionary is not null
-            && tokenDictionary.TryGetValue("Expiry", out var Expiry) 
-            && DateTime.TryParse(Expiry, CultureInfo.InvariantCulture, out var ExpiryDate)
-            && ExpiryDate > DateTime.Now;
+            && GetTokenExpirationTime(RefreshToken) > DateTime.Now;
     }
 
     private async ValueTask<IDictionary<string, string>?> RefreshValidToken(
@@ -309,8 +305,8 @@ public class TeldeLiaAuthService
             TokenRefreshRequest refreshRequest = new() { Refresh = RefreshToken };
             var refreshResult = await _usersService.TokenRefresh(refreshRequest);
 
-            // On a failed refresh the old tokens are returned and LoggedIn is still raised, so
-            // callers cannot tell a failed refresh from one that was not needed.
+            // On a failed refresh the old tokens are returned while the access token still
+            // lives; once it has expired the refresh fails with null and no LoggedIn.
             if (refreshResult.IsSuccessStatusCode)
             {
                 TokenRefreshResponse content = refreshResult.Content!;
@@ -325,6 +321,8 @@ public class TeldeLiaAuthService
 
                 SaveTokensAndVersions(content);
             }
+            else if (Difference.TotalMinutes <= 0)
+                return null;
         }
 
         LoggedIn?.Invoke(this, EventArgs.Empty);
@@ -344,9 +342,9 @@ public class TeldeLiaAuthService
         if (string.IsNullOrEmpty(accessToken) || string.IsNullOrEmpty(refreshToken) || string.IsNullOrEmpty(expiry))
             return false;
 
-        // The same expiry rule as IsValidRefreshToken, applied to the persisted copy, so an
-        // expired stored session is never revived.
-        if (!DateTime.TryParse(expiry, CultureInfo.InvariantCulture, out var expiryDate) || expiryDate <= DateTime.Now)
+        // The same expiry rule as IsValidRefreshToken, applied to the persisted refresh token, so
+        // an expired stored session is never revived.
+        if (GetTokenExpirationTime(refreshToken!) <= DateTime.Now)
             return false;
 
         refreshedTokens = new Dictionary<string, string>(StringComparer.Ordinal)
@@ -356,9 +354,7 @@ public class TeldeLiaAuthService
             ["Expiry"] = GetTokenExpirationTime(accessToken!).ToString("g", CultureInfo.InvariantCulture)
         };
 
-        // LoggedIn is raised here and again in RefreshValidToken, so a restore from settings
-        // notifies subscribers twice.
-        LoggedIn?.Invoke(this, EventArgs.Empty);
+        // LoggedIn is raised once, by RefreshValidToken, which the caller runs on these tokens.
         return true;
     }
 

@@ -67,6 +67,27 @@ public class AuthTests
 		var restarted = TestApp.Services();
 		Assert.True(await restarted.GetRequiredService<IAuthenticationService>().RefreshAsync());
 		Assert.NotEqual(access, restarted.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"));
+
+		// The access token has expired (an hour later) while the refresh token lives on: refreshed.
+		var expired = ExpiredAccessToken(restarted.GetRequiredService<ISettingsService>());
+		restarted = TestApp.Services();
+		Assert.True(await restarted.GetRequiredService<IAuthenticationService>().RefreshAsync());
+		Assert.NotEqual(expired, restarted.GetRequiredService<ISettingsService>().GetSetting<string>("AccessToken"));
+
+		// The same, but the backend refuses the refresh token (another server's): no session.
+		ExpiredAccessToken(restarted.GetRequiredService<ISettingsService>());
+		restarted.GetRequiredService<ISettingsService>().SetSetting("BackendBaseUrl", StandInServer.Start().Urls.First());
+		Assert.False(await TestApp.Services().GetRequiredService<IAuthenticationService>().RefreshAsync());
+	}
+
+	static string ExpiredAccessToken(ISettingsService settings)
+	{
+		static string Part(string json) => Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(json)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+		var expiry = DateTimeOffset.UtcNow.AddMinutes(-10);
+		var token = $"{Part("{\"alg\":\"HS256\",\"typ\":\"JWT\"}")}.{Part($"{{\"sub\":\"a@b.c\",\"type\":\"access\",\"exp\":{expiry.ToUnixTimeSeconds()}}}")}.x";
+		settings.SetSetting("AccessToken", token);
+		settings.SetSetting("Expiry", expiry.LocalDateTime.ToString("g", System.Globalization.CultureInfo.InvariantCulture));
+		return token;
 	}
 
 	[Fact]
