@@ -35,11 +35,11 @@ public class SuggestService
 				// Check if the line contains at least two *
 				if (line.Count(c => c == '*') >= 2)
 				{
-					// Remove all the text after " - " or " – " (a hyphen inside the path stays)
-					var fileName = line.Split(new[] { " - ", " – " }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
+					// Remove all the text after " - ", " – " or "*:" (a hyphen inside the path stays)
+					var fileName = line.Split(new[] { " - ", " – ", "*:" }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
 
-					// Remove all the * from the file name
-					fileName = fileName.Trim('*').Trim();
+					// Remove the list bullet and all the * around the file name
+					fileName = fileName.Trim('*', ' ');
 
 					// Normalize the path
 					fileName = fileName.Replace('\\', Path.DirectorySeparatorChar)
@@ -448,7 +448,9 @@ public class SuggestService
 	        "uint64_t"
 	    };
 
-		return keywords.Contains(word) || types.Any(t => word.StartsWith(t));
+		// A type name counts only when no identifier character follows it (List<int>, std::map, int*)
+		return keywords.Contains(word) || types.Any(t => word.StartsWith(t)
+			&& (word.Length == t.Length || !(char.IsLetterOrDigit(word[t.Length]) || word[t.Length] == '_')));
 	}
 
 	private bool StartsWithKeyword(string line, string keyword)

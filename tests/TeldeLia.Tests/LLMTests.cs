@@ -99,7 +99,14 @@ public class LLMTests
 	[Fact]
 	public void Suggestion_lines_keep_hyphenated_paths()
 	{
-		var files = new SuggestService(null).ParseSuggestionResponse("Files:\n*src/my-file.js* - holds the parser\n*lib/util.py*\nplain - line\n");
-		Assert.Equal([Path.Combine("src", "my-file.js"), Path.Combine("lib", "util.py")], files);
+		var files = new SuggestService(null).ParseSuggestionResponse("Files:\n*src/my-file.js* - holds the parser\n*lib/util.py*\nplain - line\n* **docs/read-me.md**: I will add this file\n");
+		Assert.Equal([Path.Combine("src", "my-file.js"), Path.Combine("lib", "util.py"), Path.Combine("docs", "read-me.md")], files);
+	}
+
+	[Fact]
+	public void Functions_whose_names_begin_like_a_type_are_extracted()
+	{
+		var functions = new SuggestService(null).ExtractFunctions("a.cpp", "void setValue(int v) {\n  x = v;\n}\nstd::string mapName(int i) {\n  return names[i];\n}\n");
+		Assert.Equal(["setValue", "mapName"], functions);
 	}
 }
