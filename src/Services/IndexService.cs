@@ -172,8 +172,8 @@ public class IndexService : IDisposable
 
 
             // A new source is created for each build; the previous one is cancelled but not
-            // disposed.
-            _indexBuildCts = new CancellationTokenSource();
+            // disposed. The task keeps its own source, so a later build cannot replace it.
+            var indexBuildCts = _indexBuildCts = new CancellationTokenSource();
 
             _indexBuildTask = Task.Run(async () =>
             {
@@ -202,7 +202,7 @@ public class IndexService : IDisposable
                     _logger.LogDebug($"Found {allFiles.Count} text files to index");
 
                     // Index files with concurrency control
-                    await Task.WhenAll(allFiles.Select(file => AddFileToIndex(file.FullPath, _indexBuildCts)));
+                    await Task.WhenAll(allFiles.Select(file => AddFileToIndex(file.FullPath, indexBuildCts)));
 
                     lock (_indexLock)
                     {
