@@ -159,13 +159,14 @@ public sealed class LLMCCMode : LLMBase, ILLMModel
                 var errorResponse = JsonSerializer.Deserialize<BackendErrorResponse>(responseContent, options);
                 if (errorResponse?.Error != null)
                 {
-                    throw new BackendApiException(
+                    var backendEx = new BackendApiException(
                         errorResponse.Error.Message ?? ex.Message,
                         errorResponse.Error.Type ?? "JsonParseError",
-                        errorResponse.Error.Details?.ToString() ?? responseContent);
+                        errorResponse.Error.Details != null ? JsonSerializer.Serialize(errorResponse.Error.Details) : responseContent);
+                    throw new ApplicationException($"Failed to get response from backend: {backendEx.Message}. {backendEx.ErrorDetails}", backendEx);
                 }
             }
-            catch (Exception parseEx)
+            catch (Exception parseEx) when (parseEx is not ApplicationException)
             {
                 _logger.LogError(parseEx, "Failed to parse error response");
             }
