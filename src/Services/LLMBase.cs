@@ -1,6 +1,7 @@
 using TeldeLia.Models;
 using TeldeLia.Services.Interfaces;
 using TeldeLia.Services.Paths;
+using System.Text.RegularExpressions;
 
 namespace TeldeLia.Services;
 
@@ -99,11 +100,12 @@ public abstract class LLMBase
 		// Fetch local root path
 		var localRootPath = _settingsService.GetSetting<string>("LocalRootPath");
 
-		// Check if the path contains ".teldelia"
-		if (normalizedPath.Contains(".teldelia", StringComparison.OrdinalIgnoreCase) && !string.IsNullOrEmpty(localRootPath))
+		// Check if the path has a ".teldelia" folder or file of its own (not "my.teldelia.bak")
+		var marker = Regex.Match(normalizedPath, @"(?<=^|[\\/])\.teldelia(?=[\\/]|$)", RegexOptions.IgnoreCase);
+		if (marker.Success && !string.IsNullOrEmpty(localRootPath))
 		{
 			// Find the position of ".teldelia"
-			int startIndex = normalizedPath.IndexOf(".teldelia", StringComparison.OrdinalIgnoreCase);
+			int startIndex = marker.Index;
 
 			// Extract everything after ".teldelia"
 			string relativePath = normalizedPath.Substring(startIndex + ".teldelia".Length).TrimStart('\\', '/');
