@@ -14,6 +14,7 @@ public class SettingsService : ISettingsService
 {
     private readonly string _settingsFilePath;
     private readonly ConcurrentDictionary<string, object> _localSettings;
+    private readonly object _saveLock = new();
 
     public SettingsService()
     {
@@ -265,15 +266,19 @@ public class SettingsService : ISettingsService
 
 
     /// <summary>
-    /// Serialises the whole dictionary each time. Write errors are swallowed, so after a failed
-    /// save the changes live only in memory.
+    /// Serialises the whole dictionary each time, one save at a time, so saves from two threads
+    /// do not collide on the file. Write errors are swallowed, so after a failed save the changes
+    /// live only in memory.
     /// </summary>
     private void SaveSettings()
     {
         try
         {
-            string json = JsonSerializer.Serialize(_localSettings, new JsonSerializerOptions { WriteIndented = true });
-            System.IO.File.WriteAllText(_settingsFilePath, json);
+            lock (_saveLock)
+            {
+                string json = JsonSerializer.Serialize(_localSettings, new JsonSerializerOptions { WriteIndented = true });
+                System.IO.File.WriteAllText(_settingsFilePath, json);
+            }
         }
         catch (Exception)
         {
