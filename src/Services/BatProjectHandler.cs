@@ -31,8 +31,8 @@ public class BatProjectHandler : BaseProjectHandler
             // Create a single CancellationTokenSource for the entire operation
             using var executionCts = new CancellationTokenSource(TimeSpan.FromMinutes(30));
             
-            // Path of the temporary copy of the script
-            string tempPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(batFilePath));
+            // Path of the temporary copy of the script, in a folder of its own for this run
+            string tempPath = Path.Combine(Directory.CreateTempSubdirectory().FullName, Path.GetFileName(batFilePath));
             
             // Read the original batch file
             string originalContent = await System.IO.File.ReadAllTextAsync(batFilePath, executionCts.Token);
@@ -45,19 +45,18 @@ public class BatProjectHandler : BaseProjectHandler
                 cancellationToken: executionCts.Token
             );
             
-            // Run the copy in a console window that stays open
-            var process = Process.Start(new ProcessStartInfo
+            // Run the copy in a console window that stays open until a key is pressed
+            using var process = Process.Start(new ProcessStartInfo
             {
                 FileName = "cmd.exe",
-                Arguments = $"/k \"{tempPath}\" & pause",
+                Arguments = $"/c \"{tempPath}\" & pause",
                 UseShellExecute = true,
                 WorkingDirectory = projectPath,
                 CreateNoWindow = false
             });
             
-            // Because of /k, the shell stays open after the script and pause. The process ends
-            // only when the user closes the window or types exit, so the 30-minute limit also
-            // counts that time.
+            // The shell ends after the script and the pause, so the 30-minute limit also counts
+            // the time until the key press.
             if (process == null)
                 throw new InvalidOperationException("Failed to start batch file process");
             
@@ -70,8 +69,7 @@ public class BatProjectHandler : BaseProjectHandler
                 // Stop the process when the time limit is reached
                 try {
                     if (!process.HasExited) {
-                        // Kill() without true ends only cmd.exe, not the processes it started.
-                        process.Kill();
+                        process.Kill(true);
                     }
                 } catch {}
                 
@@ -80,7 +78,7 @@ public class BatProjectHandler : BaseProjectHandler
             finally
             {
                 // Cleanup temp file
-                try { System.IO.File.Delete(tempPath); } catch {}
+                try { Directory.Delete(Path.GetDirectoryName(tempPath)!, true); } catch {}
             }
         }
         catch (Exception ex)

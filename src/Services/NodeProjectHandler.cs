@@ -92,17 +92,17 @@ public class NodeProjectHandler : BaseProjectHandler
         try
         {
             using var executionCts = new CancellationTokenSource(TimeSpan.FromMinutes(30));
-            var process = Process.Start(new ProcessStartInfo
+            using var process = Process.Start(new ProcessStartInfo
             {
                 FileName = "cmd.exe",
-                Arguments = $"/k node \"{filePath}\" & echo. & echo Press any key to close this window... & pause > nul",
+                Arguments = $"/c node \"{filePath}\" & echo. & echo Press any key to close this window... & pause > nul",
                 UseShellExecute = true,
                 WorkingDirectory = projectPath,
                 CreateNoWindow = false
             });
             
             // With '&', echo and pause run after node whatever its exit code. The window stays
-            // until the user closes it, and that time counts toward the limit.
+            // until the user presses a key, and that time counts toward the limit.
             if (process == null)
                 throw new InvalidOperationException("Failed to start Node.js process");
             
@@ -113,7 +113,7 @@ public class NodeProjectHandler : BaseProjectHandler
                 // Stop the process when the time limit is reached
                 try {
                     if (!process.HasExited) {
-                        process.Kill();
+                        process.Kill(true);
                     }
                 } catch {}
                 
