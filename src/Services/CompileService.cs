@@ -78,13 +78,14 @@ namespace TeldeLia.Services
                 // If we found both variables, build the complete path
                 if (!string.IsNullOrEmpty(buildPath) && !string.IsNullOrEmpty(outputFile))
                 {
-                    // Both values must be non-empty here, but the returned path is built from
-                    // OUTPUT_FILE alone. %VAR% references in it resolve only against the process
+                    // Both values must be non-empty here. %BUILD_PATH% in OUTPUT_FILE takes the
+                    // batch file's value; other %VAR% references resolve against the process
                     // environment.
                     _logger.LogInformation($"Constructed output path from variables: {outputFile}");
                     
                     // First expand any environment variables in the path
-                    string expandedPath = Environment.ExpandEnvironmentVariables(outputFile.Trim('"'));
+                    string expandedPath = Environment.ExpandEnvironmentVariables(outputFile.Trim('"')
+                        .Replace("%BUILD_PATH%", buildPath.Trim('"'), StringComparison.OrdinalIgnoreCase));
                     // A relative result is resolved against the batch file's folder, e.g. batch in
                     // C:\proj\.teldelia with OUTPUT_FILE=..\bin\app.exe gives
                     // C:\proj\bin\app.exe.
@@ -97,12 +98,12 @@ namespace TeldeLia.Services
                         expandedPath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(batchFilePath), expandedPath));
                         _logger.LogInformation($"Resolved to absolute path: {expandedPath}");
                     }
-                    // If it's already an absolute path but includes both the batch directory and a subpath,
-                    // this is likely incorrect (e.g., E:\dir1\dir2\bin\Debug\dir1\dir2\bin\Debug\file.exe)
+                    // If it's already an absolute path but includes both the batch directory and another
+                    // absolute path, this is likely incorrect (e.g., E:\dir1\dir2\E:\dir1\dir2\bin\Debug\file.exe)
                     else if (expandedPath.Contains(":\\") && expandedPath.StartsWith(Path.GetDirectoryName(batchFilePath)))
                     {
                         // Find any repeated path segments and remove them
-                        int drivePos = expandedPath.IndexOf(":\\", StringComparison.Ordinal);
+                        int drivePos = expandedPath.LastIndexOf(":\\", StringComparison.Ordinal);
                         // drivePos > 0 keeps drivePos - 1 a valid start for the drive letter; the
                         // upper bound needs at least one character after ":\".
                         if (drivePos > 0 && drivePos < expandedPath.Length - 2)
@@ -200,10 +201,10 @@ namespace TeldeLia.Services
                             // Replace all %VAR% references with their values
                             foreach (var kvp in envVars)
                             {
-                                // Replace matches "%KEY%" case-sensitively, even though the
-                                // dictionary ignores case. Names not defined by SET are then tried
-                                // against the process environment; unknown names stay as %NAME%.
-                                outputPath = outputPath.Replace($"%{kvp.Key}%", kvp.Value);
+                                // Replace matches "%KEY%" ignoring case, as batch files do. Names not
+                                // defined by SET are then tried against the process environment;
+                                // unknown names stay as %NAME%.
+                                outputPath = outputPath.Replace($"%{kvp.Key}%", kvp.Value, StringComparison.OrdinalIgnoreCase);
                             }
                             
                             // Also try expanding system environment variables
@@ -215,7 +216,7 @@ namespace TeldeLia.Services
                         if (outputPath.Contains(":\\") && outputPath.StartsWith(Path.GetDirectoryName(batchFilePath)))
                         {
                             // Find any repeated path segments and remove them
-                            int drivePos = outputPath.IndexOf(":\\", StringComparison.Ordinal);
+                            int drivePos = outputPath.LastIndexOf(":\\", StringComparison.Ordinal);
                             // Same guard as in ExtractCompilerOutputPath.
                             if (drivePos > 0 && drivePos < outputPath.Length - 2)
                             {

@@ -84,6 +84,14 @@ public class RunTests
 		Assert.Equal(["Unsupported file extension: .ts"], _errors);
 		Assert.Equal("compiled app.ts\n", _requests[0]);
 		Assert.Equal("Build completed successfully.\n\ncompiled app.ts\n", _requests[1]);
+
+		// Without the marker, OUTPUT_FILE names the output through the batch file's BUILD_PATH.
+		Directory.CreateDirectory(Path.Combine(root, ".teldelia", "build"));
+		File.WriteAllText(Path.Combine(root, ".teldelia", "run.bat"),
+			"@echo off\nSET BUILD_PATH=build\nSET OUTPUT_FILE=%BUILD_PATH%/out.txt\necho built app.ts> .teldelia/build/out.txt\n");
+		run.RunProject(paths.FullPath, paths);
+		await Until(() => _requests.Count == 4 ? _requests : null);
+		Assert.Equal("Build completed successfully.\n\nbuilt app.ts\n", _requests[3]);
 	}
 
 	[Fact]
