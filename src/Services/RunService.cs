@@ -287,12 +287,11 @@ public  class RunService
                 _logger.LogInformation($"Resolved compiler output path: {resolvedPath}");
 
                 // An absolute path appended after the .teldelia folder path holds two drive
-                // markers; cutting at one character before the first ":\" keeps the drive letter.
-                // For "C:\p\.teldelia\D:\out.txt" the first ":\" is at index 1, so the cut starts
-                // at 0 and the path stays whole, since only the first occurrence is used.
+                // markers; cutting at one character before the last ":\" keeps the appended path
+                // with its drive letter, e.g. "C:\p\.teldelia\D:\out.txt" gives "D:\out.txt".
                 if (resolvedPath.Contains(":\\") && resolvedPath.StartsWith(paths.TeldeLiaFolder))
                 {
-                    var colonIndex = resolvedPath.IndexOf(":\\", StringComparison.Ordinal);
+                    var colonIndex = resolvedPath.LastIndexOf(":\\", StringComparison.Ordinal);
                     // colonIndex > 0 guarantees a character before ":\" for the drive letter, and
                     // the upper bound requires something after it.
                     if (colonIndex > 0 && colonIndex < resolvedPath.Length - 2)
