@@ -25,16 +25,14 @@ public class HtmlProjectHandler : BaseProjectHandler
         try
         {
             // Open HTML file in default browser
-            var htmlProcess = Process.Start(new ProcessStartInfo
+            using var htmlProcess = Process.Start(new ProcessStartInfo
             {
                 FileName = htmlFilePath,
                 UseShellExecute = true
             });
 
-            // Null means no new process was started for the file. The browser is never awaited and
-            // no time limit applies.
-            if (htmlProcess == null)
-                throw new InvalidOperationException("Failed to open HTML file");
+            // Null means the file went to an already running browser, not a failure; a failure to
+            // open throws. The browser is never awaited and no time limit applies.
         }
         catch (Exception ex)
         {
