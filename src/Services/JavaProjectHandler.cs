@@ -112,7 +112,7 @@ public class JavaProjectHandler : BaseProjectHandler
                     }
                     
                     // If we find class declaration without package, we're done
-                    if (trimmedLine.Contains("class ") && !trimmedLine.StartsWith("//") && !trimmedLine.StartsWith("/*"))
+                    if (trimmedLine.Contains("class ") && !trimmedLine.StartsWith("//") && !trimmedLine.StartsWith("/*") && !trimmedLine.StartsWith("*"))
                     {
                         break;
                     }
@@ -177,7 +177,7 @@ public class JavaProjectHandler : BaseProjectHandler
             Console.WriteLine($"Executing Java command: {javaCommand}");
             
             // Run by directly using cmd.exe with sequential commands
-            var process = Process.Start(new ProcessStartInfo
+            using var process = Process.Start(new ProcessStartInfo
             {
                 FileName = "cmd.exe",
                 Arguments = $"/c start cmd.exe /k \"java -cp \"{classPath}\" {fullClassName} && echo. && echo Press any key to continue... && pause > nul\"",

@@ -97,7 +97,7 @@ public class PythonProjectHandler : BaseProjectHandler
                 }
             }
               
-            var process = Process.Start(new ProcessStartInfo
+            using var process = Process.Start(new ProcessStartInfo
             {
                 FileName = pythonPath,
                 Arguments = $"-i \"{filePath}\"",
