@@ -183,12 +183,13 @@ namespace TeldeLia.Services
                     replaceResult: CodeChangeResult.Success, 
                     message: "Changes applied successfully");
             }
-            catch
+            catch (Exception ex)
             {
+                _logger.LogError(ex, "Error processing code substitution for {FilePath}", filePath);
                 return (
-                    result: string.Empty, 
+                    result: fileCodeStr, 
                     replaceResult: CodeChangeResult.Error, 
-                    message: $"Error processing code substitution.\n");
+                    message: $"Error processing code substitution: {ex.Message}\n");
             }
         }
 
@@ -347,10 +348,11 @@ namespace TeldeLia.Services
                     
                 foreach (var line in newLines)
                 {
-                    // Get the relative indentation of the new line
+                    // Get the indentation of the new line: the lines after the first carry their
+                    // absolute indentation, while the first came trimmed
                     var relativeIndent = DiffUtils.LeadingSpaces(line);
-                    // Apply base indent plus relative indent
-                    var indentedLine = baseIndent + relativeIndent + line.TrimStart();
+                    // Apply base indent to the first line only
+                    var indentedLine = (indentedLines.Count == 0 ? baseIndent : "") + relativeIndent + line.TrimStart();
                     indentedLines.Add(indentedLine);
                 }
 

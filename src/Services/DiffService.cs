@@ -95,11 +95,12 @@ public class DiffService
         // Runs after the reset, so a null argument still leaves no earlier changes behind.
         ArgumentNullException.ThrowIfNull(codeChanges);
 
-        // An empty list returns early without touching LLMCodeChanges or the duplicate flag, so
-        // their earlier values stay as they were.
+        // An empty list also clears the previous response's file changes and duplicate flag.
         if (!codeChanges.Any())
         {
             _logger.LogWarning("Empty code changes list received");
+            LLMCodeChanges.Clear();
+            DuplicateChangeSetDetected = false;
             return;
         }
 

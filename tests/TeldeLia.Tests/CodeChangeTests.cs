@@ -39,12 +39,13 @@ public class CodeChangeTests
 			Change("a.py", "    return 0", "    return 2"),
 			Change("a.py", "if x:\n    return 1", "if y:\n    return 3\n    z = 1"),
 			Change("a.py", "    return 2\n", "    return 2"), // NoChange once normalized
+			Change("a.py", "    return 2", "    if z:\n        return 2\n    return 0"), // one line to several, indent kept
 			Change("sub/b.py", "", "print(1)\n")]);
 		_diff.ResetDiffIndex();
 		Assert.True(_diff.BeforeFirstChange);
 
 		_diff.NextDiff();
-		Assert.Equal(("def f():\n    if y:\n        return 3\n        z = 1\n    return 2", CodeChangeResult.Success),
+		Assert.Equal(("def f():\n    if y:\n        return 3\n        z = 1\n    if z:\n        return 2\n    return 0", CodeChangeResult.Success),
 			await ShowCurrent());
 		_diff.NextDiff();
 		Assert.Equal(("print(1)", CodeChangeResult.Success), await ShowCurrent());
@@ -78,11 +79,14 @@ public class CodeChangeTests
 	}
 
 	[Fact]
-	public async Task A_repeated_change_set_is_detected()
+	public async Task A_repeated_change_set_is_detected_and_an_empty_one_leaves_nothing_behind()
 	{
 		await _diff.SetupCodeChanges([Change("a.py", "    return 0", "    return 2")]);
 		Assert.False(_diff.DuplicateChangeSetDetected);
 		await _diff.SetupCodeChanges([Change("a.py", "    return 0", "    return 2")]);
 		Assert.True(_diff.DuplicateChangeSetDetected);
+		await _diff.SetupCodeChanges([]);
+		Assert.Empty(_diff.LLMCodeChanges);
+		Assert.False(_diff.DuplicateChangeSetDetected);
 	}
 }
