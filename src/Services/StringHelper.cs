@@ -5,11 +5,11 @@ namespace TeldeLia.Services;
 internal static class StringHelper
 {
     /// <summary>
-    /// Always adds one thousand before truncating, so 0 and 999 both give "1K" and 1000 gives "2K".
+    /// Whole thousands, truncated: 999 gives "0K" and 1000 gives "1K".
     /// </summary>
     public static string FormatNumberWithK(long number)
     {
-        long result = 1 + number / 1000;
+        long result = number / 1000;
         return $"{result}K";
     }
     public static bool IsNullOrEmpty(this string? text)

@@ -16,4 +16,12 @@ public class TeldeLiaUtilsTests
 		Assert.Null(TeldeLiaUtils.Parse("red"));
 		Assert.Throws<FormatException>(() => TeldeLiaUtils.Parse("#12345"));
 	}
+
+	[Fact]
+	public void Counts_are_shown_in_whole_thousands()
+	{
+		Assert.Equal("0K", StringHelper.FormatNumberWithK(0));
+		Assert.Equal("1K", StringHelper.FormatNumberWithK(1000));
+		Assert.Equal("12K", StringHelper.FormatNumberWithK(12999));
+	}
 }
