@@ -208,8 +208,11 @@ public static class Utils
             {
                 return new UTF8Encoding(true); // UTF-8 with BOM
             }
-            // The UTF-16 LE test runs before the UTF-32 test, and UTF-32 LE also starts with FF
-            // FE, so such a file is reported as UTF-16 LE.
+            // UTF-32 LE also starts with FF FE; its mark goes on with two zero bytes.
+            if (bytesRead >= 4 && bom[0] == 0xFF && bom[1] == 0xFE && bom[2] == 0x00 && bom[3] == 0x00)
+            {
+                return Encoding.UTF32; // UTF-32 LE
+            }
             if (bytesRead >= 2 && bom[0] == 0xFF && bom[1] == 0xFE)
             {
                 return Encoding.Unicode; // UTF-16 LE
@@ -218,11 +221,9 @@ public static class Utils
             {
                 return Encoding.BigEndianUnicode; // UTF-16 BE
             }
-            // Only the big-endian UTF-32 mark is matched here, yet Encoding.UTF32 is
-            // little-endian.
             if (bytesRead >= 4 && bom[0] == 0x00 && bom[1] == 0x00 && bom[2] == 0xFE && bom[3] == 0xFF)
             {
-                return Encoding.UTF32; // UTF-32
+                return new UTF32Encoding(true, true); // UTF-32 BE
             }
 
             // No BOM found, try to detect encoding by reading content
