@@ -194,11 +194,10 @@ public static class Helper
         // Trim whitespace
         pattern = pattern.Trim();
 
-        // Escape dots and translate the glob wildcards '*' and '?'
-        pattern = pattern
-            .Replace(".", "\\.", StringComparison.OrdinalIgnoreCase)
-            .Replace("*", ".*", StringComparison.OrdinalIgnoreCase)
-            .Replace("?", ".", StringComparison.OrdinalIgnoreCase)
+        // Escape regex characters and translate the glob wildcards '*' and '?'
+        pattern = Regex.Escape(pattern)
+            .Replace("\\*", ".*", StringComparison.OrdinalIgnoreCase)
+            .Replace("\\?", ".", StringComparison.OrdinalIgnoreCase)
             .Replace("\\[", "[", StringComparison.OrdinalIgnoreCase) // Keep special meaning of []
             .Replace("\\]", "]", StringComparison.OrdinalIgnoreCase);
 
