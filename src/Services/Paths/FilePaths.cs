@@ -81,13 +81,11 @@ public static class FilePaths
             // Example: root "C:\" (3 chars) and maxLength 20 leave 13 characters; the file name
             // keeps its first 10 and gains "...".
             int charsForFileName = maxLength - (root.Length + 4); // 4 accounts for the three dots and separator
-            if (charsForFileName <= 0)
+            // Three of those characters go to the "..." after the kept part of the file name.
+            if (charsForFileName <= 3)
             {
                 return root + "..."; // Safely return if maxLength is too short
             }
-            // With charsForFileName of 3 or less this Substring gets a negative length, and it
-            // takes more than lastPart holds when the file name is shorter than charsForFileName -
-            // 3.
             string truncatedFileName = lastPart.Substring(0, charsForFileName - 3) + "...";
             shortenedPath = $"{root}...{separator}{truncatedFileName}";
             return shortenedPath;
@@ -128,10 +126,6 @@ public static class FilePaths
                 {
                     return newFullPath;
                 }
-
-                // When the path starts with the root folder's name, the combine against rootPath
-                // below is never tried.
-                return filePath;
             }
         }
         // Separators are normalized before combining; the input is returned unchanged when no file
