@@ -247,13 +247,18 @@ public class SelectionService
     {
         // The loop runs over a snapshot because SelectFile removes entries from selectedFiles
         // while it is iterating. The Clear afterwards also drops entries whose tree item was
-        // already deselected, since SelectFile skips those.
+        // already deselected, since SelectFile skips those, and tells subscribers of them.
         foreach (var file in selectedFiles.ToList())
         {
             SelectFile(file.FullPath, false);
         }
 
+        var leftOver = selectedFiles.Any();
         selectedFiles.Clear();
+        if (leftOver)
+        {
+            SelectedFilesChanged?.Invoke(GetSelectedFiles());
+        }
     }
 
     /// <summary>
