@@ -256,11 +256,17 @@ public class FileTreeService
 		bool? isFirstLoad)
 	{
 		await isProgressActive.SetAsync(true);
-		await PopulateDirectoryStructure(path, dispatcher, getSelectedFiles, isProgressActive, isFirstLoad);
-		await dispatcher.ExecuteAsync(() =>
+		try
 		{
-			DirectoryStructureChanged?.Invoke(this, GetDirectoryStructure());
-		});
-		await isProgressActive.SetAsync(false);
+			await PopulateDirectoryStructure(path, dispatcher, getSelectedFiles, isProgressActive, isFirstLoad);
+			await dispatcher.ExecuteAsync(() =>
+			{
+				DirectoryStructureChanged?.Invoke(this, GetDirectoryStructure());
+			});
+		}
+		finally
+		{
+			await isProgressActive.SetAsync(false);
+		}
 	}
 }
