@@ -5,11 +5,11 @@ namespace TeldeLia.Services;
 internal static class StringHelper
 {
     /// <summary>
-    /// Whole thousands, truncated: 999 gives "0K" and 1000 gives "1K".
+    /// Rounded up to whole thousands: 0 gives "0K", 1 to 1000 give "1K" and 1001 gives "2K".
     /// </summary>
     public static string FormatNumberWithK(long number)
     {
-        long result = number / 1000;
+        long result = (number + 999) / 1000;
         return $"{result}K";
     }
     public static bool IsNullOrEmpty(this string? text)

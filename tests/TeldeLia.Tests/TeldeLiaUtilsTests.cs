@@ -18,10 +18,10 @@ public class TeldeLiaUtilsTests
 	}
 
 	[Fact]
-	public void Counts_are_shown_in_whole_thousands()
+	public void Counts_are_rounded_up_to_whole_thousands()
 	{
 		Assert.Equal("0K", StringHelper.FormatNumberWithK(0));
 		Assert.Equal("1K", StringHelper.FormatNumberWithK(1000));
-		Assert.Equal("12K", StringHelper.FormatNumberWithK(12999));
+		Assert.Equal("2K", StringHelper.FormatNumberWithK(1001));
 	}
 }
