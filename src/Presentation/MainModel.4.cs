@@ -648,25 +648,27 @@ public partial record MainModel
             // Log the file system change
             _logger.LogDebug($"File change detected: {e.ChangeType} - {e.FullPath}");
 
-            // Cancel any pending file system update
+            // Cancel a pending update of the same change to the same path, which this one repeats
+            CancellationToken cancellationToken;
             lock (_fileSystemLock)
             {
-                _fileSystemCts?.Cancel();
+                if (_fileSystemEvent?.FullPath == e.FullPath && _fileSystemEvent.ChangeType == e.ChangeType)
+                    _fileSystemCts?.Cancel();
                 _fileSystemCts?.Dispose();
                 _fileSystemCts = new CancellationTokenSource();
+                _fileSystemEvent = e;
+                // The token is read here so the queued work checks this event's source, not one
+                // replaced by a later event.
+                cancellationToken = _fileSystemCts.Token;
             }
-
-            // The token is read here so the queued work checks this event's source, not one
-            // replaced by a later event.
-            CancellationToken cancellationToken = _fileSystemCts.Token;
 
             // Process the file system change on the UI thread
             _dispatcher.ExecuteAsync(async () =>
             {
                 try
                 {
-                    // If a newer event arrived before this work ran, this event is dropped before
-                    // the index is touched.
+                    // If a newer event of the same change to the same path arrived before this work
+                    // ran, this event is dropped before the index is touched.
                     if (cancellationToken.IsCancellationRequested)
                     {
                         _logger.LogDebug("Update cancelled for " + e.FullPath);
@@ -694,16 +696,18 @@ public partial record MainModel
                         if (e.FullPath.Contains(Path.DirectorySeparatorChar + ".teldelia" + Path.DirectorySeparatorChar))
                         {
                             _logger.LogDebug("Skipping selection for CCfolder file: " + e.FullPath);
-                            return;
                         }
-                        // Get file size now that it's created
-                        var fileInfo = new FileInfo(e.FullPath);
-                        long fileSize = fileInfo.Length;
+                        else
+                        {
+                            // Get file size now that it's created
+                            var fileInfo = new FileInfo(e.FullPath);
+                            long fileSize = fileInfo.Length;
 
-                        _logger.LogInformation($"Watcher detected new file: {e.FullPath}, Size: {fileSize} bytes");
+                            _logger.LogInformation($"Watcher detected new file: {e.FullPath}, Size: {fileSize} bytes");
                         
-                        // Update file size in selection service if file is selected
-                        _selectionService.UpdateFileSize(e.FullPath, fileSize);
+                            // Update file size in selection service if file is selected
+                            _selectionService.UpdateFileSize(e.FullPath, fileSize);
+                        }
                     }
 
                     // For created or deleted items, do a full refresh

@@ -73,6 +73,7 @@ namespace TeldeLia.Presentation
         private DateTime _llmStartTime;
         private FileSystemWatcher? _fileSystemWatcher;
         private CancellationTokenSource? _fileSystemCts;
+        private FileSystemEventArgs? _fileSystemEvent;
         private readonly object _fileSystemLock = new();
         private MonacoEditor? _workspaceWebView;
         private MonacoDiffEditor? _diffWebView;

@@ -170,7 +170,7 @@ public class MainModelTests
 	}
 
 	[Fact]
-	public void Only_the_open_project_is_watched()
+	public async Task Only_the_open_project_is_watched()
 	{
 		string a = Directory.CreateTempSubdirectory().FullName, b = Directory.CreateTempSubdirectory().FullName;
 		var model = Start(a);
@@ -179,6 +179,7 @@ public class MainModelTests
 		// B opens as InitializeProject opens it (its window title needs a window).
 		_services.GetRequiredService<ISettingsService>().SetSetting("LocalRootPath", b);
 		_services.GetRequiredService<IndexService>().InitializeLuceneDirectory(b);
+		await _services.GetRequiredService<FileTreeService>().LoadFileTree(b, new TestApp.InlineDispatcher(), [], State<bool>.Value(this, () => false), true);
 		watch.Invoke(model, null);
 		var search = _services.GetRequiredService<SearchService>();
 
@@ -188,6 +189,8 @@ public class MainModelTests
 		List<string> found = []; // each watcher event re-indexes (delete, then add): keep the first hit
 		Assert.True(SpinWait.SpinUntil(() => (found = search.SearchInsideFiles("zebra")).Any(), 10000));
 		Assert.Equal([Path.Combine(b, "new.py")], found);
+		// The change event that follows the creation at once leaves its tree refresh in place.
+		Assert.True(SpinWait.SpinUntil(() => _services.GetRequiredService<FileTreeService>().FindFileSystemItem(Path.Combine(b, "new.py")) != null, 10000));
 	}
 
 	[Fact]
