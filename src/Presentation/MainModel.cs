@@ -132,6 +132,7 @@ namespace TeldeLia.Presentation
                 // The login dialog opens only when refreshing the stored session fails.
                 var response = await _navigator.NavigateViewModelForResultAsync<LoginModel, bool>(this, Qualifiers.Dialog);
                 var result = await response.AsResult();
+                authenticated = result.SomeOrDefault();
             }
             return authenticated;
         }

@@ -53,6 +53,15 @@ public class AuthTests
 	}
 
 	[Fact]
+	public async Task Account_Login_without_a_stored_session_reports_the_dialog_sign_in()
+	{
+		var navigator = new MainModelTests.AnsweringNavigator("Ok") { Chosen = true }; // the dialog's Login closes it with true
+		var model = MainModelTests.Start(Directory.CreateTempSubdirectory().FullName, navigator);
+
+		Assert.True(await model.HandleLogin());
+	}
+
+	[Fact]
 	public async Task A_stored_session_inside_the_refresh_window_is_refreshed_at_start()
 	{
 		var services = LLMTests.Start();
