@@ -33,10 +33,10 @@ public sealed partial class RestoreVersionDialog : ContentDialog
     private async void OnOKClick(ContentDialog sender, ContentDialogButtonClickEventArgs args)
 	{
 		ArgumentNullException.ThrowIfNull(_model, nameof(_model));
-		await _model.Model.Save();
-		// The dialog stays open after saving, since the primary click is cancelled and nothing
-		// calls Hide.
+		// The primary click is cancelled before the await, while the event is still being raised;
+		// Save's navigation back closes the dialog with the selected snapshot.
 		args.Cancel = true;
+		await _model.Model.Save();
 	}
 
 	private void OnCancelClick(ContentDialog sender, ContentDialogButtonClickEventArgs args)
