@@ -28,9 +28,8 @@ public sealed partial class LeftSide : UserControl
         this.Focus(FocusState.Programmatic);
 
         // Get logger
-        using var loggerFactory = LoggerFactory.Create(builder => builder.AddConsole());
-        // The factory is disposed when the constructor returns, so this logger outlives it;
-        // entries written after disposal may not reach the console.
+        // The factory is not disposed, so the logger still writes after the constructor returns.
+        var loggerFactory = LoggerFactory.Create(builder => builder.AddConsole());
         _logger = loggerFactory.CreateLogger("LeftSide");
     }
 
