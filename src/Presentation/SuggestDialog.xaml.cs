@@ -61,7 +61,17 @@ public sealed partial class SuggestDialog : ContentDialog
 
         this.KeyboardAccelerators.Add(escapeAccelerator);
 
-        await this.ShowAsync();
+        try
+        {
+            await this.ShowAsync();
+        }
+        catch
+        {
+            // Closing never fires when the dialog could not be shown, e.g. while another dialog is
+            // open, so the flag is cleared here.
+            _isDialogShowing = false;
+            throw;
+        }
         // The result comes from the completion source, not the button ShowAsync reports, so
         // "Followup" and "Symbols" reach the caller.
         return await _resultCompletionSource.Task;
