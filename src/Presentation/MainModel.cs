@@ -295,7 +295,7 @@ namespace TeldeLia.Presentation
                     {
                         if (!string.IsNullOrEmpty(e.Data))
                         {
-                            output.AppendLine(e.Data);
+                            lock (output) output.AppendLine(e.Data);
                             _logger.LogInformation($"[{operationName}] {e.Data}");  
                         }
                     };
@@ -304,7 +304,7 @@ namespace TeldeLia.Presentation
                     {
                         if (!string.IsNullOrEmpty(e.Data))
                         {
-                            output.AppendLine($"ERROR: {e.Data}");
+                            lock (output) output.AppendLine($"ERROR: {e.Data}");
                             _logger.LogError($"[{operationName}] {e.Data}");  
                         }
                     };
@@ -421,7 +421,7 @@ namespace TeldeLia.Presentation
                     {
                         if (!string.IsNullOrEmpty(e.Data))
                         {
-                            outputBuilder.AppendLine(e.Data);
+                            lock (outputBuilder) outputBuilder.AppendLine(e.Data);
                         }
                     };
 
@@ -429,7 +429,7 @@ namespace TeldeLia.Presentation
                     {
                         if (!string.IsNullOrEmpty(e.Data))
                         {
-                            outputBuilder.AppendLine(e.Data);
+                            lock (outputBuilder) outputBuilder.AppendLine(e.Data);
                         }
                     };
 
