@@ -433,18 +433,18 @@ namespace TeldeLia.Presentation
                         }
                     };
 
-                    // Start the process
-                    if (!process.Start())
-                    {
-                        throw new InvalidOperationException("Failed to start process");
-                    }
-
-                    // Begin reading output
-                    process.BeginOutputReadLine();
-                    process.BeginErrorReadLine();
-
                     try
                     {
+                        // Start the process
+                        if (!process.Start())
+                        {
+                            throw new InvalidOperationException("Failed to start process");
+                        }
+
+                        // Begin reading output
+                        process.BeginOutputReadLine();
+                        process.BeginErrorReadLine();
+
                         // Wait for the process to exit with a timeout
                         await process.WaitForExitAsync(cts.Token);
                         // The script writes build_output.txt itself; this short pause gives it
@@ -530,7 +530,7 @@ namespace TeldeLia.Presentation
                         }
                         catch { }
                         // The process is not in a using block, so it is disposed here on every
-                        // path, including timeout.
+                        // path, including timeout and a failed start.
                         process.Dispose();
                     }
                 }
