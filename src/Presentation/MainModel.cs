@@ -73,6 +73,7 @@ namespace TeldeLia.Presentation
         private DateTime _llmStartTime;
         private FileSystemWatcher? _fileSystemWatcher;
         private CancellationTokenSource? _fileSystemCts;
+        private FileSystemEventArgs? _fileSystemEvent;
         private readonly object _fileSystemLock = new();
         private MonacoEditor? _workspaceWebView;
         private MonacoDiffEditor? _diffWebView;
@@ -131,6 +132,7 @@ namespace TeldeLia.Presentation
                 // The login dialog opens only when refreshing the stored session fails.
                 var response = await _navigator.NavigateViewModelForResultAsync<LoginModel, bool>(this, Qualifiers.Dialog);
                 var result = await response.AsResult();
+                authenticated = result.SomeOrDefault();
             }
             return authenticated;
         }
@@ -293,7 +295,7 @@ namespace TeldeLia.Presentation
                     {
                         if (!string.IsNullOrEmpty(e.Data))
                         {
-                            output.AppendLine(e.Data);
+                            lock (output) output.AppendLine(e.Data);
                             _logger.LogInformation($"[{operationName}] {e.Data}");  
                         }
                     };
@@ -302,7 +304,7 @@ namespace TeldeLia.Presentation
                     {
                         if (!string.IsNullOrEmpty(e.Data))
                         {
-                            output.AppendLine($"ERROR: {e.Data}");
+                            lock (output) output.AppendLine($"ERROR: {e.Data}");
                             _logger.LogError($"[{operationName}] {e.Data}");  
                         }
                     };
@@ -419,7 +421,7 @@ namespace TeldeLia.Presentation
                     {
                         if (!string.IsNullOrEmpty(e.Data))
                         {
-                            outputBuilder.AppendLine(e.Data);
+                            lock (outputBuilder) outputBuilder.AppendLine(e.Data);
                         }
                     };
 
@@ -427,22 +429,22 @@ namespace TeldeLia.Presentation
                     {
                         if (!string.IsNullOrEmpty(e.Data))
                         {
-                            outputBuilder.AppendLine(e.Data);
+                            lock (outputBuilder) outputBuilder.AppendLine(e.Data);
                         }
                     };
 
-                    // Start the process
-                    if (!process.Start())
-                    {
-                        throw new InvalidOperationException("Failed to start process");
-                    }
-
-                    // Begin reading output
-                    process.BeginOutputReadLine();
-                    process.BeginErrorReadLine();
-
                     try
                     {
+                        // Start the process
+                        if (!process.Start())
+                        {
+                            throw new InvalidOperationException("Failed to start process");
+                        }
+
+                        // Begin reading output
+                        process.BeginOutputReadLine();
+                        process.BeginErrorReadLine();
+
                         // Wait for the process to exit with a timeout
                         await process.WaitForExitAsync(cts.Token);
                         // The script writes build_output.txt itself; this short pause gives it
@@ -528,7 +530,7 @@ namespace TeldeLia.Presentation
                         }
                         catch { }
                         // The process is not in a using block, so it is disposed here on every
-                        // path, including timeout.
+                        // path, including timeout and a failed start.
                         process.Dispose();
                     }
                 }
