@@ -62,10 +62,10 @@ public partial record MainModel
             var thirdPartyPackages = new HashSet<string>();
 
             // Javascript import regex - matches standard ES6 imports and requires
-            var importRegex = new Regex(@"import\s+.*?from\s+['""]([^./][^'""]+)['""]", RegexOptions.Compiled);
+            var importRegex = new Regex(@"import\s+.*?from\s+['""]([^./][^'""]+)['""]", RegexOptions.Singleline | RegexOptions.Compiled);
             // The character class [^./] drops specifiers that start with "." or "/", so relative
             // and absolute file imports never reach AddPackageToSet. The name must also be at
-            // least two characters long.
+            // least two characters long. Singleline lets a named import span several lines.
             var requireRegex = new Regex(@"require\s*\(\s*['""]([^./][^'""]+)['""]", RegexOptions.Compiled);
             // This is a separate pattern because the static import pattern needs "from", and
             // "import(" has none.
@@ -197,11 +197,11 @@ public partial record MainModel
                 }
                 catch (Exception ex)
                 {
-                    _logger.LogError(ex, "Error reading existing package.json, creating new one");
-                    // A package.json that cannot be parsed is replaced by the default, and it is
-                    // written back below only if dependencies change. When that happens, its
-                    // original content is overwritten.
-                    packageJson = CreateDefaultPackageJson(Path.GetFileName(projectPath));
+                    _logger.LogError(ex, "Error reading existing package.json");
+                    // A package.json that cannot be parsed is left as it is, so the user's
+                    // scripts and other fields are not overwritten by a default.
+                    await SetErrorText("Error reading existing package.json: " + ex.Message);
+                    return false;
                 }
             }
             else
@@ -330,17 +330,19 @@ public partial record MainModel
     private bool IsNodeBuiltInModule(string moduleName)
     {
         // The set is rebuilt on every call. Names are compared case-sensitively, and only the bare
-        // module name is checked, so "fs/promises" is reduced to "fs" before it gets here.
+        // module name is checked, so "fs/promises" is reduced to "fs" before it gets here. Any
+        // "node:" name is a built-in.
         var builtIns = new HashSet<string>
         {
             "assert", "buffer", "child_process", "cluster", "console", "constants", "crypto",
             "dgram", "dns", "domain", "events", "fs", "http", "https", "module", "net",
             "os", "path", "process", "punycode", "querystring", "readline", "repl",
             "stream", "string_decoder", "timers", "tls", "tty", "url", "util", "v8",
-            "vm", "zlib"
+            "vm", "zlib", "async_hooks", "diagnostics_channel", "http2", "inspector",
+            "perf_hooks", "sys", "trace_events", "wasi", "worker_threads"
         };
 
-        return builtIns.Contains(moduleName);
+        return moduleName.StartsWith("node:", StringComparison.Ordinal) || builtIns.Contains(moduleName);
     }
 
     // Helper method to create a default package.json structure

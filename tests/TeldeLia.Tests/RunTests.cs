@@ -92,13 +92,20 @@ public class RunTests
 		var root = Directory.CreateTempSubdirectory().FullName;
 		File.WriteAllText(Path.Combine(root, "a.py"), "import os, requests\nfrom b import x\nfrom . import c\n");
 		File.WriteAllText(Path.Combine(root, "b.py"), "x = 1\n");
-		File.WriteAllText(Path.Combine(root, "app.js"), "const _ = require('lodash');\nrequire('./local');\nrequire('fs');\n");
+		File.WriteAllText(Path.Combine(root, "app.js"), "const _ = require('lodash');\nrequire('./local');\nrequire('fs');\n"
+			+ "import {\n  useState,\n  useEffect\n} from 'react';\nimport fs from 'node:fs';\nrequire('worker_threads');\n");
 		var model = MainModelTests.Start(root);
 
 		Assert.True(await model.DetectPythonDependencies(root));
 		Assert.Equal(["requests"], File.ReadAllLines(Path.Combine(root, ".teldelia", "requirements.txt")));
 		Assert.True(await model.DetectJavaScriptDependencies(root));
 		var dependencies = System.Text.Json.JsonDocument.Parse(File.ReadAllText(Path.Combine(root, "package.json"))).RootElement.GetProperty("dependencies");
-		Assert.Equal(["lodash"], dependencies.EnumerateObject().Select(d => d.Name));
+		Assert.Equal(["lodash", "react"], dependencies.EnumerateObject().Select(d => d.Name).Order());
+
+		// A package.json that does not parse is reported and left as the user wrote it.
+		var broken = "{ \"scripts\": { \"start\": \"node app.js\" }, }";
+		File.WriteAllText(Path.Combine(root, "package.json"), broken);
+		Assert.False(await model.DetectJavaScriptDependencies(root));
+		Assert.Equal(broken, File.ReadAllText(Path.Combine(root, "package.json")));
 	}
 }
