@@ -182,6 +182,7 @@ public partial record MainModel
                     var jsonContent = await File.ReadAllTextAsync(packageJsonPath);
                     document = JsonDocument.Parse(jsonContent);
                     packageJson = JsonElementToDictionary(document.RootElement);
+                    document.Dispose();
                     _logger.LogInformation("Read existing package.json");
 
                     // Update the main file to use script.js if appropriate
@@ -682,7 +683,7 @@ public partial record MainModel
         var packageJsonContent = await File.ReadAllTextAsync(packageJsonPath);
         try
         {
-            var packageJson = JsonDocument.Parse(packageJsonContent);
+            using var packageJson = JsonDocument.Parse(packageJsonContent);
             // Install goes ahead only if dependencies or devDependencies has at least one key. If
             // either property is present but is not an object, EnumerateObject throws
             // InvalidOperationException, which this catch does not handle.
