@@ -752,8 +752,8 @@ public partial record MainModel
         else
         {
             string extension = Path.GetExtension(item.FullPath);
-            // A file without an extension yields the pattern "*", which matches every file.
-            sb.AppendLine($"*{extension}");
+            // A file without an extension ignores every file of its name, as a folder does above.
+            sb.AppendLine(extension.Length > 0 ? $"*{extension}" : item.Name);
         }
 
         _settingsService.SetSetting<string>("IgnorePatterns", sb.ToString());

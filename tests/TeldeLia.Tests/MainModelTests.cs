@@ -146,6 +146,37 @@ public class MainModelTests
 	}
 
 	[Fact]
+	public async Task Ignore_all_on_a_file_without_an_extension_ignores_the_files_of_its_name()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(root, "Makefile"), "all:\n");
+		File.WriteAllText(Path.Combine(root, "a.py"), "x = 1\n");
+		var model = Start(root);
+
+		await model.HandleIgnoreAllItem(new FileSystemItem(null, "Makefile", Path.Combine(root, "Makefile"), false, false));
+
+		Assert.Equal(["a.py"], _services.GetRequiredService<FileTreeService>().GetAllFiles().Select(f => f.Name));
+	}
+
+	[Fact]
+	public async Task Installing_into_the_default_venv_runs_the_pip_of_the_project_venv()
+	{
+		var root = Directory.CreateTempSubdirectory().FullName;
+		Directory.CreateDirectory(Path.Combine(root, ".teldelia"));
+		File.WriteAllText(Path.Combine(root, ".teldelia", "requirements.txt"), "requests\n");
+		var pip = Path.Combine(root, "venv", "bin", "pip");
+		Directory.CreateDirectory(Path.GetDirectoryName(pip));
+		File.WriteAllText(pip, "#!/bin/sh\necho \"$@\" >> pip.txt\n");
+		File.SetUnixFileMode(pip, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+		var model = Start(root);
+		_services.GetRequiredService<ISettingsService>().SetSetting("PythonUseVenv", true);
+
+		await Call(model, "InstallPythonDependencies", root, true, "venv");
+
+		Assert.Equal(["install -r .teldelia/requirements.txt", "list"], File.ReadAllLines(Path.Combine(root, "pip.txt")));
+	}
+
+	[Fact]
 	public async Task Restoring_a_snapshot_copies_its_files_back_over_the_project()
 	{
 		var root = Directory.CreateTempSubdirectory().FullName;
