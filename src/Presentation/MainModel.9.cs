@@ -73,15 +73,15 @@ public partial record MainModel
                 return;
             }
 
-            // An HTML-only project reaches the else branch, so it is reported as a Python build.
+            // An HTML-only project is neither, so it gets no JavaScript or Python build.
             if (isJSProject)
                 await AppendWorkspacePlainText("Starting JavaScript build process...");
-            else
+            else if (isPythonProject)
                 await AppendWorkspacePlainText("Starting Python build process...");
 
             if (isJSProject)
                 _logger.LogInformation("\n\nStarting JavaScript build process");
-            else
+            else if (isPythonProject)
                 _logger.LogInformation("\n\nStarting Python build process");
 
             // Log system information
@@ -129,8 +129,7 @@ public partial record MainModel
             var anyActionPerformed = false;
 
             // Project types are checked in a fixed order. A folder that matches both JavaScript
-            // and Python is built as JavaScript. Any non-JavaScript match, including an HTML-only
-            // project, takes the Python branch.
+            // and Python is built as JavaScript; an HTML-only project takes neither branch.
             if (isJSProject)
             {
                 // Check if we need to create dependencies or installation
@@ -156,7 +155,7 @@ public partial record MainModel
                         await InstallJavaScriptDependencies(filePath, dialogModel.UseNpm);
                 }
             }
-            else
+            else if (isPythonProject)
             {
                 // Check if we need to create dependencies or installation
                 if (dialogModel.CreateDependenciesOnly || dialogModel.CreateAndInstallDependencies)
@@ -211,7 +210,7 @@ public partial record MainModel
             {
                 // anyActionPerformed becomes true whenever either dependency option is chosen,
                 // even if a later validation fails, so this message appears only when neither
-                // option was selected.
+                // option was selected or the project is HTML-only.
                 await AppendWorkspacePlainText("No build actions were performed.");
             }
             else
