@@ -784,9 +784,6 @@ public partial record MainModel
         {
             var packagesMessage = $"Installed Packages:\n{listResult.Output}";
             await AppendWorkspacePlainText(packagesMessage);
-            // A successful listing clears the run tip set above, so the tip remains only when
-            // listing fails.
-            NextStepTip = "";
         }
     }
 }
