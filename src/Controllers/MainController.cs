@@ -77,7 +77,7 @@ public partial class MainController : IDisposable
 			}
 		}
 		// The choice is stored in app state so it is kept beyond this session.
-		UdpateTheme();
+		UpdateTheme();
 	}
 
 	public async Task ChangeToLightAppearance()
@@ -94,10 +94,10 @@ public partial class MainController : IDisposable
 				shell.SetToolBarThemes();
 			}
 		}
-		UdpateTheme();
+		UpdateTheme();
     }
 
-	private void UdpateTheme() {
+	private void UpdateTheme() {
 		var newTheme = TeldeLiaApp.currentTheme;
 		State.Change((model, state) => {
 			model.Update(value => value with {
@@ -131,6 +131,6 @@ public partial class MainController : IDisposable
 				shell.SetToolBarThemes();
 			}
 		}
-		UdpateTheme();
+		UpdateTheme();
     }
 }
