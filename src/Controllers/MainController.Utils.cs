@@ -4,8 +4,7 @@ public partial class MainController
 {
 	private async Task<MenuNavigationSettings?> DeserializeMenuSettings(CancellationToken ct)
 	{
-		string filePath = WorkspaceSettingsPath;
-		if (filePath == null)
+		if (WorkspaceSettingsPath == null)
 			return new MenuNavigationSettings();
 
 		// The stored "menu" state is returned as it is unless the Mac Catalyst check below asks
@@ -22,10 +21,9 @@ public partial class MainController
 				}
 				else
 				{
-					var items = menuSettings.Items;
 					// Mac Catalyst settings count as valid only when the first item's tree is
 					// rooted at MainMenuBase; an empty list also triggers a rebuild.
-					if (items.ElementAtOrDefault(0) is not { Tree: { CoreType: "TeldeLia.Presentation.MainMenuBase" } })
+					if (menuSettings.Items.ElementAtOrDefault(0) is not { Tree: { CoreType: "TeldeLia.Presentation.MainMenuBase" } })
 					{
 						regenerateSettings = true;
 					}
