@@ -234,7 +234,7 @@ public sealed partial class MonacoDiffEditor : UserControl, IMonacoCore
         }
         try
         {
-            result = await MonacoDiffEditorWebView.ExecuteScriptAsync($$"""{{command}}""");
+            result = await MonacoDiffEditorWebView.ExecuteScriptAsync(command);
         }
         catch (Exception ex)
         {

@@ -170,14 +170,12 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
 
         async Task ReloadAsync()
         {
-            var reloadResult = await MonacoManualDiffEditorWebView.ExecuteScriptAsync(command);
-            result = reloadResult;
+            result = await MonacoManualDiffEditorWebView.ExecuteScriptAsync(command);
         }
 
         try
         {
-            var res = await MonacoManualDiffEditorWebView.ExecuteScriptAsync(command);
-            result = res;
+            result = await MonacoManualDiffEditorWebView.ExecuteScriptAsync(command);
         }
         catch (Exception ex)
         {
