@@ -102,7 +102,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         // Values are spliced into single-quoted JS literals, so quotes, backslashes and newlines
         // must be escaped. The encoded change text is kept for later UpdateModel calls.
         _changesText = HttpUtility.JavaScriptStringEncode(changesText ?? string.Empty);
-        var modifiedContent1 = HttpUtility.JavaScriptStringEncode(modifiedCode ?? string.Empty);
+        var encodedModifiedCode = HttpUtility.JavaScriptStringEncode(modifiedCode ?? string.Empty);
 
         var theme = "aiTextTheme";
         // Only these two editor themes map to the dark diff theme; any other value gets the light
@@ -111,7 +111,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         {
             theme = "aiTextDarkTheme";
         }
-        var script = $"updateEditors('{_changesText}', '{modifiedContent1}', '{theme}', '{HttpUtility.JavaScriptStringEncode(language ?? string.Empty)}');";
+        var script = $"updateEditors('{_changesText}', '{encodedModifiedCode}', '{theme}', '{HttpUtility.JavaScriptStringEncode(language ?? string.Empty)}');";
         await ExecuteEditorScriptAsync(script);
         _changesStandIn?.Text = changesText;
         _standIn?.Text = modifiedCode;
@@ -119,7 +119,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
 
     public async Task UpdateModel(string? modifiedCode, string diffTheme, string language)
     {
-        var modifiedContent1 = HttpUtility.JavaScriptStringEncode(modifiedCode ?? string.Empty);
+        var encodedModifiedCode = HttpUtility.JavaScriptStringEncode(modifiedCode ?? string.Empty);
         var theme = "aiTextTheme";
         if (diffTheme == "vs-dark" || diffTheme == "hc-black")
         {
@@ -127,7 +127,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
         }
         // Reuses the change text stored by the last SetModel, already encoded; before any SetModel
         // call it is empty.
-        var script = $"updateEditors('{_changesText}', '{modifiedContent1}', '{theme}', '{HttpUtility.JavaScriptStringEncode(language ?? string.Empty)}');";
+        var script = $"updateEditors('{_changesText}', '{encodedModifiedCode}', '{theme}', '{HttpUtility.JavaScriptStringEncode(language ?? string.Empty)}');";
         await ExecuteEditorScriptAsync(script);
         _standIn?.Text = modifiedCode;
     }
