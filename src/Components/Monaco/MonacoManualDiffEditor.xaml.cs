@@ -168,7 +168,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
             return result;
         }
 
-        async Task ReloadAsync()
+        async Task RetryScriptAsync()
         {
             result = await MonacoManualDiffEditorWebView.ExecuteScriptAsync(command);
         }
@@ -183,7 +183,7 @@ public sealed partial class MonacoManualDiffEditor : UserControl, IMonacoCore
             this.Log().LogDebug("Error ExecuteScriptAsync: {ex}", ex);
             if (UIThreadDispatcher is not null)
             {
-                await UIThreadDispatcher.ExecuteAsync(async ct => await ReloadAsync());
+                await UIThreadDispatcher.ExecuteAsync(async ct => await RetryScriptAsync());
             }
         }
 
