@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using TeldeLia.Models.LLMs;
 
 namespace TeldeLia.Models;
 

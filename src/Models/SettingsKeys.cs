@@ -1,4 +1,4 @@
-namespace TeldeLia.Models.LLMs;
+namespace TeldeLia.Models;
 
 /// <summary>
 /// One field per setting key; its attribute holds the key's default, of the key's exact type. Each
