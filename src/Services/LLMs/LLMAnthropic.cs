@@ -28,8 +28,8 @@ public sealed class LLMAnthropic : LLMBase, ILLMModel
 
         _logger.LogDebug("anth: Enter function");
 
-        var APIKey = GetApiKey("AnthropicKeyName");
-        var apiTest = new AnthropicClient(APIKey, new Uri(_settingsService.GetSetting<string>("AnthropicBaseUrl")));
+        var apiKey = GetApiKey("AnthropicKeyName");
+        var client = new AnthropicClient(apiKey, new Uri(_settingsService.GetSetting<string>("AnthropicBaseUrl")));
         try
         {
             var service = new ProgrammerService();
@@ -54,7 +54,7 @@ public sealed class LLMAnthropic : LLMBase, ILLMModel
                 requiresAction = false;
                 // The null-forgiving operators assume a model is selected. With no stored model
                 // API this throws.
-                var response = await apiTest.CreateMessageAsync(
+                var response = await client.CreateMessageAsync(
                     model: _settingsService.GetSelectedLLMModel()!.API!, // this is the model id of the called LLM
                     messages: messages,
                     maxTokens: 4096,
@@ -85,9 +85,9 @@ public sealed class LLMAnthropic : LLMBase, ILLMModel
                 foreach (var toolUse in toolUses)
                 {
                     _logger.LogDebug("Anthropic - Is ToolUseBlock");
-                    var use = await service.CallAsync(toolUse.Name, toolUse.Input.AsJson());
+                    var toolResult = await service.CallAsync(toolUse.Name, toolUse.Input.AsJson());
 
-                    var programmer = JsonSerializer.Deserialize<Programmer>(use, new JsonSerializerOptions
+                    var programmer = JsonSerializer.Deserialize<Programmer>(toolResult, new JsonSerializerOptions
                     {
                         PropertyNameCaseInsensitive = true
                     });
@@ -121,7 +121,7 @@ public sealed class LLMAnthropic : LLMBase, ILLMModel
         }
         finally
         {
-            apiTest?.Dispose();
+            client?.Dispose();
         }
     }
 }
