@@ -195,9 +195,9 @@ public sealed class LLMGroq : LLMBase, ILLMModel
 
             // Tool replies map to "unknown". Non-text parts are dropped, so tool-call-only
             // assistant turns come back with empty content.
-            foreach (var add in messages)
+            foreach (var message in messages)
             {
-                var role = add switch
+                var role = message switch
                 {
                     SystemChatMessage => "system",
                     AssistantChatMessage => "assistant",
@@ -207,7 +207,7 @@ public sealed class LLMGroq : LLMBase, ILLMModel
 
                 var content = new StringBuilder();
 
-                foreach (var part in add.Content)
+                foreach (var part in message.Content)
                 {
                     if (part.Kind == ChatMessageContentPartKind.Text && !part.Text.IsNullOrEmpty())
                     {
