@@ -180,7 +180,7 @@ public class DiffService
     private IEnumerable<IGrouping<string, CodeChange>> GroupChangesByFile()
     {
         // Only process the changes that are actually there. If old code is not found, that file will not render properly
-        return _codeChanges.Where(message => message.OldCode != message.NewCode).GroupBy(message => message.FileName);
+        return _codeChanges.Where(change => change.OldCode != change.NewCode).GroupBy(change => change.FileName);
     }
 
     private async Task ProcessFileChanges(IGrouping<string, CodeChange> fileGroup, string rootPath)
