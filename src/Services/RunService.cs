@@ -254,8 +254,8 @@ public  class RunService
         {
             // The handler chosen by extension runs first; returning here means the batch fallback
             // runs only when creating or running that handler throws.
-            var result = _projectHandlerFactory.CreateHandler(Path.GetExtension(filePath), _settingsService);
-            await result.HandleProject(filePath, projectPath);
+            var handler = _projectHandlerFactory.CreateHandler(Path.GetExtension(filePath), _settingsService);
+            await handler.HandleProject(filePath, projectPath);
             return;
         }
         catch (Exception ex)
@@ -271,8 +271,8 @@ public  class RunService
             try
             {
                 // First run the compiler and command
-                var result = _projectHandlerFactory.CreateHandler(".bat", _settingsService);
-                await result.HandleProject(paths.RunBatPath, projectPath);
+                var handler = _projectHandlerFactory.CreateHandler(".bat", _settingsService);
+                await handler.HandleProject(paths.RunBatPath, projectPath);
 
                 // Extract compiler output path
                 var outputFilePath = await _compileService.ExtractCompilerOutputPath(paths.RunBatPath);
