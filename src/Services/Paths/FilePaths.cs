@@ -118,10 +118,10 @@ public static class FilePaths
         // folder above the root, so that name does not appear twice.
         if (filePath.StartsWith(rootDir + Path.DirectorySeparatorChar))
         {
-            var rootFather = Path.GetDirectoryName(rootPath);
-            if (rootFather is not null)
+            var parentOfRoot = Path.GetDirectoryName(rootPath);
+            if (parentOfRoot is not null)
             {
-                var newFullPath = Path.Combine(rootFather, filePath);
+                var newFullPath = Path.Combine(parentOfRoot, filePath);
                 if (System.IO.File.Exists(newFullPath))
                 {
                     return newFullPath;
