@@ -155,12 +155,12 @@ public static class Helper
     /// The last matching pattern wins, so a later '!' rule can re-include a path an earlier rule
     /// ignored. The loop stops early only when no other negative pattern exists.
     /// </summary>
-    public static bool IsIgnored(string relativePath, IList<(Regex pattern, bool isNegative)> ignorePatterns)
+    public static bool IsIgnored(string path, IList<(Regex pattern, bool isNegative)> ignorePatterns)
     {
         var matches = false;
 
         // Replace backslashes with forward slashes for consistency
-        var normalizedRelativePath = relativePath.Replace("\\", "/", StringComparison.OrdinalIgnoreCase);
+        var normalizedPath = path.Replace("\\", "/", StringComparison.OrdinalIgnoreCase);
 
         foreach (var (pattern, isNegative) in ignorePatterns)
         {
@@ -168,7 +168,7 @@ public static class Helper
             {
                 // Regex timeouts and other match errors leave the current result unchanged instead
                 // of failing the walk.
-                if (pattern.IsMatch(normalizedRelativePath))
+                if (pattern.IsMatch(normalizedPath))
                 {
                     matches = !isNegative;
 
