@@ -19,41 +19,41 @@ public class SelectionService
         this._fileTreeService = fileTreeService;
     }
 
-    public void SelectFile(string fileName, bool isSelected)
+    public void SelectFile(string fullPath, bool isSelected)
     {
         // When the path is in the tree, the list changes and the event fires only if the tree's
         // selection state actually changes. A path that is not in the tree is always updated and
         // always raises the event.
-        if (_fileTreeService.FindFileSystemItem(fileName) is FileSystemItem fileSystemItem)
+        if (_fileTreeService.FindFileSystemItem(fullPath) is FileSystemItem fileSystemItem)
         {
             if (fileSystemItem.IsSelected != isSelected)
             {
                 fileSystemItem.IsSelected = isSelected;
-                UpdateSelectedItems(fileName, isSelected);
+                UpdateSelectedItems(fullPath, isSelected);
                 SelectedFilesChanged?.Invoke(GetSelectedFiles());
             }
         }
         else
         {
-            UpdateSelectedItems(fileName, isSelected);
+            UpdateSelectedItems(fullPath, isSelected);
             SelectedFilesChanged?.Invoke(GetSelectedFiles());
         }
     }
 
-    public void SelectFile(string fileName, bool isSelected, long fileSize)
+    public void SelectFile(string fullPath, bool isSelected, long fileSize)
     {
-        if (_fileTreeService.FindFileSystemItem(fileName) is FileSystemItem fileSystemItem)
+        if (_fileTreeService.FindFileSystemItem(fullPath) is FileSystemItem fileSystemItem)
         {
             if (fileSystemItem.IsSelected != isSelected)
             {
                 fileSystemItem.IsSelected = isSelected;
-                UpdateSelectedItems(fileName, isSelected, fileSize);
+                UpdateSelectedItems(fullPath, isSelected, fileSize);
                 SelectedFilesChanged?.Invoke(GetSelectedFiles());
             }
         }
         else
         {
-            UpdateSelectedItems(fileName, isSelected, fileSize);
+            UpdateSelectedItems(fullPath, isSelected, fileSize);
             SelectedFilesChanged?.Invoke(GetSelectedFiles());
         }
     }
