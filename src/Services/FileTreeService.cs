@@ -251,14 +251,14 @@ public class FileTreeService
 
 	public async Task LoadFileTree(string path,
 		IDispatcher dispatcher,
-		IList<FileItem> getSelectedFiles,
+		IList<FileItem> selectedFiles,
 		IState<bool> isProgressActive,
 		bool? isFirstLoad)
 	{
 		await isProgressActive.SetAsync(true);
 		try
 		{
-			await PopulateDirectoryStructure(path, dispatcher, getSelectedFiles, isProgressActive, isFirstLoad);
+			await PopulateDirectoryStructure(path, dispatcher, selectedFiles, isProgressActive, isFirstLoad);
 			await dispatcher.ExecuteAsync(() =>
 			{
 				DirectoryStructureChanged?.Invoke(this, GetDirectoryStructure());
