@@ -62,12 +62,12 @@ public class SearchService
 
             // Only the lowercased copy is used to build the query, so matching assumes the
             // "content" field was indexed lowercase.
-            var filters = filter.ToLowerInvariant();
+            var lowerFilter = filter.ToLowerInvariant();
 
             // Create a query with wildcards to support both word and substring matching
             var query = filter.Contains(' ')
-                ? this.BuildMultiWordQuery(filters.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-                : this.BuildSingleWordQuery(filters);
+                ? this.BuildMultiWordQuery(lowerFilter.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                : this.BuildSingleWordQuery(lowerFilter);
 
             // Hits are capped before the paths are deduplicated, so several hits in one file can
             // leave fewer than limit distinct paths.
