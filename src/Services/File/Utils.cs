@@ -463,8 +463,7 @@ public static class Utils
             // UTF-8 default and is left out of the returned text.
             using (var reader = new StreamReader(stream, Encoding.UTF8, true))
             {
-                string content = await reader.ReadToEndAsync();
-                return content;
+                return await reader.ReadToEndAsync();
             }
         }
     }
