@@ -22,12 +22,10 @@ internal static class StringHelper
         string unicodeDecoded = Regex.Unescape(encodedText);
 
         // Next, decode any \uXXXX sequences that remain after the first pass
-        string fullyDecoded = Regex.Replace(unicodeDecoded, @"\\u([0-9A-Fa-f]{4})", match =>
+        return Regex.Replace(unicodeDecoded, @"\\u([0-9A-Fa-f]{4})", match =>
         {
             // Convert hex Unicode sequences to their corresponding characters
             return ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString();
         });
-
-        return fullyDecoded;
     }
 }
