@@ -49,11 +49,10 @@ public sealed class LLMOpenAIpreview : LLMBase, ILLMModel
         }
 
         // Model configuration
-        double temperature = 1;
         // Fixed at 1. The LLMTemperature setting is not consulted here.
         var requestOptions = new ChatCompletionOptions()
         {
-            Temperature = (float)temperature
+            Temperature = 1
         };
 
         // Only one request is made. There is no retry and no call cap.
