@@ -143,8 +143,7 @@ public class SettingsService : ISettingsService
 
         // Numbers read through GetSetting, so a missing token limit or cost comes back as its
         // Settings default.
-        var selectedLLMModel = new LLMModel(API, Code, ApiKeySettingKey, MaxInTokens, CostPerInToken, CostPerOutToken);
-        return selectedLLMModel;
+        return new LLMModel(API, Code, ApiKeySettingKey, MaxInTokens, CostPerInToken, CostPerOutToken);
     }
 
 
