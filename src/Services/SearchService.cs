@@ -72,12 +72,10 @@ public class SearchService
             // Hits are capped before the paths are deduplicated, so several hits in one file can
             // leave fewer than limit distinct paths.
             var hits = searcher.Search(query, limit);
-            var paths = hits.ScoreDocs
+            return hits.ScoreDocs
                             .Select(h => searcher.Doc(h.Doc).Get("path"))
                             .Distinct()
                             .ToList();
-
-            return paths;
         }
         catch (Exception ex)
         {
