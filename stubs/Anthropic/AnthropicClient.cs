@@ -1,7 +1,7 @@
 // Replacement for the client of the older "Anthropic" client library (no served version has this
 // API): CreateMessageAsync posts to {baseUri}/v1/messages with the x-api-key and anthropic-version
 // headers and reads the reply (content blocks, stop_reason, usage); plus the extension methods
-// LLMAnthropic, AnthropicHelper and MainModel.3.cs call. Written from those callers.
+// LLMAnthropic, AnthropicHelper and MainModel.PythonInstallDiffAndTree.cs call. Written from those callers.
 #nullable enable
 using System.Text;
 using System.Text.Json;

@@ -2,7 +2,7 @@
 // has this API): the Messages API's message, its content (text or a list of blocks), the text,
 // tool_use and tool_result blocks, usage, the tool choice and the tool definition, with the JSON
 // names of the Messages API. Written from the calls in LLMAnthropic, AnthropicHelper and
-// MainModel.3.cs.
+// MainModel.PythonInstallDiffAndTree.cs.
 #nullable enable
 using System.Text.Json;
 using System.Text.Json.Serialization;
