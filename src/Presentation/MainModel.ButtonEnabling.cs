@@ -9,36 +9,36 @@ public partial record MainModel
 	/// Each sets the state the button bar binds; the returned ValueTask completes when the state
 	/// is set.
 	/// </summary>
-	public async ValueTask EnableNextButton(bool flag)
+	public async ValueTask EnableNextButton(bool isEnabled)
 	{
-		await IsNextButtonEnabled.SetAsync(flag);
+		await IsNextButtonEnabled.SetAsync(isEnabled);
 	}
 
-	public async ValueTask EnableSaveButton(bool flag)
+	public async ValueTask EnableSaveButton(bool isEnabled)
 	{
-		await IsSaveButtonEnabled.SetAsync(flag);
+		await IsSaveButtonEnabled.SetAsync(isEnabled);
 	}
 
-	public async ValueTask UpdateBuildButton(bool flag)
+	public async ValueTask UpdateBuildButton(bool isEnabled)
 	{
-        await IsBuildButtonEnabled.SetAsync(flag);
+        await IsBuildButtonEnabled.SetAsync(isEnabled);
     }
 
-	public async ValueTask EnableSendButton(bool flag)
+	public async ValueTask EnableSendButton(bool isEnabled)
 	{
-		await IsSendButtonEnabled.SetAsync(flag);
+		await IsSendButtonEnabled.SetAsync(isEnabled);
 	}
 
-	public async ValueTask EnableBackButton(bool flag)
+	public async ValueTask EnableBackButton(bool isEnabled)
 	{
-		await IsBackButtonEnabled.SetAsync(flag);
+		await IsBackButtonEnabled.SetAsync(isEnabled);
 	}
 
 	/// <summary>
 	/// Created in the constructor. Each command wraps a method's ValueTask with AsTask so
 	/// AsyncRelayCommand gets the Task it requires; the command parameter must be a bool.
 	/// </summary>
-	public IAsyncRelayCommand IncrementCountCommand { get; }
+	public IAsyncRelayCommand EnableNextButtonCommand { get; }
 
 	public IAsyncRelayCommand SaveButtonEnabledCommand { get; }
 

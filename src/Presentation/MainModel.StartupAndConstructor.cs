@@ -656,9 +656,9 @@ public partial record MainModel : INotifyPropertyChanged
 		_runService.OnSetErrorText += async (errorText, ex) => await SetErrorText(errorText, ex);
 		_runService.OnSetRequestText += async reqText => await SetRequest(reqText);
 
-		IncrementCountCommand = new AsyncRelayCommand<bool>(flag => EnableNextButton(flag).AsTask());
-		SaveButtonEnabledCommand = new AsyncRelayCommand<bool>(flag => EnableSaveButton(flag).AsTask());
-		UpdateBuildButtonCommand = new AsyncRelayCommand<bool>(flag => UpdateBuildButton(flag).AsTask());
+		EnableNextButtonCommand = new AsyncRelayCommand<bool>(isEnabled => EnableNextButton(isEnabled).AsTask());
+		SaveButtonEnabledCommand = new AsyncRelayCommand<bool>(isEnabled => EnableSaveButton(isEnabled).AsTask());
+		UpdateBuildButtonCommand = new AsyncRelayCommand<bool>(isEnabled => UpdateBuildButton(isEnabled).AsTask());
 
 		// Starts the step display at 0 without awaiting it.
 		_ = UpdateStep(0);
