@@ -281,9 +281,9 @@ namespace TeldeLia.Presentation
             async (reactive_commandParameter, reactive_ct) =>
                 await model.HandleSettings());
 
-        public global::System.Windows.Input.ICommand HandleTest2Command => base.GetOrCreateCommand<global::TeldeLia.Presentation.MainModel>(model =>
+        public global::System.Windows.Input.ICommand ShowInputHistoryPathCommand => base.GetOrCreateCommand<global::TeldeLia.Presentation.MainModel>(model =>
             async (reactive_commandParameter, reactive_ct) =>
-                await model.HandleTest2());
+                await model.ShowInputHistoryPath());
 
         public global::System.Windows.Input.ICommand ClearWorkspaceCommand => base.GetOrCreateCommand<global::TeldeLia.Presentation.MainModel>(model =>
             async (reactive_commandParameter, reactive_ct) =>

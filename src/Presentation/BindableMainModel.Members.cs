@@ -1444,9 +1444,9 @@ namespace TeldeLia.Presentation
         public global::Uno.Extensions.Reactive.IAsyncCommand HandleSettings { get; private set; }
 
         /// <summary>
-        /// Gets command 'HandleTest2'
+        /// Gets command 'ShowInputHistoryPath'
         /// </summary>
-        public global::Uno.Extensions.Reactive.IAsyncCommand HandleTest2 { get; private set; }
+        public global::Uno.Extensions.Reactive.IAsyncCommand ShowInputHistoryPath { get; private set; }
 
         /// <summary>
         /// Gets command 'ClearWorkspace'

@@ -631,7 +631,7 @@ public partial record MainModel
     
 
     
-    public async Task HandleTest2()
+    public async Task ShowInputHistoryPath()
     {
         string inputHistoryPath = _settingsService.GetSetting<string>("InputHistoryPath");
 
