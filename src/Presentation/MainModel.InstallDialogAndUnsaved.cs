@@ -15,7 +15,7 @@ public partial record MainModel
 	/// Returns early, with no dialog, when the project path or requirements file fails validation.
 	/// Any exception is logged, shown as error text and clears NextStepTip.
 	/// </summary>
-	public async Task FolderPath()
+	public async Task InstallDependenciesFromDialog()
 	{
 		try
 		{

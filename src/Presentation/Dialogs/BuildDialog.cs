@@ -4,7 +4,7 @@ using TeldeLia.Services.Interfaces;
 namespace TeldeLia.Presentation.Dialogs;
 
 /// <summary>
-/// BUILD's options (MainModel.Build and FolderPath): create/update the dependency files only, or
+/// BUILD's options (MainModel.Build and InstallDependenciesFromDialog): create/update the dependency files only, or
 /// also install them; npm or yarn; a Python virtual environment and its folder. The npm and venv
 /// choices start from, and are saved to, their settings.
 /// </summary>
