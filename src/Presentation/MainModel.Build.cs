@@ -65,7 +65,7 @@ public partial record MainModel
             await AppendWorkspacePlainText($"Project path: {filePath}");
 
             var isJSProject = IsJavaScriptProject(filePath);
-            var isPythonProject = IsPythonProject2(filePath);
+            var isPythonProject = IsPythonProject(filePath);
             var isHTMLProject = IsHTMLProject(filePath);
             if (!isJSProject && !isPythonProject && !isHTMLProject)
             {

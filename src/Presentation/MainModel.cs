@@ -341,7 +341,7 @@ namespace TeldeLia.Presentation
                 return new ProcessResult(false, output.ToString());
             }
         }
-        private bool IsPythonProject2(string projectPath)
+        private bool IsPythonProject(string projectPath)
         {
             return _runService.DetectProjectTypes(projectPath).HasPython;
         }
