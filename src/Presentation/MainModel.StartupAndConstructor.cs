@@ -527,8 +527,8 @@ public partial record MainModel : INotifyPropertyChanged
 	}
 	private List<string> _recentProjects = [];
 	private ObservableCollection<FileSystemItem> _directoryStructure = new();
-	private GridLength requestColumnWidth = new(1, GridUnitType.Star); // project + request
-	private GridLength workspaceColumnWidth = new(1, GridUnitType.Star); // output + changeset
+	private GridLength requestEditHeight = new(1, GridUnitType.Star); // project + request
+	private GridLength workspaceEditHeight = new(1, GridUnitType.Star); // output + changeset
 	private GridLength treeColumnWidth = new(1, GridUnitType.Star); // project
 	private List<(string DateTimeString, string File)> _recentLogs = [];
 	private ObservableCollection<SymbolItem> _symbolItems = [];

@@ -286,14 +286,14 @@ public partial record MainModel : IDisposable
 
     public GridLength RequestEditHeight
     {
-        get => requestColumnWidth;
-        set { requestColumnWidth = value; OnPropertyChanged(); }
+        get => requestEditHeight;
+        set { requestEditHeight = value; OnPropertyChanged(); }
     }
 
     public GridLength WorkspaceEditHeight
     {
-        get => workspaceColumnWidth;
-        set { workspaceColumnWidth = value; OnPropertyChanged(); }
+        get => workspaceEditHeight;
+        set { workspaceEditHeight = value; OnPropertyChanged(); }
     }
 
     /// <summary>
