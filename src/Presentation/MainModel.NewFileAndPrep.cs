@@ -178,7 +178,7 @@ public partial record MainModel
 
         // Check if content exceeds context limit
         if (request!.Length + contentsBuilder.Length >
-            Math.Round(SelectedLLMModel.MaxInTokens * 3.8))
+            Math.Round(SelectedLLMModel.MaxInTokens * CharsPerToken))
         {
             string message =
                 string.Format(
