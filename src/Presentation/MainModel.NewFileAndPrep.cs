@@ -17,8 +17,7 @@ public partial record MainModel
     public async Task CreateNewFile(string filePath)
     {
         // A true result means the user kept unsaved changes, so the new file is not created.
-        var userChoice = await RetainUnsavedChanges();
-        if (userChoice) return;
+        if (await RetainUnsavedChanges()) return;
 
 
         // A null or empty path does nothing, and no message is shown.

@@ -590,10 +590,8 @@ public partial record MainModel
             return "OK";
         }
 
-        CodeChangeResult result;
-        var (finalNewCode, codeChangeResult, message) = await _diffService.ShowCurrentDiff(currentChange, CurrentSelectedFileName, _selectionService.GetSelectedFiles());
+        var (finalNewCode, result, message) = await _diffService.ShowCurrentDiff(currentChange, CurrentSelectedFileName, _selectionService.GetSelectedFiles());
 
-        result = codeChangeResult;
         // Any result outside these five cases is treated as unapplied: the proposed code goes to
         // the plain editor for hand editing.
         if (result != CodeChangeResult.Success && result != CodeChangeResult.NoChange &&

@@ -165,10 +165,9 @@ public partial record MainModel
     private async Task LogFileChanges(string workspaceChanges)
     {
         var workspaceFilePaths = string.Join(", ", _selectionService.GetSelectedFiles().Select(f => f.FullPath));
-        var changes = workspaceFilePaths;
         var request = await GetRequest();
 
-        await TeldeLia.Services.File.Utils.LogToFile(changes + "\n" + request + "\n=============",
+        await TeldeLia.Services.File.Utils.LogToFile(workspaceFilePaths + "\n" + request + "\n=============",
                                       _settingsService.GetSetting<string>("InputHistoryPath"), true);
         await TeldeLia.Services.File.Utils.LogToFile(workspaceChanges + "\n=================",
                                       _settingsService.GetSetting<string>("OutputHistoryPath"), true);
