@@ -604,7 +604,7 @@ public partial record MainModel
             return message;
         }
 
-        var oldCode2 = await FM.GetFileContent(_logger, currentChange.FileName);
+        var currentCode = await FM.GetFileContent(_logger, currentChange.FileName);
         var monacoFileRecognitionHandler = _workspaceWebView?.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>();
         var languageId = monacoFileRecognitionHandler?.RecognizeLanguageByFileType(Path.GetExtension(currentChange.FileName)) ?? string.Empty;
 
@@ -619,7 +619,7 @@ public partial record MainModel
             await DisplayManualDiffEditor();
             // Leading and trailing empty lines are trimmed and one trailing newline is added, so
             // both diff sides share the same layout and edge whitespace does not show as a change.
-            var old = string.Join(Environment.NewLine, oldCode2.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
+            var old = string.Join(Environment.NewLine, currentCode.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
             if (_manualDiffWebView != null)
             {
                 await _manualDiffWebView.SetModel(changesText.ToString(), old, DiffEditorTheme, languageId);
@@ -630,7 +630,7 @@ public partial record MainModel
         }
 
         await DisplayDiffEditor();
-        var original = string.Join(Environment.NewLine, oldCode2.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
+        var original = string.Join(Environment.NewLine, currentCode.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
         var final = string.Join(Environment.NewLine, finalNewCode.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
         _diffModifiedText = final;
         if (_diffWebView != null)
@@ -639,7 +639,7 @@ public partial record MainModel
         }
         // Compared against the untrimmed texts, so differences in edge whitespace alone still
         // yield "OK".
-        var diffMessage = oldCode2.Equals(finalNewCode, StringComparison.Ordinal) ? "No changes found." : "OK";
+        var diffMessage = currentCode.Equals(finalNewCode, StringComparison.Ordinal) ? "No changes found." : "OK";
         await UpdateStatusBar(currentChange.FileName);
         await UpdateStatus("Unsaved changes");
         return diffMessage;
