@@ -95,10 +95,10 @@ public sealed partial class MainPage : Page, INotifyPropertyChanged
         args.Cancel = true;
 
         //Shut down the app unless unsaved changes are retained
-        var shouldClose = await model.RetainUnsavedChanges();
+        var keepOpen = await model.RetainUnsavedChanges();
 		// The app exits only when the call returns false; a true result leaves the window open
 		// because the close was already cancelled.
-		if (!shouldClose)
+		if (!keepOpen)
 		{
 			var settings = App.Host.Services.GetRequiredService<ISettingsService>();
 			MainModel.SaveSelectedFiles(settings, model.SelectionService);
