@@ -419,16 +419,16 @@ public partial record MainModel
     {
         var symbols = ExtractSymbols(response);
         var symbolCounts = new Dictionary<string, List<FileItem>>();
-        var processedFiles = new List<SymbolItem>();
+        var foundSymbols = new List<SymbolItem>();
         string rootPath = _settingsService.GetSetting<string>("LocalRootPath");
 
         foreach (var symbol in symbols)
         {
-            List<FileItem> fileItems = await GetSymbolCount(symbol, rootPath);
+            List<FileItem> fileItems = await GetSymbolFiles(symbol, rootPath);
             if (fileItems.Count > 0)
             {
                 symbolCounts[symbol] = fileItems;
-                processedFiles.Add(new SymbolItem(symbol, fileItems));
+                foundSymbols.Add(new SymbolItem(symbol, fileItems));
             }
         }
 
@@ -436,7 +436,7 @@ public partial record MainModel
         {
             var selectedFiles = _selectionService.GetSelectedFiles();
             var selectedPaths = selectedFiles.Select(f => f.FullPath).ToHashSet();
-            var cleanedList = processedFiles
+            var cleanedList = foundSymbols
                             .Select(s => new SymbolItem(
                                 s.Symbol,
                                 s.Files.Where(f => !selectedPaths.Contains(f.FullPath)).ToList()
@@ -491,7 +491,7 @@ public partial record MainModel
     /// Size is not looked up, so every item carries size 0. A path that cannot be made relative is
     /// reported and skipped, and the rest are still returned.
     /// </summary>
-    private async Task<List<FileItem>> GetSymbolCount(string symbol, string rootPath)
+    private async Task<List<FileItem>> GetSymbolFiles(string symbol, string rootPath)
     {
         var processedFiles = new List<FileItem>();
         var paths = _searchService.SearchSymbol(symbol);
