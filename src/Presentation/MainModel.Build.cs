@@ -41,32 +41,32 @@ public partial record MainModel
 
             // The path comes from stored settings, so the folder can be removed after it was
             // opened. That is why existence is checked separately below.
-            var filePath = _settingsService.GetSetting<string>("LocalRootPath");
-            _logger.LogInformation($"Retrieved project path from settings: '{filePath}'");
+            var projectPath = _settingsService.GetSetting<string>("LocalRootPath");
+            _logger.LogInformation($"Retrieved project path from settings: '{projectPath}'");
 
             // Check if project path is valid
-            if (string.IsNullOrEmpty(filePath))
+            if (string.IsNullOrEmpty(projectPath))
             {
                 _logger.LogError("Project path is null or empty");
                 await SetErrorText("Please open a project first.");
                 return;
             }
 
-            if (!Directory.Exists(filePath))
+            if (!Directory.Exists(projectPath))
             {
-                _logger.LogError($"Project directory does not exist: '{filePath}'");
+                _logger.LogError($"Project directory does not exist: '{projectPath}'");
                 await SetErrorText("The project folder does not exist. Please open a valid project.");
                 return;
             }
 
-            _logger.LogInformation($"Using project path: '{filePath}'");
+            _logger.LogInformation($"Using project path: '{projectPath}'");
 
             // Display the project path
-            await AppendWorkspacePlainText($"Project path: {filePath}");
+            await AppendWorkspacePlainText($"Project path: {projectPath}");
 
-            var isJSProject = IsJavaScriptProject(filePath);
-            var isPythonProject = IsPythonProject(filePath);
-            var isHTMLProject = IsHTMLProject(filePath);
+            var isJSProject = IsJavaScriptProject(projectPath);
+            var isPythonProject = IsPythonProject(projectPath);
+            var isHTMLProject = IsHTMLProject(projectPath);
             if (!isJSProject && !isPythonProject && !isHTMLProject)
             {
                 await SetErrorText("To build your project please use an appropriate compiler or IDE such as Visual Studio.");
@@ -137,7 +137,7 @@ public partial record MainModel
                 {
                     // Detection also runs when install is chosen, but its result is kept only for
                     // the detect-only option.
-                    var itemsDetected = await DetectJavaScriptDependencies(filePath);
+                    var itemsDetected = await DetectJavaScriptDependencies(projectPath);
                     anyActionPerformed = true;
                     if (dialogModel.CreateDependenciesOnly)
                         NewDependenciesDetected = itemsDetected;
@@ -150,9 +150,9 @@ public partial record MainModel
                     // Both checks must pass, and they run in order: the package file is checked
                     // only when the path check succeeds. If either fails, nothing is installed and
                     // no extra message is written here.
-                    if (await ValidateJavaScriptProjectPath(filePath) &&
-                        await ValidatePackageJsonFile(filePath))
-                        await InstallJavaScriptDependencies(filePath, dialogModel.UseNpm);
+                    if (await ValidateJavaScriptProjectPath(projectPath) &&
+                        await ValidatePackageJsonFile(projectPath))
+                        await InstallJavaScriptDependencies(projectPath, dialogModel.UseNpm);
                 }
             }
             else if (isPythonProject)
@@ -160,7 +160,7 @@ public partial record MainModel
                 // Check if we need to create dependencies or installation
                 if (dialogModel.CreateDependenciesOnly || dialogModel.CreateAndInstallDependencies)
                 {
-                    var itemsDetected = await DetectPythonDependencies(filePath);
+                    var itemsDetected = await DetectPythonDependencies(projectPath);
                     anyActionPerformed = true;
                     if (dialogModel.CreateDependenciesOnly)
                         NewDependenciesDetected = itemsDetected;
@@ -170,8 +170,8 @@ public partial record MainModel
                 if (dialogModel.CreateAndInstallDependencies)
                 {
                     // Check if we have a project path and requirements file
-                    if (await ValidateProjectPath(filePath) &&
-                        await ValidateRequirementsFile(filePath))
+                    if (await ValidateProjectPath(projectPath) &&
+                        await ValidateRequirementsFile(projectPath))
                     {
                         // VenvPath may be null. It is passed to the setup and install steps
                         // unchanged.
@@ -184,7 +184,7 @@ public partial record MainModel
                         if (useVirtualEnv)
                         {
                             // Set up the virtual environment first
-                            venvSetupSuccess = await SetupVirtualEnvironment(filePath, venvPath);
+                            venvSetupSuccess = await SetupVirtualEnvironment(projectPath, venvPath);
 
                             // If the environment cannot be set up, the install is skipped rather
                             // than falling back to the global interpreter.
@@ -198,7 +198,7 @@ public partial record MainModel
                         // Install dependencies
                         if (venvSetupSuccess)
                             await InstallPythonDependencies(
-                                filePath,
+                                projectPath,
                                 useVirtualEnv,
                                 venvPath);
                     }
