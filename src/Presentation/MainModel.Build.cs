@@ -250,17 +250,16 @@ public partial record MainModel
     }
 
     /// <summary>
-    /// The generated command is named after the method with a Command suffix. The lower-case method
-    /// name shapes the command name used by bindings.
+    /// The generated command is named after the method with a Command suffix.
     /// </summary>
     [RelayCommand]
-    private async Task visitReleasesPage()
+    private async Task VisitReleasesPage()
     {
         await Launcher.LaunchUriAsync(new Uri("https://www.product-site.example/releases"));
     }
 
     [RelayCommand]
-    private async Task opendocsPage()
+    private async Task OpenDocsPage()
     {
         await Launcher.LaunchUriAsync(new Uri("https://www.product-site.example/docs"));
     }

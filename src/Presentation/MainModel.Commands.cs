@@ -50,8 +50,8 @@ public partial record MainModel
     public Task OnLicenseCommand() => HandleLicenseCommand();
     public Task OnSupportSnapshot() => HandleSupportSnapshot();
     public Task OnWebsite() => OpenGitHubRepository();
-    public Task OnDocs() => opendocsPage();
-    public Task OnCheckForUpdates() => visitReleasesPage();
+    public Task OnDocs() => OpenDocsPage();
+    public Task OnCheckForUpdates() => VisitReleasesPage();
     public Task OnReportIssue() => NavigateToAuthorSite();
     public Task OnDebugDiff() => HandleDebugManualDiff();
     public Task OnDebugManualDiff() => HandleDebugManualDiff();
