@@ -157,12 +157,12 @@ public partial record MainModel
         }
 
         string? rootPath = _settingsService.GetSetting<string>("LocalRootPath");
-        string allOtherFilesMessage = FormatFileList(
+        string filteredFilesMessage = FormatFileList(
             "Filtered Files:", 
             rootPath, 
             _fileTreeService.GetAllFilesHumanTree());
             
-        await SetWorkspacePlainText(allOtherFilesMessage, true).ConfigureAwait(true);
+        await SetWorkspacePlainText(filteredFilesMessage, true).ConfigureAwait(true);
     }
 
     public async Task HandleListFiles()
