@@ -16,11 +16,9 @@ public partial class BindableMainModel : global::Uno.Extensions.Reactive.Binding
     [global::Uno.Extensions.Reactive.Bindings.CommandAttribute]
     public async global::System.Threading.Tasks.ValueTask SetWorkspaceLanguage(string lang)
     {
-        global::System.Threading.Tasks.ValueTask sourceTask;
-        sourceTask = model.SetWorkspaceLanguage(lang);
         // Awaiting here lets any exception from the model surface through this command instead of
         // being lost.
-        await sourceTask;
+        await model.SetWorkspaceLanguage(lang);
         return;
     }
     /// <summary>
@@ -29,9 +27,7 @@ public partial class BindableMainModel : global::Uno.Extensions.Reactive.Binding
     [global::Uno.Extensions.Reactive.Bindings.CommandAttribute]
     public async global::System.Threading.Tasks.ValueTask SetWorkspaceLanguageById(string lang_id)
     {
-        global::System.Threading.Tasks.ValueTask sourceTask;
-        sourceTask = model.SetWorkspaceLanguageById(lang_id);
-        await sourceTask;
+        await model.SetWorkspaceLanguageById(lang_id);
         return;
     }
     /// <summary>
@@ -40,9 +36,7 @@ public partial class BindableMainModel : global::Uno.Extensions.Reactive.Binding
     [global::Uno.Extensions.Reactive.Bindings.CommandAttribute]
     public async global::System.Threading.Tasks.ValueTask SetFontSize(int size)
     {
-        global::System.Threading.Tasks.ValueTask sourceTask;
-        sourceTask = model.SetFontSize(size);
-        await sourceTask;
+        await model.SetFontSize(size);
         return;
     }
 }

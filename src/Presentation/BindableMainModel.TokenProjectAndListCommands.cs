@@ -15,27 +15,23 @@ namespace TeldeLia.Presentation
 			/// </summary>
 			public async global::System.Threading.Tasks.ValueTask CheckTokenCount(object? reactive_commandParameter)
 			{
-				var __result = model.CheckTokenCount((long)reactive_commandParameter);
 				// Awaiting makes any exception from the model method propagate to the command.
-				await __result;
+				await model.CheckTokenCount((long)reactive_commandParameter);
 			}
 
 			public async global::System.Threading.Tasks.ValueTask HandleCreateNewProject()
 			{
-				var __result = model.HandleCreateNewProject();
-				await __result;
+				await model.HandleCreateNewProject();
 			}
 
 			public async global::System.Threading.Tasks.ValueTask HandleListFilteredFiles()
 			{
-				var __result = model.HandleListFilteredFiles();
-				await __result;
+				await model.HandleListFilteredFiles();
 			}
 
 			public async global::System.Threading.Tasks.ValueTask HandleListFiles()
 			{
-				var __result = model.HandleListFiles();
-				await __result;
+				await model.HandleListFiles();
 			}
 	}
 }
