@@ -545,9 +545,9 @@ When using the Programmer tool for suggesting code changes:
                 return;
             }
 
-            foreach (CodeChange _ in response.CodeChanges)
+            foreach (CodeChange change in response.CodeChanges)
             {
-                _logger.LogInformation($"Processing code change for file: {_.FileName}");
+                _logger.LogInformation($"Processing code change for file: {change.FileName}");
             }
 
             // Setup and validate changes
