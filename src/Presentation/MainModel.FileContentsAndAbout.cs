@@ -20,7 +20,7 @@ public partial record MainModel
     public async Task<(bool success, StringBuilder promptSb, string errorMessage)> GetFileContents()
     {
         var errorSb = new StringBuilder();
-        var respSb = new StringBuilder();
+        var promptSb = new StringBuilder();
 
         foreach (var file in _selectionService.GetSelectedFiles())
         {
@@ -44,7 +44,7 @@ public partial record MainModel
 
                 // Each file is wrapped in begin and end markers naming the same display path, with
                 // a blank line between files.
-                respSb.Append($"*Begin file: {displayPath}*\n{contentText}\n*End of file: {displayPath}*\n\n");
+                promptSb.Append($"*Begin file: {displayPath}*\n{contentText}\n*End of file: {displayPath}*\n\n");
             }
             catch (FileNotFoundException)
             {
@@ -64,7 +64,7 @@ public partial record MainModel
 
         // Success means no file failed; readable files still fill the prompt builder, so a partial
         // prompt can come back alongside a non-empty error message.
-        return (errorSb.Length == 0, respSb, errorSb.ToString());
+        return (errorSb.Length == 0, promptSb, errorSb.ToString());
     }
 
     public async Task ShowAbout()
