@@ -85,6 +85,6 @@ public partial record MainModel
             XamlRoot = App.MainWindow?.Content.XamlRoot
         };
 
-        var result = await dialog.ShowAsync();
+        await dialog.ShowAsync();
     }
 }
