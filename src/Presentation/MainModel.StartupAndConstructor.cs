@@ -438,7 +438,6 @@ public partial record MainModel : INotifyPropertyChanged
 
 	public FrameworkElement Content { get; set; }
 
-	// Add this method to handle error details
 	private void AddErrorDetail(string detail)
 	{
 		// Null or empty details are neither stored nor logged.
