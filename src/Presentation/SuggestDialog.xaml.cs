@@ -9,7 +9,7 @@ public sealed partial class SuggestDialog : ContentDialog
     private string _content;
     private TaskCompletionSource<string>? _resultCompletionSource;
 
-    private const string DefaultTitle = "Analyze {0} File Headers?";
+    private const string TitleFormat = "Analyze {0} File Headers?";
 
 	public SuggestDialog()
 	{
@@ -36,7 +36,7 @@ public sealed partial class SuggestDialog : ContentDialog
         _resultCompletionSource = new TaskCompletionSource<string>();
 
         // With count 3 the title reads "Analyze 3 File Headers?".
-        this.Title = string.Format(DefaultTitle, count.ToString());
+        this.Title = string.Format(TitleFormat, count.ToString());
         this.DataContext = new { Title, Content = content };
         this.XamlRoot = App.MainWindow!.Content.XamlRoot;
 
