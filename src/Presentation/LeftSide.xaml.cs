@@ -67,7 +67,7 @@ public sealed partial class LeftSide : UserControl
     /// </summary>
     private async void SymbolItems_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        if (sender is ListView listBox && listBox.SelectedItem is SymbolItem selectedItem)
+        if (sender is ListView listView && listView.SelectedItem is SymbolItem selectedItem)
         {
             await _model!.Model.FilterSymbolFiles(selectedItem);
         }
@@ -75,7 +75,7 @@ public sealed partial class LeftSide : UserControl
 
     private async void SelectedFiles_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        if (sender is ListView listBox && listBox.SelectedItem is FileItem selectedFile)
+        if (sender is ListView listView && listView.SelectedItem is FileItem selectedFile)
         {
             // The selected-files list holds FileItem, not tree nodes, so the matching
             // FileSystemItem is found by exact, case-sensitive FullPath match across the whole
