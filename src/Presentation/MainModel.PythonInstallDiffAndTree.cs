@@ -697,7 +697,7 @@ public partial record MainModel
         // A missing root leaves the tree as it was and only resets the tip.
         if (!Directory.Exists(rootPath))
         {
-            NextStepTip = NextStepTipWoFiles;
+            NextStepTip = NextStepTipWithoutFiles;
             return;
         }
 
@@ -820,7 +820,7 @@ public partial record MainModel
         SearchInsideFiles = false;
 
         // The tip is replaced only if it still says no files are open, so other tips stay.
-        if (NextStepTip == NextStepTipWoFiles)
+        if (NextStepTip == NextStepTipWithoutFiles)
         {
             NextStepTip = "Enter a task in Request box; check the checkbox next to relevant files; and click SEND or click SUGGEST to suggest relevant files.";
         }    

@@ -87,7 +87,7 @@ namespace TeldeLia.Presentation
         /// <summary>
         /// Shown until a project folder is opened or created.
         /// </summary>
-        private string _nextStepTip = NextStepTipWoFiles;
+        private string _nextStepTip = NextStepTipWithoutFiles;
         private const int MaxProjects = 10;
         private int _recentLogIndex;
         private FileSystemItem? _lastClickedItem = null;
@@ -110,7 +110,7 @@ namespace TeldeLia.Presentation
         private static readonly string REQUIREMENTS_PATH = Path.Combine(".teldelia", "requirements.txt");
         private bool _newDependenciesDetected = false;
         private const string PACKAGE_JSON_PATH = "package.json";
-        private const string NextStepTipWoFiles = "To create a new app use File | New Project. To work with existing code use File | Open Folder. Use gear icon to set app color theme.";
+        private const string NextStepTipWithoutFiles = "To create a new app use File | New Project. To work with existing code use File | Open Folder. Use gear icon to set app color theme.";
         public IState<bool> IsAuthenticated =>
             State<bool>.Value(this, () => false);
  
