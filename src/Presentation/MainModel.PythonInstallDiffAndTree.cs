@@ -590,10 +590,8 @@ public partial record MainModel
             return "OK";
         }
 
-        CodeChangeResult result;
-        var (finalNewCode, codeChangeResult, message) = await _diffService.ShowCurrentDiff(currentChange, CurrentSelectedFileName, _selectionService.GetSelectedFiles());
+        var (finalNewCode, result, message) = await _diffService.ShowCurrentDiff(currentChange, CurrentSelectedFileName, _selectionService.GetSelectedFiles());
 
-        result = codeChangeResult;
         // Any result outside these five cases is treated as unapplied: the proposed code goes to
         // the plain editor for hand editing.
         if (result != CodeChangeResult.Success && result != CodeChangeResult.NoChange &&
@@ -606,7 +604,7 @@ public partial record MainModel
             return message;
         }
 
-        var oldCode2 = await FM.GetFileContent(_logger, currentChange.FileName);
+        var currentCode = await FM.GetFileContent(_logger, currentChange.FileName);
         var monacoFileRecognitionHandler = _workspaceWebView?.GetHandler<TeldeLia.Components.Monaco.MonacoHandler.MonacoFileRecognitionHandler>();
         var languageId = monacoFileRecognitionHandler?.RecognizeLanguageByFileType(Path.GetExtension(currentChange.FileName)) ?? string.Empty;
 
@@ -621,7 +619,7 @@ public partial record MainModel
             await DisplayManualDiffEditor();
             // Leading and trailing empty lines are trimmed and one trailing newline is added, so
             // both diff sides share the same layout and edge whitespace does not show as a change.
-            var old = string.Join(Environment.NewLine, oldCode2.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
+            var old = string.Join(Environment.NewLine, currentCode.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
             if (_manualDiffWebView != null)
             {
                 await _manualDiffWebView.SetModel(changesText.ToString(), old, DiffEditorTheme, languageId);
@@ -632,7 +630,7 @@ public partial record MainModel
         }
 
         await DisplayDiffEditor();
-        var original = string.Join(Environment.NewLine, oldCode2.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
+        var original = string.Join(Environment.NewLine, currentCode.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
         var final = string.Join(Environment.NewLine, finalNewCode.SplitCode().RemoveBeginningAndEndingNullLines()) + Environment.NewLine;
         _diffModifiedText = final;
         if (_diffWebView != null)
@@ -641,7 +639,7 @@ public partial record MainModel
         }
         // Compared against the untrimmed texts, so differences in edge whitespace alone still
         // yield "OK".
-        var diffMessage = oldCode2.Equals(finalNewCode, StringComparison.Ordinal) ? "No changes found." : "OK";
+        var diffMessage = currentCode.Equals(finalNewCode, StringComparison.Ordinal) ? "No changes found." : "OK";
         await UpdateStatusBar(currentChange.FileName);
         await UpdateStatus("Unsaved changes");
         return diffMessage;
@@ -699,7 +697,7 @@ public partial record MainModel
         // A missing root leaves the tree as it was and only resets the tip.
         if (!Directory.Exists(rootPath))
         {
-            NextStepTip = NextStepTipWoFiles;
+            NextStepTip = NextStepTipWithoutFiles;
             return;
         }
 
@@ -822,7 +820,7 @@ public partial record MainModel
         SearchInsideFiles = false;
 
         // The tip is replaced only if it still says no files are open, so other tips stay.
-        if (NextStepTip == NextStepTipWoFiles)
+        if (NextStepTip == NextStepTipWithoutFiles)
         {
             NextStepTip = "Enter a task in Request box; check the checkbox next to relevant files; and click SEND or click SUGGEST to suggest relevant files.";
         }    

@@ -438,7 +438,6 @@ public partial record MainModel : INotifyPropertyChanged
 
 	public FrameworkElement Content { get; set; }
 
-	// Add this method to handle error details
 	private void AddErrorDetail(string detail)
 	{
 		// Null or empty details are neither stored nor logged.
@@ -527,8 +526,8 @@ public partial record MainModel : INotifyPropertyChanged
 	}
 	private List<string> _recentProjects = [];
 	private ObservableCollection<FileSystemItem> _directoryStructure = new();
-	private GridLength requestColumnWidth = new(1, GridUnitType.Star); // project + request
-	private GridLength workspaceColumnWidth = new(1, GridUnitType.Star); // output + changeset
+	private GridLength requestEditHeight = new(1, GridUnitType.Star); // project + request
+	private GridLength workspaceEditHeight = new(1, GridUnitType.Star); // output + changeset
 	private GridLength treeColumnWidth = new(1, GridUnitType.Star); // project
 	private List<(string DateTimeString, string File)> _recentLogs = [];
 	private ObservableCollection<SymbolItem> _symbolItems = [];
@@ -656,9 +655,9 @@ public partial record MainModel : INotifyPropertyChanged
 		_runService.OnSetErrorText += async (errorText, ex) => await SetErrorText(errorText, ex);
 		_runService.OnSetRequestText += async reqText => await SetRequest(reqText);
 
-		IncrementCountCommand = new AsyncRelayCommand<bool>(flag => EnableNextButton(flag).AsTask());
-		SaveButtonEnabledCommand = new AsyncRelayCommand<bool>(flag => EnableSaveButton(flag).AsTask());
-		UpdateBuildButtonCommand = new AsyncRelayCommand<bool>(flag => UpdateBuildButton(flag).AsTask());
+		EnableNextButtonCommand = new AsyncRelayCommand<bool>(isEnabled => EnableNextButton(isEnabled).AsTask());
+		SaveButtonEnabledCommand = new AsyncRelayCommand<bool>(isEnabled => EnableSaveButton(isEnabled).AsTask());
+		UpdateBuildButtonCommand = new AsyncRelayCommand<bool>(isEnabled => UpdateBuildButton(isEnabled).AsTask());
 
 		// Starts the step display at 0 without awaiting it.
 		_ = UpdateStep(0);
