@@ -816,6 +816,7 @@ public partial record MainModel
         InitializeFileSystemWatcher();
         await SelectedFiles.UpdateAsync(_ => new List<FileItem>());
         CurrentSelectedFileName = string.Empty;
+        _lastClickedItem = null;
         Filter = string.Empty;
         SearchInsideFiles = false;
 

@@ -562,6 +562,7 @@ public partial record MainModel
         {
             await ClearWorkspace();
             _selectionService.ClearSelectedFiles();
+            _lastClickedItem = null;
             await LoadFileTree(false);
         }
         else
@@ -842,7 +843,8 @@ public partial record MainModel
     {
         try
         {
-            await UpdateDirty(true);
+            // Text that is no file (prepared text, a reply) has nothing to save.
+            await UpdateDirty(!string.IsNullOrEmpty(CurrentSelectedFileName));
             await UpdateSelectedTokens();
             
         }

@@ -31,7 +31,7 @@ public class MainModelTests
 		public Task NavigateBackWithResultAsync<TResult>(object sender, TResult data = default) => Task.CompletedTask;
 	}
 
-	static IServiceProvider _services;
+	internal static IServiceProvider _services;
 
 	internal static MainModel Start(string projectRoot, AnsweringNavigator navigator = null)
 	{
@@ -128,21 +128,28 @@ public class MainModelTests
 	}
 
 	[Fact]
-	public async Task After_PREP_the_prepared_text_is_saved_to_no_file()
+	public async Task After_PREP_the_prepared_text_is_saved_to_no_file_and_an_edit_of_it_raises_no_prompt()
 	{
 		var root = Directory.CreateTempSubdirectory().FullName;
 		var path = Path.Combine(root, "a.py");
 		File.WriteAllText(path, "x = 1\n");
-		var model = Start(root);
+		var navigator = new AnsweringNavigator("Cancel");
+		var model = Start(root, navigator);
 		await _services.GetRequiredService<FileTreeService>().LoadFileTree(root, new TestApp.InlineDispatcher(), [], State<bool>.Value(this, () => false), true);
 		_services.GetRequiredService<SelectionService>().SelectFile(path, true);
-		await Call(model, "ShowFileInWorkspaceEditor", new FileSystemItem(null, "a.py", path, false, false));
+		var item = new FileSystemItem(null, "a.py", path, false, false);
+		await Call(model, "ShowFileInWorkspaceEditor", item);
 
 		await model.OnPrep();
+		model.OnWorkspaceWebViewContentChanged(null, EventArgs.Empty); // the user types in the prepared text
 		await model.OnSave();
 
 		Assert.Equal("x = 1\n", File.ReadAllText(path));
 		Assert.Equal("No file path available. Please select a file first.", await model.MessageBarMessage);
+		// Unticking the file then asks nothing and changes the selection.
+		await model.HandleFileCheckboxToggle(item, false);
+		Assert.Empty(navigator.Titles);
+		Assert.Empty(_services.GetRequiredService<SelectionService>().GetSelectedFiles());
 	}
 
 	[Fact]

@@ -70,6 +70,27 @@ public class RunTests
 	}
 
 	[Fact]
+	public async Task RUN_in_another_project_runs_its_Run_File_Path_not_the_file_clicked_before()
+	{
+		string a = Directory.CreateTempSubdirectory().FullName, b = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(a, "a.py"), "open('a.txt', 'w').write('a')\n");
+		File.WriteAllText(Path.Combine(b, "b.py"), "open('b.txt', 'w').write('b')\n");
+		Start(a, "b.py"); // puts the cmd.exe stand-in on PATH
+		var navigator = new MainModelTests.AnsweringNavigator("Ok");
+		var model = MainModelTests.Start(a, navigator);
+		var settings = MainModelTests._services.GetRequiredService<ISettingsService>();
+		settings.SetSetting("RunFilePath", "b.py");
+		model.HandleFileViewClick(new TeldeLia.Models.FileSystemItem(null, "a.py", Path.Combine(a, "a.py"), false, false));
+
+		navigator.Chosen = settings.GetUserSettings() with { LocalRootPath = b }; // Settings › Source Folder
+		await model.HandleSettings();
+		await model.HandleRun();
+
+		Assert.Equal("b", await Until(() => Read(Path.Combine(b, "b.txt"))));
+		Assert.False(File.Exists(Path.Combine(b, "a.txt")));
+	}
+
+	[Fact]
 	public async Task Unsupported_file_falls_back_to_run_bat_and_its_output_goes_to_the_request()
 	{
 		var root = Directory.CreateTempSubdirectory().FullName;
