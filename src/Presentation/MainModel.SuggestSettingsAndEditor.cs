@@ -554,13 +554,16 @@ public partial record MainModel
 
     /// <summary>
     /// The workspace and selection are cleared only when the new folder exists; otherwise the old
-    /// tree and selection stay in place and only a notice is shown.
+    /// tree and selection stay in place and only a notice is shown. The emptied workspace belongs
+    /// to no file, as after InitializeProject.
     /// </summary>
     private async Task UpdateLocalRootPath(UserSettings? updatedSettings)
     {
         if (System.IO.Directory.Exists(updatedSettings!.LocalRootPath))
         {
+            CurrentSelectedFileName = string.Empty;
             await ClearWorkspace();
+            await UpdateDirty(false);
             _selectionService.ClearSelectedFiles();
             _lastClickedItem = null;
             await LoadFileTree(false);

@@ -85,7 +85,7 @@ public class MainModelTests
 		Assert.False(await discard.RetainUnsavedChanges());
 		Assert.False(await discard.IsDirty);
 	}
-	static Task Call(MainModel model, string method, params object[] args)
+	internal static Task Call(MainModel model, string method, params object[] args)
 		=> (Task)typeof(MainModel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(model, args);
 
 	/// <summary>

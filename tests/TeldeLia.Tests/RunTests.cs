@@ -80,10 +80,18 @@ public class RunTests
 		var model = MainModelTests.Start(a, navigator);
 		var settings = MainModelTests._services.GetRequiredService<ISettingsService>();
 		settings.SetSetting("RunFilePath", "b.py");
-		model.HandleFileViewClick(new TeldeLia.Models.FileSystemItem(null, "a.py", Path.Combine(a, "a.py"), false, false));
+		var item = new TeldeLia.Models.FileSystemItem(null, "a.py", Path.Combine(a, "a.py"), false, false);
+		model.HandleFileViewClick(item);
+		await MainModelTests.Call(model, "ShowFileInWorkspaceEditor", item);
+		model.OnWorkspaceWebViewContentChanged(null, EventArgs.Empty); // an unsaved edit of a.py
 
 		navigator.Chosen = settings.GetUserSettings() with { LocalRootPath = b }; // Settings › Source Folder
 		await model.HandleSettings();
+		// The emptied workspace is no file: SAVE FILE refuses, and a tick asks about nothing.
+		await Assert.ThrowsAsync<TeldeLia.Models.FileSaveException>(model.HandleSaveWorkspace);
+		Assert.False(await model.RetainUnsavedChanges());
+		Assert.Empty(navigator.Titles);
+		Assert.Equal("open('a.txt', 'w').write('a')\n", File.ReadAllText(Path.Combine(a, "a.py")));
 		await model.HandleRun();
 
 		Assert.Equal("b", await Until(() => Read(Path.Combine(b, "b.txt"))));
